@@ -1,4 +1,4 @@
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -15,26 +15,26 @@ namespace Tool_Asset_Manager
             IDxwFenetreAjMod = new dxwAjModARE();
             IDxwFenetreAjMod.ProvenanceAppel = Utility.FenetreDeProvenance.Reservations;
 
-            LCD.AddRange(TablesVSOFT.TAM_AssetReservation.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_AssetReservation.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du AssetReservation
-				TablesVSOFT.TAM_AssetReservation.areNoSeq.NomChamps
+				TablesRENTAREL.TAM_AssetReservation.areNoSeq.NomChamps
 			}));
             LCD.Add(App.cdsAssets);
             // The title is set on the object returned by App, so if that returns a shared instance
             // the changed title shows on other screens using it.
             var cdsCo = App.cdsConducteurNumeroEtNomConducteur; cdsCo.TitreColonne = Traduction.sPersonne;
             LCD.Add(cdsCo);
-            LCD.AddRange(TablesVSOFT.TAM_AssetReservation.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_AssetReservation.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du AssetReservation
-				TablesVSOFT.TAM_AssetReservation.areDateDebut.NomChamps,
-                TablesVSOFT.TAM_AssetReservation.areDateFin.NomChamps,
-                TablesVSOFT.TAM_AssetReservation.areNote.NomChamps
+				TablesRENTAREL.TAM_AssetReservation.areDateDebut.NomChamps,
+                TablesRENTAREL.TAM_AssetReservation.areDateFin.NomChamps,
+                TablesRENTAREL.TAM_AssetReservation.areNote.NomChamps
 			}));
             UpdateFieldsAffichableDansGrid();
             //===
-            System.Collections.Generic.List<ChampsDBase> ChampsInactif = new System.Collections.Generic.List<ChampsDBase>(TablesVSOFT.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
+            System.Collections.Generic.List<ChampsDBase> ChampsInactif = new System.Collections.Generic.List<ChampsDBase>(TablesRENTAREL.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du Asset
-				TablesVSOFT.TAM_Assets.assInactif.NomChamps,
+				TablesRENTAREL.TAM_Assets.assInactif.NomChamps,
 			}));
             // Hidden fields kept in the row data for use outside the visible grid.
             ChampsInactif.Add(App.cdsAssetEtEmplReservation);
@@ -44,11 +44,11 @@ namespace Tool_Asset_Manager
             LCD.AddRange(ChampsInactif);
             //===
             TypeObjet = typeof(TAM_AssetReservation);
-            sChampsLienNoSeqParent = TablesVSOFT.TAM_AssetReservation.areNoAssets.NomChamps;
-            table = TablesVSOFT.TAM_AssetReservation.sMainTableOnly;
+            sChampsLienNoSeqParent = TablesRENTAREL.TAM_AssetReservation.areNoAssets.NomChamps;
+            table = TablesRENTAREL.TAM_AssetReservation.sMainTableOnly;
             // Inner join on assets: a reservation whose asset row is missing is not listed.
             sReqJOIN = "JOIN TAM_Assets ON areNoAssets = assNoSeq LEFT JOIN SF_Manufacturier ON assNoSF_Manufacturier = smaNoSeq LEFT JOIN Conducteurs ON coNoSeq = areNoConducteurs";
-            sReqOrderBy = $"{TablesVSOFT.TAM_AssetReservation.areDateDebut.NomChamps} DESC";
+            sReqOrderBy = $"{TablesRENTAREL.TAM_AssetReservation.areDateDebut.NomChamps} DESC";
             //===
             ShowSearchPanelOnFirstLoad = false;
             ShowGroupingPanelOnFirstLoad = false;

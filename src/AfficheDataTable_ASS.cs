@@ -1,4 +1,4 @@
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -24,13 +24,13 @@ namespace Tool_Asset_Manager
             var rowStyleChamps = new System.Collections.Generic.List<RowStyleSetter>();
             // One colour rule per status row; a status whose colour is empty gets no rule and
             // keeps the default cell look.
-            foreach (var NoSeq in VinitySoftCommon.ManipulationsDBase.GetMultipleRowsUneColumn("sasNoSeq", "TAM_SF_AssetStatus", ""))
+            foreach (var NoSeq in ZalteLinCommon.ManipulationsDBase.GetMultipleRowsUneColumn("sasNoSeq", "TAM_SF_AssetStatus", ""))
             {
                 int NoAssetStatus = (int)NoSeq;
                 string sColor = "";
                 // The colour is read per status number with a second query, so N statuses cost N+1
                 // round trips.
-                sColor = VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT sasColor FROM TAM_SF_AssetStatus WHERE sasNoSeq = " + NoAssetStatus).ToString();
+                sColor = ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT sasColor FROM TAM_SF_AssetStatus WHERE sasNoSeq = " + NoAssetStatus).ToString();
 
                 if (sColor != "")
                 {
@@ -41,7 +41,7 @@ namespace Tool_Asset_Manager
                     System.Windows.Media.Brush brush = (System.Windows.Media.Brush)bc.ConvertFromString(sColor);
                     // The trigger binds to the status number column, which is added later as a
                     // hidden field; without that field in the row the rules would never match.
-                    rowStyleChamps.Add(new RowStyleSetter { BindingPath = "Row." + TablesVSOFT.TAM_Assets.assNoSF_AssetStatus.NomChamps, ValueTrig = NoAssetStatus, RowColor = brush });
+                    rowStyleChamps.Add(new RowStyleSetter { BindingPath = "Row." + TablesRENTAREL.TAM_Assets.assNoSF_AssetStatus.NomChamps, ValueTrig = NoAssetStatus, RowColor = brush });
                 }
             }
             // With no coloured statuses the state column keeps a plain new Style instead of a
@@ -49,27 +49,27 @@ namespace Tool_Asset_Manager
             if (rowStyleChamps.Count > 0)
                 CellUse = GenereCellStyle(rowStyleChamps);
             //===
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du Asset
-				TablesVSOFT.TAM_Assets.assNoSeq.NomChamps
+				TablesRENTAREL.TAM_Assets.assNoSeq.NomChamps
 			}));
 
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() { TablesVSOFT.TAM_Assets.assFichierPhotoThumbnail.NomChamps }));
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() { TablesRENTAREL.TAM_Assets.assFichierPhotoThumbnail.NomChamps }));
 
             // Only in multiple-quantity mode: shows available over total as text, e.g. total 10
             // with 3 out gives "7/10".
-            if (DBaseVSOFT.bModeAssetsMultiple_TAM)
-                LCD.Add(new ChampsDBase() { NomChamps = "((" + TablesVSOFT.TAM_Assets.assQteTotale.NomChamps + " - " + TablesVSOFT.TAM_Assets.assQteSorti.NomChamps + ") || '/' || " + TablesVSOFT.TAM_Assets.assQteTotale.NomChamps + ")", NomColonne = "Qte", TypeChamps = "VARCHAR", TitreColonne = Traduction.sDisponible, DefaultGridColLen = 60 });
+            if (DBaseRENTAREL.bModeAssetsMultiple_TAM)
+                LCD.Add(new ChampsDBase() { NomChamps = "((" + TablesRENTAREL.TAM_Assets.assQteTotale.NomChamps + " - " + TablesRENTAREL.TAM_Assets.assQteSorti.NomChamps + ") || '/' || " + TablesRENTAREL.TAM_Assets.assQteTotale.NomChamps + ")", NomColonne = "Qte", TypeChamps = "VARCHAR", TitreColonne = Traduction.sDisponible, DefaultGridColLen = 60 });
 
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du Asset
-				TablesVSOFT.TAM_Assets.assBarcode.NomChamps
+				TablesRENTAREL.TAM_Assets.assBarcode.NomChamps
 			}));
 
             LCD.Add(new ChampsDBase()
             {
-                NomChamps = TablesVSOFT.TAM_SF_AssetStatus.sasDescription.NomChamps,
-                NomColonne = TablesVSOFT.TAM_SF_AssetStatus.sasDescription.NomChamps,
+                NomChamps = TablesRENTAREL.TAM_SF_AssetStatus.sasDescription.NomChamps,
+                NomColonne = TablesRENTAREL.TAM_SF_AssetStatus.sasDescription.NomChamps,
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sEtat,
                 ColStyle = CellUse,
@@ -79,57 +79,57 @@ namespace Tool_Asset_Manager
             LCD.Add(App.cdsBarcodeEtChantier);
             LCD.Add(new ChampsDBase()
             {
-                NomChamps = TablesVSOFT.TAM_SF_AssetType.satDescription.NomChamps,
-                NomColonne = TablesVSOFT.TAM_SF_AssetType.satDescription.NomChamps,
+                NomChamps = TablesRENTAREL.TAM_SF_AssetType.satDescription.NomChamps,
+                NomColonne = TablesRENTAREL.TAM_SF_AssetType.satDescription.NomChamps,
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sTypeDArticle,
                 DefaultGridColLen = 90,
             });
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
                 //Information du Asset
-                TablesVSOFT.TAM_Assets.assDescription.NomChamps
+                TablesRENTAREL.TAM_Assets.assDescription.NomChamps
 			}));
             LCD.Add(new ChampsDBase()
             {
-                NomChamps = TablesVSOFT.SF_Manufacturier.smaDescription.NomChamps,
-                NomColonne = TablesVSOFT.SF_Manufacturier.smaDescription.NomChamps,
+                NomChamps = TablesRENTAREL.SF_Manufacturier.smaDescription.NomChamps,
+                NomColonne = TablesRENTAREL.SF_Manufacturier.smaDescription.NomChamps,
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sManufacturier,
                 DefaultGridColLen = 90,
             });
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du Asset
-				TablesVSOFT.TAM_Assets.assModele.NomChamps,
-                TablesVSOFT.TAM_Assets.assNoSerie.NomChamps
+				TablesRENTAREL.TAM_Assets.assModele.NomChamps,
+                TablesRENTAREL.TAM_Assets.assNoSerie.NomChamps
 			}));
             LCD.Add(new ChampsDBase()
             {
                 NomTable = "TAM_GroupeArticles",
-                NomChamps = TablesVSOFT.TAM_GroupeArticles.gaDescription.NomChamps,
-                NomColonne = TablesVSOFT.TAM_GroupeArticles.gaDescription.NomChamps,
+                NomChamps = TablesRENTAREL.TAM_GroupeArticles.gaDescription.NomChamps,
+                NomColonne = TablesRENTAREL.TAM_GroupeArticles.gaDescription.NomChamps,
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sGroupeDArticles,
             });
             LCD.Add(new ChampsDBase()
             {
-                NomChamps = TablesVSOFT.SF_LocalisationsInv.sliDescription.NomChamps,
-                NomColonne = TablesVSOFT.SF_LocalisationsInv.sliDescription.NomChamps,
+                NomChamps = TablesRENTAREL.SF_LocalisationsInv.sliDescription.NomChamps,
+                NomColonne = TablesRENTAREL.SF_LocalisationsInv.sliDescription.NomChamps,
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sLocalisationInv,
                 DefaultGridColLen = 90,
             });
             LCD.Add(new ChampsDBase()
             {
-                NomChamps = TablesVSOFT.SF_Chantiers.schDescription.NomChamps,
-                NomColonne = TablesVSOFT.SF_Chantiers.schDescription.NomChamps,
+                NomChamps = TablesRENTAREL.SF_Chantiers.schDescription.NomChamps,
+                NomColonne = TablesRENTAREL.SF_Chantiers.schDescription.NomChamps,
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sChantier,
                 DefaultGridColLen = 90,
             });
             LCD.Add(new ChampsDBase()
             {
-                NomChamps = TablesVSOFT.TAM_SF_AssetCondition.sacDescription.NomChamps,
-                NomColonne = TablesVSOFT.TAM_SF_AssetCondition.sacDescription.NomChamps,
+                NomChamps = TablesRENTAREL.TAM_SF_AssetCondition.sacDescription.NomChamps,
+                NomColonne = TablesRENTAREL.TAM_SF_AssetCondition.sacDescription.NomChamps,
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sCondition,
                 DefaultGridColLen = 90,
@@ -143,18 +143,18 @@ namespace Tool_Asset_Manager
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sPersonneEnPossession,
             });
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
-                TablesVSOFT.TAM_Assets.assDueReturnDate.NomChamps,
-                TablesVSOFT.TAM_Assets.assPurchDate.NomChamps,
-                TablesVSOFT.TAM_Assets.assPurchPrice.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDFSimple1.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDFSimple2.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDFSimple3.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDFSimple4.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDFSimple5.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDFSimple6.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDFSimple7.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDFSimple8.NomChamps
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
+                TablesRENTAREL.TAM_Assets.assDueReturnDate.NomChamps,
+                TablesRENTAREL.TAM_Assets.assPurchDate.NomChamps,
+                TablesRENTAREL.TAM_Assets.assPurchPrice.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDFSimple1.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDFSimple2.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDFSimple3.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDFSimple4.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDFSimple5.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDFSimple6.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDFSimple7.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDFSimple8.NomChamps
 			}));
             // Called after the visible columns and before the hidden ones are added, so only the
             // columns above get its treatment.
@@ -162,47 +162,47 @@ namespace Tool_Asset_Manager
             //===
 
 
-            System.Collections.Generic.List<ChampsDBase> ChampsInactif = new System.Collections.Generic.List<ChampsDBase>(TablesVSOFT.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
+            System.Collections.Generic.List<ChampsDBase> ChampsInactif = new System.Collections.Generic.List<ChampsDBase>(TablesRENTAREL.TAM_Assets.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du Asset
-				TablesVSOFT.TAM_Assets.assUDF1_DateExpire.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF1_Note.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF1_Ref.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF2_DateExpire.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF2_Note.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF2_Ref.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF3_DateExpire.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF3_Note.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF3_Ref.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF4_DateExpire.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF4_Note.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF4_Ref.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF5_DateExpire.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF5_Note.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF5_Ref.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF6_DateExpire.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF6_Note.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF6_Ref.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF7_DateExpire.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF7_Note.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF7_Ref.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF8_DateExpire.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF8_Note.NomChamps,
-                TablesVSOFT.TAM_Assets.assUDF8_Ref.NomChamps,
+				TablesRENTAREL.TAM_Assets.assUDF1_DateExpire.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF1_Note.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF1_Ref.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF2_DateExpire.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF2_Note.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF2_Ref.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF3_DateExpire.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF3_Note.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF3_Ref.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF4_DateExpire.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF4_Note.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF4_Ref.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF5_DateExpire.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF5_Note.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF5_Ref.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF6_DateExpire.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF6_Note.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF6_Ref.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF7_DateExpire.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF7_Note.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF7_Ref.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF8_DateExpire.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF8_Note.NomChamps,
+                TablesRENTAREL.TAM_Assets.assUDF8_Ref.NomChamps,
 
-                TablesVSOFT.TAM_Assets.assNote.NomChamps,
-                TablesVSOFT.TAM_Assets.assEtatEntretien.NomChamps,
-                TablesVSOFT.TAM_Assets.assInactif.NomChamps,
+                TablesRENTAREL.TAM_Assets.assNote.NomChamps,
+                TablesRENTAREL.TAM_Assets.assEtatEntretien.NomChamps,
+                TablesRENTAREL.TAM_Assets.assInactif.NomChamps,
 				//Information du Asset
-				TablesVSOFT.TAM_Assets.assNoSF_AssetStatus.NomChamps,
-                TablesVSOFT.TAM_Assets.assCheckedOutTo.NomChamps,
-                TablesVSOFT.TAM_Assets.assNoSF_LocalisationsInv.NomChamps,
-                TablesVSOFT.TAM_Assets.assNoSF_Chantiers.NomChamps,
-                TablesVSOFT.TAM_Assets.assNoSF_AssetType.NomChamps,
-                TablesVSOFT.TAM_Assets.assNoGroupeArticles.NomChamps,
-                TablesVSOFT.TAM_Assets.assFraisLocationJOUR.NomChamps,
-                TablesVSOFT.TAM_Assets.assFraisLocationSEM.NomChamps,
-                TablesVSOFT.TAM_Assets.assFraisLocationMOIS.NomChamps,
-                TablesVSOFT.TAM_Assets.assPurchReference.NomChamps
+				TablesRENTAREL.TAM_Assets.assNoSF_AssetStatus.NomChamps,
+                TablesRENTAREL.TAM_Assets.assCheckedOutTo.NomChamps,
+                TablesRENTAREL.TAM_Assets.assNoSF_LocalisationsInv.NomChamps,
+                TablesRENTAREL.TAM_Assets.assNoSF_Chantiers.NomChamps,
+                TablesRENTAREL.TAM_Assets.assNoSF_AssetType.NomChamps,
+                TablesRENTAREL.TAM_Assets.assNoGroupeArticles.NomChamps,
+                TablesRENTAREL.TAM_Assets.assFraisLocationJOUR.NomChamps,
+                TablesRENTAREL.TAM_Assets.assFraisLocationSEM.NomChamps,
+                TablesRENTAREL.TAM_Assets.assFraisLocationMOIS.NomChamps,
+                TablesRENTAREL.TAM_Assets.assPurchReference.NomChamps
 			}));
             ChampsInactif.Add(App.cdsFournisseurAvecType);
             var cdsb = new ChampsDBase() { NomChamps = "CON1.coBarcode", NomColonne = "CON1_coBarcode", TypeChamps = "VARCHAR", TitreColonne = Traduction.sCodeABarre };
@@ -222,13 +222,13 @@ namespace Tool_Asset_Manager
 
             // Wraps the holder's barcode in parentheses, e.g. barcode 42 gives "(42)"; the
             // concatenation yields null when no one holds the item.
-            var cdsConducteurNumEtNom = new ChampsDBase() { NomTable = TablesVSOFT.Conducteurs.sMainTableOnly, NomChamps = "('(' || CON1.coBarcode || ')')", NomColonne = "CON1_NumeroParenthese", TypeChamps = "VARCHAR", TitreColonne = Traduction.sNomDuConducteur };
+            var cdsConducteurNumEtNom = new ChampsDBase() { NomTable = TablesRENTAREL.Conducteurs.sMainTableOnly, NomChamps = "('(' || CON1.coBarcode || ')')", NomColonne = "CON1_NumeroParenthese", TypeChamps = "VARCHAR", TitreColonne = Traduction.sNomDuConducteur };
             ChampsInactif.Add(cdsConducteurNumEtNom);
 
             ChampsInactif.Add(new ChampsDBase()
             {
-                NomChamps = TablesVSOFT.TAM_SF_AssetLoanAgr.salaDescription.NomChamps,
-                NomColonne = TablesVSOFT.TAM_SF_AssetLoanAgr.salaDescription.NomChamps,
+                NomChamps = TablesRENTAREL.TAM_SF_AssetLoanAgr.salaDescription.NomChamps,
+                NomColonne = TablesRENTAREL.TAM_SF_AssetLoanAgr.salaDescription.NomChamps,
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sAccordDePret,
             });
@@ -257,13 +257,13 @@ namespace Tool_Asset_Manager
 
             // For lookup columns the edit-all menu offers values from the lookup table (number and
             // description) and writes the chosen number into the asset's foreign-key field.
-            LCD.SetIsEditAllMenuEnableOnCD(TablesVSOFT.TAM_SF_AssetType.satDescription.NomChamps, TablesVSOFT.TAM_SF_AssetType.sMainTableOnly, TablesVSOFT.TAM_SF_AssetType.satNoSeq.NomChamps, TablesVSOFT.TAM_SF_AssetType.satDescription.NomChamps, TablesVSOFT.TAM_Assets.assNoSF_AssetType.NomChamps, 1);
-            LCD.SetIsEditAllMenuEnableOnCD(TablesVSOFT.SF_Manufacturier.smaDescription.NomChamps, TablesVSOFT.SF_Manufacturier.sMainTableOnly, TablesVSOFT.SF_Manufacturier.smaNoSeq.NomChamps, TablesVSOFT.SF_Manufacturier.smaDescription.NomChamps, TablesVSOFT.TAM_Assets.assNoSF_Manufacturier.NomChamps, 3);
-            LCD.SetIsEditAllMenuEnableOnCD(TablesVSOFT.SF_LocalisationsInv.sliDescription.NomChamps, TablesVSOFT.SF_LocalisationsInv.sMainTableOnly, TablesVSOFT.SF_LocalisationsInv.sliNoSeq.NomChamps, TablesVSOFT.SF_LocalisationsInv.sliDescription.NomChamps, TablesVSOFT.TAM_Assets.assNoSF_LocalisationsInv.NomChamps, 7);
-            LCD.SetIsEditAllMenuEnableOnCD(TablesVSOFT.SF_Chantiers.schDescription.NomChamps, TablesVSOFT.SF_Chantiers.sMainTableOnly, TablesVSOFT.SF_Chantiers.schNoSeq.NomChamps, TablesVSOFT.SF_Chantiers.schDescription.NomChamps, TablesVSOFT.TAM_Assets.assNoSF_Chantiers.NomChamps, 7);
-            LCD.SetIsEditAllMenuEnableOnCD(TablesVSOFT.TAM_SF_AssetCondition.sacDescription.NomChamps, TablesVSOFT.TAM_SF_AssetCondition.sMainTableOnly, TablesVSOFT.TAM_SF_AssetCondition.sacNoSeq.NomChamps, TablesVSOFT.TAM_SF_AssetCondition.sacDescription.NomChamps, TablesVSOFT.TAM_Assets.assNoSF_AssetCondition.NomChamps, 6);
-            LCD.SetIsEditAllMenuEnableOnCD(TablesVSOFT.TAM_SF_AssetLoanAgr.salaDescription.NomChamps, TablesVSOFT.TAM_SF_AssetLoanAgr.sMainTableOnly, TablesVSOFT.TAM_SF_AssetLoanAgr.salaNoSeq.NomChamps, TablesVSOFT.TAM_SF_AssetLoanAgr.salaDescription.NomChamps, TablesVSOFT.TAM_Assets.assNoSF_AssetLoanAgr.NomChamps, 12);
-            LCD.SetIsEditAllMenuEnableOnCD(TablesVSOFT.TAM_SF_AssetStatus.sasDescription.NomChamps, TablesVSOFT.TAM_SF_AssetStatus.sMainTableOnly, TablesVSOFT.TAM_SF_AssetStatus.sasNoSeq.NomChamps, TablesVSOFT.TAM_SF_AssetStatus.sasDescription.NomChamps, TablesVSOFT.TAM_Assets.assNoSF_AssetStatus.NomChamps, 9);
+            LCD.SetIsEditAllMenuEnableOnCD(TablesRENTAREL.TAM_SF_AssetType.satDescription.NomChamps, TablesRENTAREL.TAM_SF_AssetType.sMainTableOnly, TablesRENTAREL.TAM_SF_AssetType.satNoSeq.NomChamps, TablesRENTAREL.TAM_SF_AssetType.satDescription.NomChamps, TablesRENTAREL.TAM_Assets.assNoSF_AssetType.NomChamps, 1);
+            LCD.SetIsEditAllMenuEnableOnCD(TablesRENTAREL.SF_Manufacturier.smaDescription.NomChamps, TablesRENTAREL.SF_Manufacturier.sMainTableOnly, TablesRENTAREL.SF_Manufacturier.smaNoSeq.NomChamps, TablesRENTAREL.SF_Manufacturier.smaDescription.NomChamps, TablesRENTAREL.TAM_Assets.assNoSF_Manufacturier.NomChamps, 3);
+            LCD.SetIsEditAllMenuEnableOnCD(TablesRENTAREL.SF_LocalisationsInv.sliDescription.NomChamps, TablesRENTAREL.SF_LocalisationsInv.sMainTableOnly, TablesRENTAREL.SF_LocalisationsInv.sliNoSeq.NomChamps, TablesRENTAREL.SF_LocalisationsInv.sliDescription.NomChamps, TablesRENTAREL.TAM_Assets.assNoSF_LocalisationsInv.NomChamps, 7);
+            LCD.SetIsEditAllMenuEnableOnCD(TablesRENTAREL.SF_Chantiers.schDescription.NomChamps, TablesRENTAREL.SF_Chantiers.sMainTableOnly, TablesRENTAREL.SF_Chantiers.schNoSeq.NomChamps, TablesRENTAREL.SF_Chantiers.schDescription.NomChamps, TablesRENTAREL.TAM_Assets.assNoSF_Chantiers.NomChamps, 7);
+            LCD.SetIsEditAllMenuEnableOnCD(TablesRENTAREL.TAM_SF_AssetCondition.sacDescription.NomChamps, TablesRENTAREL.TAM_SF_AssetCondition.sMainTableOnly, TablesRENTAREL.TAM_SF_AssetCondition.sacNoSeq.NomChamps, TablesRENTAREL.TAM_SF_AssetCondition.sacDescription.NomChamps, TablesRENTAREL.TAM_Assets.assNoSF_AssetCondition.NomChamps, 6);
+            LCD.SetIsEditAllMenuEnableOnCD(TablesRENTAREL.TAM_SF_AssetLoanAgr.salaDescription.NomChamps, TablesRENTAREL.TAM_SF_AssetLoanAgr.sMainTableOnly, TablesRENTAREL.TAM_SF_AssetLoanAgr.salaNoSeq.NomChamps, TablesRENTAREL.TAM_SF_AssetLoanAgr.salaDescription.NomChamps, TablesRENTAREL.TAM_Assets.assNoSF_AssetLoanAgr.NomChamps, 12);
+            LCD.SetIsEditAllMenuEnableOnCD(TablesRENTAREL.TAM_SF_AssetStatus.sasDescription.NomChamps, TablesRENTAREL.TAM_SF_AssetStatus.sMainTableOnly, TablesRENTAREL.TAM_SF_AssetStatus.sasNoSeq.NomChamps, TablesRENTAREL.TAM_SF_AssetStatus.sasDescription.NomChamps, TablesRENTAREL.TAM_Assets.assNoSF_AssetStatus.NomChamps, 9);
 
             // Must run after the columns are in LCD, since it reads their titles; the menu shows
             // e.g. "Title (user-defined field)".
@@ -281,8 +281,8 @@ namespace Tool_Asset_Manager
             AffRapport = new AfficheRapport_ASS();
             TypeObjet = typeof(TAM_Assets);
             sChampsLienNoSeqParent = "";
-            table = TablesVSOFT.TAM_Assets.sMainTableOnly;
-            sReqOrderBy = $"{TablesVSOFT.TAM_Assets.assBarcode.NomChamps}";
+            table = TablesRENTAREL.TAM_Assets.sMainTableOnly;
+            sReqOrderBy = $"{TablesRENTAREL.TAM_Assets.assBarcode.NomChamps}";
             // All joins are LEFT so assets with no holder, type, location or supplier still
             // appear; the CON1 alias is required by the holder columns above.
             sReqJOIN = "LEFT JOIN Conducteurs AS CON1 ON assCheckedOutTo = CON1.coNoSeq LEFT JOIN TAM_SF_AssetLoanAgr ON salaNoSeq = assNoSF_AssetLoanAgr LEFT JOIN TAM_SF_AssetType ON satNoSeq = assNoSF_AssetType LEFT JOIN SF_LocalisationsInv ON sliNoSeq = assNoSF_LocalisationsInv LEFT JOIN SF_Chantiers ON schNoSeq = assNoSF_Chantiers LEFT JOIN TAM_SF_AssetStatus ON sasNoSeq = assNoSF_AssetStatus LEFT JOIN TAM_SF_AssetCondition ON sacNoSeq = assNoSF_AssetCondition LEFT JOIN SF_Manufacturier ON smaNoSeq = assNoSF_Manufacturier LEFT JOIN TAM_GroupeArticles ON assNoGroupeArticles = gaNoSeq LEFT JOIN Fournisseurs ON assNoFournisseurs = foNoSeq LEFT JOIN SF_CATEGORIEFOURNISSEUR ON foType = scfNoSeq";
@@ -297,8 +297,8 @@ namespace Tool_Asset_Manager
             // Whole-row colouring by maintenance state: 1 gives gold, 2 gives tomato, other values
             // keep the default row look.
             var rowStyles = new System.Collections.Generic.List<RowStyleSetter>();
-            rowStyles.Add(new RowStyleSetter { ValueTrig = 1, BindingPath = "Row." + TablesVSOFT.TAM_Assets.assEtatEntretien.NomChamps, RowColor = System.Windows.Media.Brushes.Gold });
-            rowStyles.Add(new RowStyleSetter { ValueTrig = 2, BindingPath = "Row." + TablesVSOFT.TAM_Assets.assEtatEntretien.NomChamps, RowColor = System.Windows.Media.Brushes.Tomato });
+            rowStyles.Add(new RowStyleSetter { ValueTrig = 1, BindingPath = "Row." + TablesRENTAREL.TAM_Assets.assEtatEntretien.NomChamps, RowColor = System.Windows.Media.Brushes.Gold });
+            rowStyles.Add(new RowStyleSetter { ValueTrig = 2, BindingPath = "Row." + TablesRENTAREL.TAM_Assets.assEtatEntretien.NomChamps, RowColor = System.Windows.Media.Brushes.Tomato });
             RowStyle = GenereRowStyle(rowStyles);
         }
     }

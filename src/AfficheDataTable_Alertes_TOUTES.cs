@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
-using VinitySoftCommon;
+using ZalteLinCommon;
 using System.Windows.Media;
 
 namespace Tool_Asset_Manager
@@ -58,7 +58,7 @@ namespace Tool_Asset_Manager
 
             #region Champs d'affichages
             
-            LCD.AddRange(TablesVSOFT.Alertes.GetListeChamps(new List<string> { "alNoSeq" }));
+            LCD.AddRange(TablesRENTAREL.Alertes.GetListeChamps(new List<string> { "alNoSeq" }));
             LCD.Add(App.cdsAssets);
 
             LCD.Add(new ChampsDBase { NomChamps = "sasDescription", NomColonne = "sasDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sEtat, ColStyle = cellStyle, DefaultGridColLen = 80 });
@@ -108,25 +108,25 @@ namespace Tool_Asset_Manager
                 DefaultGridColLen = 280,
                 NomChamps = "CAST((CASE alTypeAlerte " +
                                       "WHEN 'ASSRET' THEN ('(' || CondASS.coBarcode || ') ' || " + Utility.GetNomChampsPersonnel("CondASS") + ") " +
-                                      "WHEN 'UDF1AS' THEN '" + DBaseVSOFT.rcLabelUDF1_TAM_ASS.CheckApos() + "' " +
-                                      "WHEN 'UDF2AS' THEN '" + DBaseVSOFT.rcLabelUDF2_TAM_ASS.CheckApos() + "' " +
-                                      "WHEN 'UDF3AS' THEN '" + DBaseVSOFT.rcLabelUDF3_TAM_ASS.CheckApos() + "' " +
-                                      "WHEN 'UDF4AS' THEN '" + DBaseVSOFT.rcLabelUDF4_TAM_ASS.CheckApos() + "' " +
-                                      "WHEN 'UDF5AS' THEN '" + DBaseVSOFT.rcLabelUDF5_TAM_ASS.CheckApos() + "' " +
-                                      "WHEN 'UDF6AS' THEN '" + DBaseVSOFT.rcLabelUDF6_TAM_ASS.CheckApos() + "' " +
-                                      "WHEN 'UDF7AS' THEN '" + DBaseVSOFT.rcLabelUDF7_TAM_ASS.CheckApos() + "' " +
-                                      "WHEN 'UDF8AS' THEN '" + DBaseVSOFT.rcLabelUDF8_TAM_ASS.CheckApos() + "' " +
+                                      "WHEN 'UDF1AS' THEN '" + DBaseRENTAREL.rcLabelUDF1_TAM_ASS.CheckApos() + "' " +
+                                      "WHEN 'UDF2AS' THEN '" + DBaseRENTAREL.rcLabelUDF2_TAM_ASS.CheckApos() + "' " +
+                                      "WHEN 'UDF3AS' THEN '" + DBaseRENTAREL.rcLabelUDF3_TAM_ASS.CheckApos() + "' " +
+                                      "WHEN 'UDF4AS' THEN '" + DBaseRENTAREL.rcLabelUDF4_TAM_ASS.CheckApos() + "' " +
+                                      "WHEN 'UDF5AS' THEN '" + DBaseRENTAREL.rcLabelUDF5_TAM_ASS.CheckApos() + "' " +
+                                      "WHEN 'UDF6AS' THEN '" + DBaseRENTAREL.rcLabelUDF6_TAM_ASS.CheckApos() + "' " +
+                                      "WHEN 'UDF7AS' THEN '" + DBaseRENTAREL.rcLabelUDF7_TAM_ASS.CheckApos() + "' " +
+                                      "WHEN 'UDF8AS' THEN '" + DBaseRENTAREL.rcLabelUDF8_TAM_ASS.CheckApos() + "' " +
                                       "WHEN 'TAMENT' THEN SVDESCRIPTION " +
                                       "WHEN 'INVENT' THEN '" + Traduction.sNumero + " = ' || piNumero || ', " + Traduction.sDescription + " = ' || piDescription " +
                                       "WHEN 'TAMNO' THEN noNote " +
-                                      "WHEN 'UDF1CO' THEN '" + DBaseVSOFT.rcLabelUDF1_CO.CheckApos() + "' " +
-                                      "WHEN 'UDF2CO' THEN '" + DBaseVSOFT.rcLabelUDF2_CO.CheckApos() + "' " +
-                                      "WHEN 'UDF3CO' THEN '" + DBaseVSOFT.rcLabelUDF3_CO.CheckApos() + "' " +
-                                      "WHEN 'UDF4CO' THEN '" + DBaseVSOFT.rcLabelUDF4_CO.CheckApos() + "' " +
-                                      "WHEN 'UDF5CO' THEN '" + DBaseVSOFT.rcLabelUDF5_CO.CheckApos() + "' " +
-                                      "WHEN 'UDF6CO' THEN '" + DBaseVSOFT.rcLabelUDF6_CO.CheckApos() + "' " +
-                                      "WHEN 'UDF7CO' THEN '" + DBaseVSOFT.rcLabelUDF7_CO.CheckApos() + "' " +
-                                      "WHEN 'UDF8CO' THEN '" + DBaseVSOFT.rcLabelUDF8_CO.CheckApos() + "' " +
+                                      "WHEN 'UDF1CO' THEN '" + DBaseRENTAREL.rcLabelUDF1_CO.CheckApos() + "' " +
+                                      "WHEN 'UDF2CO' THEN '" + DBaseRENTAREL.rcLabelUDF2_CO.CheckApos() + "' " +
+                                      "WHEN 'UDF3CO' THEN '" + DBaseRENTAREL.rcLabelUDF3_CO.CheckApos() + "' " +
+                                      "WHEN 'UDF4CO' THEN '" + DBaseRENTAREL.rcLabelUDF4_CO.CheckApos() + "' " +
+                                      "WHEN 'UDF5CO' THEN '" + DBaseRENTAREL.rcLabelUDF5_CO.CheckApos() + "' " +
+                                      "WHEN 'UDF6CO' THEN '" + DBaseRENTAREL.rcLabelUDF6_CO.CheckApos() + "' " +
+                                      "WHEN 'UDF7CO' THEN '" + DBaseRENTAREL.rcLabelUDF7_CO.CheckApos() + "' " +
+                                      "WHEN 'UDF8CO' THEN '" + DBaseRENTAREL.rcLabelUDF8_CO.CheckApos() + "' " +
                                       " END)" + " AS VARCHAR(600))", 
                 TypeChamps = "VARCHAR", NomColonne = "DetailTypeRappel", TitreColonne = Traduction.sDetail
             });
@@ -141,7 +141,7 @@ namespace Tool_Asset_Manager
                 TypeChamps = "VARCHAR", Mask = "g", NomColonne = "DateRef", TitreColonne = Traduction.sDateRequis, CustomStyle = "styCustGridColumn_RAPP_ColDateRequis"
             });
 
-            LCD.AddRange(TablesVSOFT.Alertes.GetListeChamps(new List<string> { "alComments" }));
+            LCD.AddRange(TablesRENTAREL.Alertes.GetListeChamps(new List<string> { "alComments" }));
 
             // Must run after the visible columns and before the hidden ones, so that only the
             // columns added so far are treated as displayable.
@@ -151,11 +151,11 @@ namespace Tool_Asset_Manager
 
             List<ChampsDBase> liLCD_cache = new List<ChampsDBase>();
 
-            liLCD_cache.AddRange(TablesVSOFT.Alertes.GetListeChamps(new List<string> { "alProvNoSeq", "alNbreJourRappel", "alTypeAlerte", "alDateRef" }));
+            liLCD_cache.AddRange(TablesRENTAREL.Alertes.GetListeChamps(new List<string> { "alProvNoSeq", "alNbreJourRappel", "alTypeAlerte", "alDateRef" }));
             // These two ranges are added directly to LCD, after UpdateFieldsAffichableDansGrid,
             // and are not flagged hidden the way liLCD_cache is.
-            LCD.AddRange(TablesVSOFT.TAM_ServicesAssets.GetListeChamps(new List<string> { "svEtatEntretien" }));
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assInactif", "assNoSF_AssetStatus" }));
+            LCD.AddRange(TablesRENTAREL.TAM_ServicesAssets.GetListeChamps(new List<string> { "svEtatEntretien" }));
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assInactif", "assNoSF_AssetStatus" }));
 
             // Columns are loaded for styles, filters and reports but are never shown in the grid.
             foreach (ChampsDBase iLCD in liLCD_cache)
@@ -193,7 +193,7 @@ namespace Tool_Asset_Manager
 
             PrintTitle = Traduction.sRappels;
             // The report is tied to selected rows through the alNoSeq field.
-            AffRapport = new AfficheRapport_RAPP_TOUTES { ChampItemsSelList = TablesVSOFT.Alertes.GetListeChamps(new List<string> { "alNoSeq" })[0] }; 
+            AffRapport = new AfficheRapport_RAPP_TOUTES { ChampItemsSelList = TablesRENTAREL.Alertes.GetListeChamps(new List<string> { "alNoSeq" })[0] }; 
 
             NiveauAccesGrille = App.niveauAccesEnCours.NAASS_ONG_Rappels;
         }

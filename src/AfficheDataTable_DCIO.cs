@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -14,10 +14,10 @@ namespace Tool_Asset_Manager
 		void UpdateData()
 		{
 			#region Listing des champs à afficher dans la grille
-			LCD.AddRange(TablesVSOFT.TAM_DetailCheckIN_OUT.GetListeChamps(new List<string> { "dcioNoSeq" }));
+			LCD.AddRange(TablesRENTAREL.TAM_DetailCheckIN_OUT.GetListeChamps(new List<string> { "dcioNoSeq" }));
 			// The quantity column appears only when multiple assets per line are enabled.
-			if (DBaseVSOFT.bModeAssetsMultiple_TAM) LCD.AddRange(TablesVSOFT.TAM_DetailCheckIN_OUT.GetListeChamps(new List<string> { "dcioQte" }));
-			LCD.AddRange(TablesVSOFT.TAM_LogTransAssets.GetListeChamps(new List<string> { "ltaDateTime" }));
+			if (DBaseRENTAREL.bModeAssetsMultiple_TAM) LCD.AddRange(TablesRENTAREL.TAM_DetailCheckIN_OUT.GetListeChamps(new List<string> { "dcioQte" }));
+			LCD.AddRange(TablesRENTAREL.TAM_LogTransAssets.GetListeChamps(new List<string> { "ltaDateTime" }));
 
 			string sDecoBarcodeAss = "(CASE WHEN piBarcode <> '' THEN '(' || piBarcode || ') ' ELSE '' END)";
 			string sDetailAsset = "((CASE WHEN assBarcode <> '' THEN '(' || assBarcode || ') ' ELSE '' END) || assDescription || ' - ' || (CASE WHEN smaDescription IS NULL THEN '' ELSE smaDescription || ' - ' END) || assModele)";
@@ -51,11 +51,11 @@ namespace Tool_Asset_Manager
 			cPersonne.TitreColonne = Traduction.sPersonne;
 			cPersonne.DefaultGridColLen = 200;
 			LCD.Add(cPersonne);
-			LCD.AddRange(TablesVSOFT.TAM_LogTransAssets.GetListeChamps(new List<string> { "ltaNote" }));
+			LCD.AddRange(TablesRENTAREL.TAM_LogTransAssets.GetListeChamps(new List<string> { "ltaNote" }));
 			// Called after the visible columns and before the hidden ones, so the action type is
 			// loaded for popup editing but kept out of the grid.
 			UpdateFieldsAffichableDansGrid();
-			var lChampsAffichablePopupEdit = new List<ChampsDBase>(TablesVSOFT.TAM_LogTransAssets.GetListeChamps(new List<string> { "ltaTypeOfAction" }));
+			var lChampsAffichablePopupEdit = new List<ChampsDBase>(TablesRENTAREL.TAM_LogTransAssets.GetListeChamps(new List<string> { "ltaTypeOfAction" }));
 			foreach (var item in lChampsAffichablePopupEdit)
 				item.IsAffichableDansGrid = false;
 			LCD.AddRange(lChampsAffichablePopupEdit);

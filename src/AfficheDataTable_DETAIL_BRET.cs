@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -15,9 +15,9 @@ namespace Tool_Asset_Manager
 			IDxwFenetreAjMod = new dxwAjModDBRET();
 
 			#region Listing des champs à afficher dans la grille
-			LCD.AddRange(TablesVSOFT.DetailBonsRetour.GetListeChamps(new List<string> { "dbretNoSeq", "dbretQte" }));
+			LCD.AddRange(TablesRENTAREL.DetailBonsRetour.GetListeChamps(new List<string> { "dbretNoSeq", "dbretQte" }));
 			LCD.Add(new ChampsDBase() { NomChamps = "sumCodeUnite", TypeChamps = "VARCHAR", NomColonne = "CodeUnite", TitreColonne = Traduction.sUnite });
-			LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string> { "piNumero", "piDescription", "piBarcode" }));
+			LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string> { "piNumero", "piDescription", "piBarcode" }));
 			UpdateFieldsAffichableDansGrid();
 			#endregion
 			#region Autres Propriétés

@@ -1,4 +1,4 @@
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -16,37 +16,37 @@ namespace Tool_Asset_Manager
             // line it is editing.
             IDxwFenetreAjMod.ProvenanceAppel = Utility.FenetreDeProvenance.Detail_ENT;
             #region LCD : champs affichable
-            LCD.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du DetailEntretiens
-				TablesVSOFT.TAM_DetailEntretiens.deNoSeq.NomChamps
+				TablesRENTAREL.TAM_DetailEntretiens.deNoSeq.NomChamps
 			}));
             LCD.Add(App.cdsTypeDepenses);
             LCD.Add(App.cdsDescrDepenses);
             LCD.Add(App.cdsLocalisation);
-            LCD.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du DetailEntretiens
-				TablesVSOFT.TAM_DetailEntretiens.deQte.NomChamps,
-                TablesVSOFT.TAM_DetailEntretiens.deCoutUn.NomChamps,
+				TablesRENTAREL.TAM_DetailEntretiens.deQte.NomChamps,
+                TablesRENTAREL.TAM_DetailEntretiens.deCoutUn.NomChamps,
             }));
             LCD.Add(App.cdsCoutTotENT);
-            LCD.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du DetailEntretiens
-				TablesVSOFT.TAM_DetailEntretiens.deReference.NomChamps,
-                TablesVSOFT.TAM_DetailEntretiens.deNote.NomChamps
+				TablesRENTAREL.TAM_DetailEntretiens.deReference.NomChamps,
+                TablesRENTAREL.TAM_DetailEntretiens.deNote.NomChamps
 			}));
 
             UpdateFieldsAffichableDansGrid();
             //===
             TypeObjet = typeof(TAM_DetailEntretiens);
             // Rows are limited to the parent maintenance through this link field.
-            sChampsLienNoSeqParent = TablesVSOFT.TAM_DetailEntretiens.deNoEntretien.NomChamps;
-            table = TablesVSOFT.TAM_DetailEntretiens.sMainTableOnly;
+            sChampsLienNoSeqParent = TablesRENTAREL.TAM_DetailEntretiens.deNoEntretien.NomChamps;
+            table = TablesRENTAREL.TAM_DetailEntretiens.sMainTableOnly;
             // Location comes through the part, so lines without a part show no location.
             sReqJOIN = "LEFT JOIN Conducteurs ON coNoSeq = deNoTechnicien LEFT JOIN Pieces ON deNoPiece = piNoSeq LEFT JOIN SF_LocalisationsInv ON PINOSF_LOCALISATIONSINV = sliNoSeq";
             sReqOrderBy = "";
             // Keeps only lines flagged as tied to a performed maintenance, separating them from
             // planned-maintenance lines in the same table.
-            sReqWHEREParDefaut = $"{TablesVSOFT.TAM_DetailEntretiens.deLieAUnEntretien.NomChamps} = 1";
+            sReqWHEREParDefaut = $"{TablesRENTAREL.TAM_DetailEntretiens.deLieAUnEntretien.NomChamps} = 1";
             //===
             ShowSearchPanelOnFirstLoad = false;
             ShowGroupingPanelOnFirstLoad = false;
@@ -71,28 +71,28 @@ namespace Tool_Asset_Manager
             IDxwFenetreAjMod = new dxwAjModDETAIL_ENT();
             IDxwFenetreAjMod.ProvenanceAppel = Utility.FenetreDeProvenance.Detail_ProgEnt;
             #region LCD : champs affichable
-            LCD.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du DetailEntretiens
-				TablesVSOFT.TAM_DetailEntretiens.deNoSeq.NomChamps
+				TablesRENTAREL.TAM_DetailEntretiens.deNoSeq.NomChamps
 			}));
             LCD.Add(App.cdsTypeDepenses);
             LCD.Add(App.cdsDescrDepenses);
             LCD.Add(App.cdsLocalisation);
-            LCD.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
+            LCD.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() {
 				//Information du DetailEntretiens
-				TablesVSOFT.TAM_DetailEntretiens.deQte.NomChamps,
-                TablesVSOFT.TAM_DetailEntretiens.deCoutUn.NomChamps,
+				TablesRENTAREL.TAM_DetailEntretiens.deQte.NomChamps,
+                TablesRENTAREL.TAM_DetailEntretiens.deCoutUn.NomChamps,
             }));
             LCD.Add(App.cdsCoutTotENT);
             UpdateFieldsAffichableDansGrid();
             //===
             TypeObjet = typeof(TAM_DetailEntretiens);
-            sChampsLienNoSeqParent = TablesVSOFT.TAM_DetailEntretiens.deNoEntretien.NomChamps;
-            table = TablesVSOFT.TAM_DetailEntretiens.sMainTableOnly;
+            sChampsLienNoSeqParent = TablesRENTAREL.TAM_DetailEntretiens.deNoEntretien.NomChamps;
+            table = TablesRENTAREL.TAM_DetailEntretiens.sMainTableOnly;
             sReqJOIN = "LEFT JOIN Conducteurs ON coNoSeq = deNoTechnicien LEFT JOIN Pieces ON deNoPiece = piNoSeq LEFT JOIN SF_LocalisationsInv ON PINOSF_LOCALISATIONSINV = sliNoSeq";
             sReqOrderBy = "";
             // Keeps only lines flagged as belonging to a maintenance programme.
-            sReqWHEREParDefaut = $"{TablesVSOFT.TAM_DetailEntretiens.deLieAUnProgEnt.NomChamps} = 1";
+            sReqWHEREParDefaut = $"{TablesRENTAREL.TAM_DetailEntretiens.deLieAUnProgEnt.NomChamps} = 1";
             //===
             ShowSearchPanelOnFirstLoad = false;
             ShowGroupingPanelOnFirstLoad = false;

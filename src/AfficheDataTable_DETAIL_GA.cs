@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -55,24 +55,24 @@ namespace Tool_Asset_Manager
       #endregion
 
       #region Champs d'affichages
-      LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assNoSeq" }));
-      LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assFichierPhotoThumbnail" }));
-      LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assBarcode" }));
+      LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assNoSeq" }));
+      LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assFichierPhotoThumbnail" }));
+      LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assBarcode" }));
       LCD.Add(new ChampsDBase { NomChamps = "sasDescription", NomColonne = "sasDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sEtat, ColStyle = cellStyle, DefaultGridColLen = 80 });
       LCD.Add(new ChampsDBase { NomChamps = "satDescription", NomColonne = "satDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sTypeDArticle, DefaultGridColLen = 90 });
-      LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assDescription" }));
+      LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assDescription" }));
       LCD.Add(new ChampsDBase { NomChamps = "smaDescription", NomColonne = "smaDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sManufacturier, DefaultGridColLen = 90 });
-      LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assModele", "assNoSerie" }));
+      LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assModele", "assNoSerie" }));
       LCD.Add(new ChampsDBase { NomTable = "TAM_GroupeArticles", NomChamps = "gaDescription", NomColonne = "gaDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sGroupeDArticles });
       LCD.Add(new ChampsDBase { NomChamps = "sliDescription", NomColonne = "sliDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sLocalisationInv, DefaultGridColLen = 90 });
       LCD.Add(new ChampsDBase { NomChamps = "sacDescription", NomColonne = "sacDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sCondition, DefaultGridColLen = 90 });
-      LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assUDFSimple1", "assUDFSimple2", "assUDFSimple3", "assUDFSimple4", "assUDFSimple5", "assUDFSimple6", "assUDFSimple7", "assUDFSimple8" }));
+      LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assUDFSimple1", "assUDFSimple2", "assUDFSimple3", "assUDFSimple4", "assUDFSimple5", "assUDFSimple6", "assUDFSimple7", "assUDFSimple8" }));
       // Only the columns added before this call are displayable; the UDF and key columns below are
       // loaded but stay hidden.
       UpdateFieldsAffichableDansGrid();
       #region Champs qu'on ajoute avant l'affichage dans la grille mais qu'on ajoute pas pour aucun champs
       List<ChampsDBase> liLCD_cache = new List<ChampsDBase>();
-      liLCD_cache.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> {"assUDF1_DateExpire", "assUDF1_Note", "assUDF1_Ref", "assUDF2_DateExpire", "assUDF2_Note", "assUDF2_Ref",
+      liLCD_cache.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> {"assUDF1_DateExpire", "assUDF1_Note", "assUDF1_Ref", "assUDF2_DateExpire", "assUDF2_Note", "assUDF2_Ref",
                                                                                  "assUDF3_DateExpire", "assUDF3_Note", "assUDF3_Ref", "assUDF4_DateExpire", "assUDF4_Note", "assUDF4_Ref",
                                                                                  "assUDF5_DateExpire", "assUDF5_Note", "assUDF5_Ref", "assUDF6_DateExpire", "assUDF6_Note", "assUDF6_Ref",
                                                                                  "assUDF7_DateExpire", "assUDF7_Note", "assUDF7_Ref", "assUDF8_DateExpire", "assUDF8_Note", "assUDF8_Ref",

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -16,16 +16,16 @@ namespace Tool_Asset_Manager
 			IDxwFenetreSelList = new dxwSelListPI();
 
 			#region Listing des champs à afficher dans la grille
-			LCD.AddRange(TablesVSOFT.TAM_DetailCheckIN_OUT.GetListeChamps(new List<string> { "dcioNoSeq" }));
-			LCD.AddRange(TablesVSOFT.TAM_DetailCheckIN_OUT.GetListeChamps(new List<string> { "dcioQte" }));
+			LCD.AddRange(TablesRENTAREL.TAM_DetailCheckIN_OUT.GetListeChamps(new List<string> { "dcioNoSeq" }));
+			LCD.AddRange(TablesRENTAREL.TAM_DetailCheckIN_OUT.GetListeChamps(new List<string> { "dcioQte" }));
 			LCD.Add(new ChampsDBase() { NomChamps = "sumCodeUnite", TypeChamps = "VARCHAR", NomColonne = "CodeUnite", TitreColonne = Traduction.sUnite });
-			LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string> { "piNumero", "piDescription", "piBarcode", "piCout" }));
+			LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string> { "piNumero", "piDescription", "piBarcode", "piCout" }));
 			LCD.Add(App.cdsFournisseurAvecType);
 			// A zero manufacturer reference shows the N/D text; a negative one matches no branch
 			// and gives NULL.
 			LCD.Add(new ChampsDBase() { NomChamps = string.Format("(CASE WHEN piNoSF_Manufacturier = 0 THEN '{0}' WHEN piNoSF_Manufacturier > 0 THEN smaDescription END)", Traduction.sND), TypeChamps = "VARCHAR", NomColonne = "Manufacturier", TitreColonne = Traduction.sManufacturier });
 			LCD.Add(new ChampsDBase() { NomChamps = "sliDescription", NomColonne = "sliDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sLocalisationInv, DefaultGridColLen = 90 });
-			LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string> { "piUDFSimple1", "piUDFSimple2", "piUDFSimple3", "piUDFSimple4", "piNote" }));
+			LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string> { "piUDFSimple1", "piUDFSimple2", "piUDFSimple3", "piUDFSimple4", "piNote" }));
 			UpdateFieldsAffichableDansGrid();
 			#endregion
 			#region Autres Propriétés

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -17,7 +17,7 @@ namespace Tool_Asset_Manager
 			IDxwFenetreAjMod = new dxwAjModFOR();
 
 			#region Listing des champs à afficher dans la grille
-			LCD.AddRange(TablesVSOFT.FichiersOrders.GetListeChamps(new List<string> { "forNoSeq", "forID", "forTitre", "forChemin", "forNote" }));
+			LCD.AddRange(TablesRENTAREL.FichiersOrders.GetListeChamps(new List<string> { "forNoSeq", "forID", "forTitre", "forChemin", "forNote" }));
 			UpdateFieldsAffichableDansGrid();
 			#endregion
 			#region Autres Propriétés

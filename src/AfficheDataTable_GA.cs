@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 namespace Tool_Asset_Manager
 {
   /// <summary>
@@ -17,13 +17,13 @@ namespace Tool_Asset_Manager
       IDxwFenetreAjMod = new dxwAjModGA();
 
       #region Champs d'affichages
-      LCD.AddRange(TablesVSOFT.TAM_GroupeArticles.GetListeChamps(new List<string> { "gaNoSeq", "gaDescription", "gaNote" }));
+      LCD.AddRange(TablesRENTAREL.TAM_GroupeArticles.GetListeChamps(new List<string> { "gaNoSeq", "gaDescription", "gaNote" }));
       UpdateFieldsAffichableDansGrid();
       #region Champs qu'on ajoute avant l'affichage dans la grille mais qu'on ajoute pas pour aucun champs
       List<ChampsDBase> liLCD_cache = new List<ChampsDBase>();
 
       // gaNoSeqParent is loaded but hidden; it is needed on the row and is not meant to be shown.
-      liLCD_cache.AddRange(TablesVSOFT.TAM_GroupeArticles.GetListeChamps(new List<string> { "gaNoSeqParent" }));
+      liLCD_cache.AddRange(TablesRENTAREL.TAM_GroupeArticles.GetListeChamps(new List<string> { "gaNoSeqParent" }));
 
       foreach (ChampsDBase iLCD in liLCD_cache)
       {

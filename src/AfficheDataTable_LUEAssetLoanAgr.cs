@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -17,7 +17,7 @@ namespace Tool_Asset_Manager
 			IDxwFenetreAjMod = new dxwAjModSALA();
 
 			#region Listing des champs à afficher dans la grille
-			LCD.AddRange(TablesVSOFT.TAM_SF_AssetLoanAgr.GetListeChamps(new List<string> { "salaNoSeq", "salaDescription", "salaTexte" }));
+			LCD.AddRange(TablesRENTAREL.TAM_SF_AssetLoanAgr.GetListeChamps(new List<string> { "salaNoSeq", "salaDescription", "salaTexte" }));
 			UpdateFieldsAffichableDansGrid();
 			#endregion
 			#region Autres Propriétés

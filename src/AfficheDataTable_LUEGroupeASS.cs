@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 namespace Tool_Asset_Manager
 {
   /// <summary>
@@ -16,7 +16,7 @@ namespace Tool_Asset_Manager
     {
       IDxwFenetreAjMod = new dxwAjModGA();
       #region Champs d'affichages
-      LCD.AddRange(TablesVSOFT.TAM_GroupeArticles.GetListeChamps(new List<string> { "gaNoSeq", "gaDescription" }));
+      LCD.AddRange(TablesRENTAREL.TAM_GroupeArticles.GetListeChamps(new List<string> { "gaNoSeq", "gaDescription" }));
       UpdateFieldsAffichableDansGrid();
       #endregion
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -14,7 +14,7 @@ namespace Tool_Asset_Manager
 		{
 
 			#region Listing des champs à afficher dans la grille
-			LCD.AddRange(TablesVSOFT.ItemsOrder.GetListeChamps(new List<string> { "ioNoSeq" }));
+			LCD.AddRange(TablesRENTAREL.ItemsOrder.GetListeChamps(new List<string> { "ioNoSeq" }));
 			// The returned quantity cancels out, so this is ordered minus received: ordered 10,
 			// received 4, returned 1 gives (10-1)-(4-1) = 6.
 			LCD.Add(new ChampsDBase()
@@ -25,7 +25,7 @@ namespace Tool_Asset_Manager
 					Mask = "n2",
 					TitreColonne = Traduction.sQteARecevoir
 				});
-			LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string> { "piNumero", "piDescription", "piBarcode" }));
+			LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string> { "piNumero", "piDescription", "piBarcode" }));
 			UpdateFieldsAffichableDansGrid();
 			// The part field is added after the visible columns are settled, so the lookup can
 			// carry it without showing it.

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
 			IDxwFenetreAjMod = new dxwAjModSCH();
 
 			#region Listing des champs à afficher dans la grille
-			LCD.AddRange(TablesVSOFT.SF_Chantiers.GetListeChamps(new List<string> { "schNoSeq", "schBarcode", "schDescription", "schNote" }));
+			LCD.AddRange(TablesRENTAREL.SF_Chantiers.GetListeChamps(new List<string> { "schNoSeq", "schBarcode", "schDescription", "schNote" }));
 			UpdateFieldsAffichableDansGrid();
 			var listChampsAffichablePopupEdit = new List<ChampsDBase>();
 			listChampsAffichablePopupEdit.Add(App.cdsBarcodeEtChantier);

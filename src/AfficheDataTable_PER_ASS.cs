@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 using System.Windows;
 using System.Windows.Media;
 using Tool_Asset_Manager;
@@ -22,7 +22,7 @@ namespace Tool_Asset_Manager
 			List<RowStyleSetter> listRowStyleSetter = new List<RowStyleSetter>();
 			// Each status is read with its own query to get its colour; a status with an empty
 			// colour gets no setter.
-			List<object> list_sasNoSeq_Couleur = VinitySoftCommon.ManipulationsDBase.GetMultipleRowsUneColumn("sasNoSeq", "TAM_SF_AssetStatus", "");
+			List<object> list_sasNoSeq_Couleur = ZalteLinCommon.ManipulationsDBase.GetMultipleRowsUneColumn("sasNoSeq", "TAM_SF_AssetStatus", "");
 			foreach (int sasNoSeq_Couleur in list_sasNoSeq_Couleur)
 			{
 				string sCouleur = "";
@@ -43,8 +43,8 @@ namespace Tool_Asset_Manager
 				sty = GenereCellStyle(listRowStyleSetter);
 			#endregion
 			#region Listing des champs à afficher dans la grille
-			LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assNoSeq" }));
-			LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assFichierPhotoThumbnail", "assBarcode" }));
+			LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assNoSeq" }));
+			LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assFichierPhotoThumbnail", "assBarcode" }));
 			LCD.Add(new ChampsDBase()
 				{
 					NomChamps = "sasDescription",
@@ -62,7 +62,7 @@ namespace Tool_Asset_Manager
 					TitreColonne = Traduction.sTypeDArticle,
 					DefaultGridColLen = 90
 				});
-			LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assDescription" }));
+			LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assDescription" }));
 			LCD.Add(new ChampsDBase()
 				{
 					NomChamps = "smaDescription",
@@ -71,12 +71,12 @@ namespace Tool_Asset_Manager
 					TitreColonne = Traduction.sManufacturier,
 					DefaultGridColLen = 90
 				});
-			LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assModele", "assNoSerie", "assDueReturnDate" }));
+			LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assModele", "assNoSerie", "assDueReturnDate" }));
 			// Called before the hidden fields are added, so status, inactive flag and the overdue
 			// flag are loaded for the row and popup edit but not shown as columns.
 			UpdateFieldsAffichableDansGrid();
 
-			var listChampsAffichablePopupEdit = new List<ChampsDBase>(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string> { "assInactif", "assNoSF_AssetStatus" }));
+			var listChampsAffichablePopupEdit = new List<ChampsDBase>(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string> { "assInactif", "assNoSF_AssetStatus" }));
 			// Computed on the database side as 1 when the due date is before today, so the row
 			// style can trigger on it; a NULL due date gives 0.
 			string sChampsCaseWhen = "(CASE WHEN assDueReturnDate < CAST('NOW' AS Date) THEN 1 ELSE 0 END)";

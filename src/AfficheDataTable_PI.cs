@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Media;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -20,20 +20,20 @@ namespace Tool_Asset_Manager
         {
             IDxwFenetreAjMod = new dxwAjModPieces();
             // Ajouter les champ obligatoire au LCD -------------------------------------------------------
-            LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piNoSeq", "piFichierPhotoThumbnail", "piQteEnMain" }));
+            LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piNoSeq", "piFichierPhotoThumbnail", "piQteEnMain" }));
             // The expression reduces to ioQtyOrdered - ioQtyReceived, since ioQtyReturned cancels
             // out; e.g. 10 ordered, 4 received, 1 returned gives 9 - 3 = 6 to receive. COALESCE
             // turns a part with no order lines into 0 rather than NULL.
             if (App.bCustSetup_renritec) LCD.Add(new ChampsDBase { NomChamps = "COALESCE((SELECT SUM((ioQtyOrdered - ioQtyReturned) - (ioQtyReceived - ioQtyReturned)) FROM ItemsOrder WHERE ioNoPieces = piNoSeq),0)", TypeChamps = "NUMERIC(18,4)", NomColonne = "QtyToReceive", Mask = "n2", TitreColonne = Traduction.sQteARecevoir, CustomStyle = "styCustGridColumn_IO_ColQtyReceived" });
             LCD.Add(new ChampsDBase { NomChamps = "sumCodeUnite", TypeChamps = "VARCHAR", NomColonne = "CodeUnite", TitreColonne = Traduction.sUnite });
-            LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piNumero", "piDescription", "piBarcode", "piCout", "piDateMajPrix" }));
+            LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piNumero", "piDescription", "piBarcode", "piCout", "piDateMajPrix" }));
             LCD.Add(App.cdsFournisseurAvecType);
             // A manufacturer key of 0 shows the "not available" text instead of a join result; a
             // negative key matches neither branch and yields NULL.
             LCD.Add(new ChampsDBase { NomChamps = string.Format("(CASE WHEN piNoSF_Manufacturier = {0} THEN '{1}' WHEN piNoSF_Manufacturier > {0} THEN smaDescription END)", 0, Traduction.sND), TypeChamps = "VARCHAR", NomColonne = "Manufacturier", TitreColonne = Traduction.sManufacturier });
-            LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piQteSeuilDeCommande", "piQteMinDeCommande" }));
+            LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piQteSeuilDeCommande", "piQteMinDeCommande" }));
             LCD.Add(new ChampsDBase { NomChamps = "sliDescription", NomColonne = "sliDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sLocalisationInv, DefaultGridColLen = 90 });
-            LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piUDFSimple1", "piUDFSimple2", "piUDFSimple3", "piUDFSimple4", "piNote" }));
+            LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piUDFSimple1", "piUDFSimple2", "piUDFSimple3", "piUDFSimple4", "piNote" }));
             // Runs before the selection fields are added, so that those hidden fields are not
             // caught by it.
             UpdateFieldsAffichableDansGrid();
@@ -46,7 +46,7 @@ namespace Tool_Asset_Manager
             // Without COALESCE, a part with no order lines sums to NULL, which fails "> 0" and
             // gives 0. Row colouring reads this column by name.
             if (App.bCustSetup_renritec) listChampsDeSelec.Add(new ChampsDBase { NomChamps = string.Format("(CASE WHEN (SELECT SUM((ioQtyOrdered - ioQtyReturned) - (ioQtyReceived - ioQtyReturned)) FROM ItemsOrder WHERE ioNoPieces = piNoSeq) > 0 THEN 1 ELSE 0 END)", Traduction.sND), TypeChamps = "SMALLINT", NomColonne = "PieceEnCommande" });
-            listChampsDeSelec.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piNoSF_LocalisationsInv", "piInactif" }));
+            listChampsDeSelec.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piNoSF_LocalisationsInv", "piInactif" }));
             // Selection fields stay in the query for filters and row colours but are never shown
             // as columns.
             foreach (ChampsDBase cdb in listChampsDeSelec) cdb.IsAffichableDansGrid = false;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Media;
-using VinitySoftCommon;
+using ZalteLinCommon;
 using System.Windows;
 
 namespace Tool_Asset_Manager
@@ -22,16 +22,16 @@ namespace Tool_Asset_Manager
             // Opens the part edit window, even though rows come from the maintenance detail table.
             IDxwFenetreAjMod = new dxwAjModPieces();
             // Ajouter les champ obligatoire au LCD -------------------------------------------------------
-            LCD.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deNoSeq" }));
-            LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piNumero", "piDescription" }));
+            LCD.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deNoSeq" }));
+            LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piNumero", "piDescription" }));
             LCD.Add(new ChampsDBase { NomChamps = string.Format("(CASE WHEN piNoSF_Manufacturier = {0} THEN '{1}' WHEN piNoSF_Manufacturier > {0} THEN smaDescription END)", 0, Traduction.sND), TypeChamps = "VARCHAR", NomColonne = "Manufacturier", TitreColonne = Traduction.sManufacturier });
             LCD.Add(new ChampsDBase() { NomChamps = "foNom", TypeChamps = "VARCHAR", NomColonne = "foNom", TitreColonne = Traduction.sFournisseur });
-            LCD.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deCoutUn" }));
+            LCD.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deCoutUn" }));
             LCD.Add(new ChampsDBase { NomChamps = "(entDate)", TypeChamps = "DATE", NomColonne = "DateEntretien", TitreColonne = Traduction.sUtiliseeLe });
             // Shows an expiry date only for lines marked as under warranty; other lines show an
             // empty date.
             LCD.Add(new ChampsDBase { NomChamps = "(CASE WHEN DEPIECEGARANTIE = 1 THEN (DEDATEEXPIRATIONGARANTIE) ELSE NULL END)", TypeChamps = "DATE", NomColonne = "DateExpireGarantie", TitreColonne = Traduction.sExpirationGarantie });
-            LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piNoSeq" }));
+            LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piNoSeq" }));
             UpdateFieldsAffichableDansGrid();
             // Ajouter les champs de sélections et définir à "False" l'affichage dans le grid ------------
             List<ChampsDBase> listChampsDeSelec = new List<ChampsDBase>();

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             // Ajouter les champ obligatoire au LCD -------------------------------------------------------
-            LCD.AddRange(TablesVSOFT.LogTransInventaire.GetListeChamps(new List<string>() { "lgtiNoSeq", "lgtiDateTime", "lgtiQteAjustement" }));
+            LCD.AddRange(TablesRENTAREL.LogTransInventaire.GetListeChamps(new List<string>() { "lgtiNoSeq", "lgtiDateTime", "lgtiQteAjustement" }));
             // Running sum of the part's earlier adjustments; the LGTI1 alias on the table is
             // needed for this correlation. The first transaction has no earlier rows, so it gives
             // NULL, not 0. Two moves with the same timestamp leave each other out.
@@ -56,8 +56,8 @@ namespace Tool_Asset_Manager
             LCD.Add(App.cdsAssets);
             UpdateFieldsAffichableDansGrid();
             // Ajouter les champs de sélections et définir à "False" l'affichage dans le grid ------------
-            List<ChampsDBase> listChampsDeSelec = new List<ChampsDBase>(TablesVSOFT.LogTransInventaire.GetListeChamps(new List<string>() { "lgtiNoDetailEntretiens" }));
-            listChampsDeSelec.AddRange(TablesVSOFT.TAM_LogTransAssets.GetListeChamps(new List<string>() { "ltaTypeOfAction" }));
+            List<ChampsDBase> listChampsDeSelec = new List<ChampsDBase>(TablesRENTAREL.LogTransInventaire.GetListeChamps(new List<string>() { "lgtiNoDetailEntretiens" }));
+            listChampsDeSelec.AddRange(TablesRENTAREL.TAM_LogTransAssets.GetListeChamps(new List<string>() { "ltaTypeOfAction" }));
             foreach (ChampsDBase cdb in listChampsDeSelec) cdb.IsAffichableDansGrid = false;
             LCD.AddRange(listChampsDeSelec);
             // --------------------------------------------------------------------------------------------

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
         {
             IDxwFenetreAjMod = new dxwAjModSAC();
             // Ajouter les champ obligatoire au LCD -------------------------------------------------------
-            LCD.AddRange(TablesVSOFT.TAM_SF_AssetCondition.GetListeChamps(new List<string>() { "sacNoSeq", "sacDescription" }));
+            LCD.AddRange(TablesRENTAREL.TAM_SF_AssetCondition.GetListeChamps(new List<string>() { "sacNoSeq", "sacDescription" }));
             // Only key and description, so every field added above is shown.
             UpdateFieldsAffichableDansGrid();
             // --------------------------------------------------------------------------------------------

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -17,7 +17,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModSALA();
-            LCD.AddRange(TablesVSOFT.TAM_SF_AssetLoanAgr.GetListeChamps(new List<string>() { "salaNoSeq" 
+            LCD.AddRange(TablesRENTAREL.TAM_SF_AssetLoanAgr.GetListeChamps(new List<string>() { "salaNoSeq" 
                                                                                             , "salaDescription"
                                                                                             , "salaTexte"
                                                                                             }));

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 using System.Windows.Media;
 using System.Windows;
 
@@ -62,7 +62,7 @@ namespace Tool_Asset_Manager
                 return retourStyle;
             };
 
-            LCD.AddRange(TablesVSOFT.TAM_SF_AssetStatus.GetListeChamps(new List<string>() { "sasNoSeq"
+            LCD.AddRange(TablesRENTAREL.TAM_SF_AssetStatus.GetListeChamps(new List<string>() { "sasNoSeq"
                                                                             }));
 
             LCD.Add(new ChampsDBase() { NomChamps = "sasDescription", NomColonne = "sasDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sDescription, FonctionSetStyleOnCol = act_setStyleOnColStat });

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModSAT();
-            LCD.AddRange(TablesVSOFT.TAM_SF_AssetType.GetListeChamps(new List<string>() { "satNoSeq"
+            LCD.AddRange(TablesRENTAREL.TAM_SF_AssetType.GetListeChamps(new List<string>() { "satNoSeq"
                                                                             , "satDescription"
                                                                             }));
 
@@ -29,7 +29,7 @@ namespace Tool_Asset_Manager
 
             List<ChampsDBase> lcdHIDDEN = new List<ChampsDBase>();
             // Parent key is kept as data only and is not shown.
-            lcdHIDDEN.AddRange(TablesVSOFT.TAM_SF_AssetType.GetListeChamps(new List<string>() { "satNoSeqParent"
+            lcdHIDDEN.AddRange(TablesRENTAREL.TAM_SF_AssetType.GetListeChamps(new List<string>() { "satNoSeqParent"
                                                                                     }));
 
             foreach (ChampsDBase cd in lcdHIDDEN)

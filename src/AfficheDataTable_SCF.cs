@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModSCF();
-            LCD.AddRange(TablesVSOFT.SF_CategorieFournisseur.GetListeChamps(new List<string>() { "scfNoSeq"
+            LCD.AddRange(TablesRENTAREL.SF_CategorieFournisseur.GetListeChamps(new List<string>() { "scfNoSeq"
                                                                                                             , "scfDescription"
                                                                                                             }));
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Media;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -19,11 +19,11 @@ namespace Tool_Asset_Manager
         {
             IDxwFenetreAjMod = new dxwAjModSCH();
             // Ajouter les champ obligatoire au LCD -------------------------------------------------------
-            LCD.AddRange(TablesVSOFT.SF_Chantiers.GetListeChamps(new List<string>() { "schNoSeq", "schBarcode", "schDescription", "schNote" }));
+            LCD.AddRange(TablesRENTAREL.SF_Chantiers.GetListeChamps(new List<string>() { "schNoSeq", "schBarcode", "schDescription", "schNote" }));
             UpdateFieldsAffichableDansGrid();
             // Ajouter les champs de sélections et définir à "False" l'affichage dans le grid ------------
             List<ChampsDBase> listChampsDeSelec = new List<ChampsDBase>();
-            listChampsDeSelec.AddRange(TablesVSOFT.SF_Chantiers.GetListeChamps(new List<string>() { "schInactif", "schNoSeqParent" }));
+            listChampsDeSelec.AddRange(TablesRENTAREL.SF_Chantiers.GetListeChamps(new List<string>() { "schInactif", "schNoSeqParent" }));
             // Adds up asset keys only to test that at least one asset on the site is past its
             // return date; keys are taken to be above zero. With no overdue asset the sum is NULL
             // and the result is 0.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModSDE();
-            LCD.AddRange(TablesVSOFT.SF_Departement.GetListeChamps(new List<string>() { "sdeNoSeq"
+            LCD.AddRange(TablesRENTAREL.SF_Departement.GetListeChamps(new List<string>() { "sdeNoSeq"
                                                                                                 , "sdeDescription"
                                                                                                 }));
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModSEP();
-            LCD.AddRange(TablesVSOFT.SF_EtatProv.GetListeChamps(new List<string>() { "sepNoSeq"
+            LCD.AddRange(TablesRENTAREL.SF_EtatProv.GetListeChamps(new List<string>() { "sepNoSeq"
                                                                                                 , "sepDescription"
                                                                                                 }));
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModSLI();
-            LCD.AddRange(TablesVSOFT.SF_LocalisationsInv.GetListeChamps(new List<string>() { "sliNoSeq"
+            LCD.AddRange(TablesRENTAREL.SF_LocalisationsInv.GetListeChamps(new List<string>() { "sliNoSeq"
                                                                                         , "sliDescription"
                                                                                         , "sliBarcode"
                                                                                         , "sliNote"
@@ -33,7 +33,7 @@ namespace Tool_Asset_Manager
 
             List<ChampsDBase> lcdHIDDEN = new List<ChampsDBase>();
             // Parent key is selected but kept out of the grid.
-            lcdHIDDEN.AddRange(TablesVSOFT.SF_LocalisationsInv.GetListeChamps(new List<string>() { "sliNoSeqParent"
+            lcdHIDDEN.AddRange(TablesRENTAREL.SF_LocalisationsInv.GetListeChamps(new List<string>() { "sliNoSeqParent"
                                                                             }));
 
             foreach (ChampsDBase cd in lcdHIDDEN)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModSMA();
-            LCD.AddRange(TablesVSOFT.SF_Manufacturier.GetListeChamps(new List<string>() { "smaNoSeq"
+            LCD.AddRange(TablesRENTAREL.SF_Manufacturier.GetListeChamps(new List<string>() { "smaNoSeq"
                                                                                         , "smaDescription"
                                                                                         }));
 
@@ -28,7 +28,7 @@ namespace Tool_Asset_Manager
             #region Champs cachés
             //On met les champs importants en caché et on les ajoute à la dernière minute
 
-            List<ChampsDBase> lcdHIDDEN = new List<ChampsDBase>(TablesVSOFT.SF_Manufacturier.GetListeChamps(new List<string>(){"smaCreatedWith"
+            List<ChampsDBase> lcdHIDDEN = new List<ChampsDBase>(TablesRENTAREL.SF_Manufacturier.GetListeChamps(new List<string>(){"smaCreatedWith"
                                                                                                                 }));
 
             foreach (ChampsDBase cd in lcdHIDDEN)

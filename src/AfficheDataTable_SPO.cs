@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -18,7 +18,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModSPO();
-            LCD.AddRange(TablesVSOFT.SF_Poste.GetListeChamps(new List<string>() { "spoNoSeq"
+            LCD.AddRange(TablesRENTAREL.SF_Poste.GetListeChamps(new List<string>() { "spoNoSeq"
                                                                                                             , "spoDescription"
                                                                                                             }));
 

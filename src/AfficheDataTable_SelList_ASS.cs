@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -54,23 +54,23 @@ namespace Tool_Asset_Manager
             if (lRowStyle.Count > 0)
                 sStyleStat = GenereCellStyle(lRowStyle);
 
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assNoSeq"
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assNoSeq"
                                                                             }));
 
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assBarcode"
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assBarcode"
                                                                             }));
 
             // The column shows the joined status description, while the style is matched on the
             // hidden status key.
             LCD.Add(new ChampsDBase() { NomChamps = "sasDescription", NomColonne = "sasDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sEtat, ColStyle = sStyleStat, DefaultGridColLen = 80 });
             LCD.Add(new ChampsDBase() { NomChamps = "satDescription", NomColonne = "satDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sTypeDArticle, DefaultGridColLen = 90 });
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assDescription"
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assDescription"
                                                                             }));
 
             LCD.Add(new ChampsDBase() { NomChamps = "sliDescription", NomColonne = "sliDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sLocalisationInv, DefaultGridColLen = 90 });
             LCD.Add(new ChampsDBase() { NomChamps = "smaDescription", NomColonne = "smaDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sManufacturier, DefaultGridColLen = 90 });
 
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assModele"
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assModele"
                                                                                   , "assNoSerie"
                                                                                     }));
 
@@ -82,7 +82,7 @@ namespace Tool_Asset_Manager
             // match the one in the JOIN.
             LCD.Add(new ChampsDBase() { NomChamps = "(" + Utility.GetNomChampsPersonnel("CON1") + ")", NomColonne = "CON1_NomConducteur", TypeChamps = "VARCHAR", TitreColonne = Traduction.sPersonneEnPossession });
 
-            LCD.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assDueReturnDate"
+            LCD.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assDueReturnDate"
                                                                                 , "assUDFSimple1"
                                                                                 , "assUDFSimple2"
                                                                                 , "assUDFSimple3"
@@ -99,7 +99,7 @@ namespace Tool_Asset_Manager
             #region Champs cachés
             //On met les champs importants en caché et on les ajoute à la dernière minute
 
-            List<ChampsDBase> lcdHIDDEN = new List<ChampsDBase>(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assNoSF_AssetStatus"
+            List<ChampsDBase> lcdHIDDEN = new List<ChampsDBase>(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assNoSF_AssetStatus"
                                                                             , "assNoGroupeArticles"
                                                                             }));
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -19,7 +19,7 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModENTM();
-            LCD.AddRange(TablesVSOFT.TAM_EntretiensMaitre.GetListeChamps(new List<string>() { "entmNoSeq"
+            LCD.AddRange(TablesRENTAREL.TAM_EntretiensMaitre.GetListeChamps(new List<string>() { "entmNoSeq"
                                                                             , "entmDescr"
                                                                         }));
 

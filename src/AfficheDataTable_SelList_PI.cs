@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Media;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -20,12 +20,12 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             IDxwFenetreAjMod = new dxwAjModPieces();
-            LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piNoSeq"
+            LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piNoSeq"
                                                                             , "piQteEnMain"
                                                                             }));
             LCD.Find(cd => cd.NomChamps == "piQteEnMain").TitreColonne = Traduction.sQteEnInventaire;
             LCD.Add(new ChampsDBase() { NomChamps = "sumCodeUnite", TypeChamps = "VARCHAR", NomColonne = "CodeUnite", TitreColonne = Traduction.sUnite });
-            LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piNumero"
+            LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piNumero"
                                                                             , "piDescription"
                                                                             , "piBarcode"
                                                                             , "piCout"
@@ -35,7 +35,7 @@ namespace Tool_Asset_Manager
             // and the joined description when it is positive; a negative value yields NULL.
             LCD.Add(new ChampsDBase() { NomChamps = string.Format("(CASE WHEN piNoSF_Manufacturier = 0 THEN '{0}' WHEN piNoSF_Manufacturier > 0 THEN smaDescription END)", Traduction.sND), TypeChamps = "VARCHAR", NomColonne = "Manufacturier", TitreColonne = Traduction.sManufacturier });
             LCD.Add(new ChampsDBase() { NomChamps = "sliDescription", NomColonne = "sliDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sLocalisationInv, DefaultGridColLen = 90 });
-            LCD.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piUDFSimple1"
+            LCD.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piUDFSimple1"
                                                                             , "piUDFSimple2"
                                                                             , "piUDFSimple3"
                                                                             , "piUDFSimple4"
@@ -56,7 +56,7 @@ namespace Tool_Asset_Manager
             // the alert is active, else 0. With threshold 5 and alert on, 5 on hand gives 1 and 6
             // gives 0; with the alert off it is always 0.
             lcdHIDDEN.Add(new ChampsDBase() { NomChamps = string.Format("(CASE WHEN (piQteEnMain <= piQteSeuilDeCommande AND piAlerteActiveSeuilDeCommande = 1) THEN 1 ELSE 0 END)", Traduction.sND), TypeChamps = "SMALLINT", NomColonne = "PieceACommander" });
-            lcdHIDDEN.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piNoSF_LocalisationsInv"
+            lcdHIDDEN.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piNoSF_LocalisationsInv"
                                                                                     , "piInactif"
                                                                                     }));
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using DevExpress.XtraReports.UI;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -28,20 +28,20 @@ namespace Tool_Asset_Manager
             #region Grid Columns
             LCD_Detail.Add(App.cdsAssetBarcodeEtDescr);
             LCD_Detail.Add(new ChampsDBase { NomChamps = "smaDescription", NomColonne = "smaDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sManufacturier });
-            LCD_Detail.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assModele" }));
-            LCD_Detail.AddRange(TablesVSOFT.TAM_Entretiens.GetListeChamps(new List<string>() { "entDate" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assModele" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_Entretiens.GetListeChamps(new List<string>() { "entDate" }));
             LCD_Detail.Add(App.cdsFournisseurAvecType);
             LCD_Detail.Add(App.cdsConducteurNumeroEtNomConducteur);
-            LCD_Detail.AddRange(TablesVSOFT.TAM_Entretiens.GetListeChamps(new List<string>() { "entDescription", "entCout", "entNoFacture" }));
-            LCD_Detail.AddRange(TablesVSOFT.TAM_Entretiens.GetListeChamps(new List<string>() { "entUDFSimple1", "entUDFSimple2", "entUDFSimple3", "entUDFSimple4", "entNote" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_Entretiens.GetListeChamps(new List<string>() { "entDescription", "entCout", "entNoFacture" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_Entretiens.GetListeChamps(new List<string>() { "entUDFSimple1", "entUDFSimple2", "entUDFSimple3", "entUDFSimple4", "entNote" }));
             ListGroupFields.AddRange(LCD_Detail);
 
-            LCD_Detail.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deNoSeq" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deNoSeq" }));
             LCD_Detail.Add(App.cdsTypeDepenses);
             LCD_Detail.Add(App.cdsDescrDepenses);
-            LCD_Detail.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deQte", "deCoutUn" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deQte", "deCoutUn" }));
             LCD_Detail.Add(new ChampsDBase { NomChamps = "(deQte * deCoutUn)", NomColonne = "CoutTotENT", TypeChamps = "NUMERIC(18,4)", Mask = "c", TitreColonne = Traduction.sCoutTotal });
-            LCD_Detail.AddRange(TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deReference", "deNote" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new List<string>() { "deReference", "deNote" }));
 
             {
                 var cd = LCD_Detail.Find(cd2 => cd2.NomColonne == "deNoSeq");

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using DevExpress.XtraReports.UI;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -25,15 +25,15 @@ namespace Tool_Asset_Manager
         private void UpdateData()
         {
             #region Initialisation de l'interface d'affichage
-            ChampItemsSelList = TablesVSOFT.Fournisseurs.GetListeChamps(new List<string>() { "foNoSeq" })[0];
+            ChampItemsSelList = TablesRENTAREL.Fournisseurs.GetListeChamps(new List<string>() { "foNoSeq" })[0];
             #endregion
 
             #region Grid Columns
-            LCD_Detail.AddRange(TablesVSOFT.Fournisseurs.GetListeChamps(new List<string>() { "foNom" }));
-            LCD_Detail.AddRange(TablesVSOFT.SF_CategorieFournisseur.GetListeChamps(new List<string>() { "scfDescription" }));
+            LCD_Detail.AddRange(TablesRENTAREL.Fournisseurs.GetListeChamps(new List<string>() { "foNom" }));
+            LCD_Detail.AddRange(TablesRENTAREL.SF_CategorieFournisseur.GetListeChamps(new List<string>() { "scfDescription" }));
             LCD_Detail.Add(new ChampsDBase { NomChamps = "(CASE WHEN foDescrTel1 <> '' THEN foDescrTel1 || ' : ' || foTel1 ELSE foTel1 END)", TypeChamps = "VARCHAR", NomColonne = "TEL1", TitreColonne = Traduction.sTelephone1 });
             LCD_Detail.Add(new ChampsDBase { NomChamps = "(CASE WHEN foDescrTel2 <> '' THEN foDescrTel2 || ' : ' || foTel2 ELSE foTel2 END)", TypeChamps = "VARCHAR", NomColonne = "TEL2", TitreColonne = Traduction.sTelephone2 });
-            LCD_Detail.AddRange(TablesVSOFT.Fournisseurs.GetListeChamps(new List<string>() { "foFax", "foCourriel", "foContacter", "foAdresse1", "foVille", "foProvEtat", "foPays", "foCodePostal", "foNoCompte", "foNote" }));
+            LCD_Detail.AddRange(TablesRENTAREL.Fournisseurs.GetListeChamps(new List<string>() { "foFax", "foCourriel", "foContacter", "foAdresse1", "foVille", "foProvEtat", "foPays", "foCodePostal", "foNoCompte", "foNote" }));
             LCD_Detail.SetLargColOnCD("foNom", 25);
             LCD_Detail.SetIsHiddenDansRapport("foAdresse1", true);
             LCD_Detail.SetIsHiddenDansRapport("foVille", true);
@@ -51,7 +51,7 @@ namespace Tool_Asset_Manager
             #endregion
 
             #region Imprimer pdf logo dynamique
-            table = TablesVSOFT.Fournisseurs.prmNomTable;
+            table = TablesRENTAREL.Fournisseurs.prmNomTable;
             sReqJOIN = @"LEFT JOIN SF_CategorieFournisseur ON scfNoSeq = foType";
             #endregion
 

@@ -3,7 +3,7 @@ namespace Tool_Asset_Manager
     /// <summary>
     /// Maintenance labour grouped by technician, newest first.
     /// </summary>
-    public class AfficheRapport_Labor : VinitySoftCommon.AfficheRapport
+    public class AfficheRapport_Labor : ZalteLinCommon.AfficheRapport
     {
         public AfficheRapport_Labor() { UpdateData(); }
 
@@ -22,26 +22,26 @@ namespace Tool_Asset_Manager
             LCD_Detail.Add(App.cdsDescrDetailEnt);
             LCD_Detail.Add(App.cdsAssets);
             LCD_Detail.Add(App.cdsConducteurNumeroEtNomConducteur);
-            LCD_Detail.AddRange(VinitySoftCommon.TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() { "deQte", "deCoutUn" }));
+            LCD_Detail.AddRange(ZalteLinCommon.TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() { "deQte", "deCoutUn" }));
             LCD_Detail.Add(App.cdsCoutDetailEnt);
-            LCD_Detail.AddRange(VinitySoftCommon.TablesVSOFT.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() { "deNote" }));
+            LCD_Detail.AddRange(ZalteLinCommon.TablesRENTAREL.TAM_DetailEntretiens.GetListeChamps(new System.Collections.Generic.List<string>() { "deNote" }));
 
-            VinitySoftCommon.MethodesExtension.SetTitreColonneOnCD(LCD_Detail, App.cdsConducteurNumeroEtNomConducteur.NomColonne, VinitySoftCommon.Traduction.sPersonne);
+            ZalteLinCommon.MethodesExtension.SetTitreColonneOnCD(LCD_Detail, App.cdsConducteurNumeroEtNomConducteur.NomColonne, ZalteLinCommon.Traduction.sPersonne);
             // deQte holds the labour hours, which are summed per technician and for the whole
             // report.
-            VinitySoftCommon.MethodesExtension.SetTitreColonneOnCD(LCD_Detail, "deQte", VinitySoftCommon.Traduction.sTempsHeures);
+            ZalteLinCommon.MethodesExtension.SetTitreColonneOnCD(LCD_Detail, "deQte", ZalteLinCommon.Traduction.sTempsHeures);
 
-            VinitySoftCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsConducteurNumeroEtNomConducteur.NomColonne, 20);
-            VinitySoftCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsAssets.NomColonne, 20);
+            ZalteLinCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsConducteurNumeroEtNomConducteur.NomColonne, 20);
+            ZalteLinCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsAssets.NomColonne, 20);
 
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, "deQte", true);
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, App.cdsCoutDetailEnt.NomColonne, true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, "deQte", true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, App.cdsCoutDetailEnt.NomColonne, true);
 
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, "deQte", true);
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, App.cdsCoutDetailEnt.NomColonne, true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, "deQte", true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, App.cdsCoutDetailEnt.NomColonne, true);
 
-            VinitySoftCommon.MethodesExtension.SetIsHiddenDansRapport(LCD_Detail, App.cdsConducteurNumeroEtNomConducteur.NomColonne, true);
-            VinitySoftCommon.MethodesExtension.SetIsHiddenDansRapport(LCD_Detail, App.cdsAssets.NomColonne, true);
+            ZalteLinCommon.MethodesExtension.SetIsHiddenDansRapport(LCD_Detail, App.cdsConducteurNumeroEtNomConducteur.NomColonne, true);
+            ZalteLinCommon.MethodesExtension.SetIsHiddenDansRapport(LCD_Detail, App.cdsAssets.NomColonne, true);
 
             ChampTriDetail1 = App.cdsDateDetailEnt.NomColonne;
             ChampTriDetailOrder1 = DevExpress.XtraReports.UI.XRColumnSortOrder.Descending;
@@ -55,7 +55,7 @@ namespace Tool_Asset_Manager
             // Keeps only expense type 2 rows that are not tied to a maintenance programme.
             sReqWHERE = "deTypeFrais = 2 AND deLieAUnProgEnt = 0";
             IsLandscape = true;
-            PrintTitle = VinitySoftCommon.Traduction.sMainDOeuvre;
+            PrintTitle = ZalteLinCommon.Traduction.sMainDOeuvre;
             NiveauAccesGrille = App.niveauAccesEnCours.NAASS_ONG_EntretiensEffectues;
         }
     }

@@ -50,20 +50,20 @@ namespace Tool_Asset_Manager
                                       " END) AS VARCHAR(250))", NomColonne = "TypeRappel", TypeChamps = "VARCHAR", TitreColonne = Traduction.sTypeDeRappel});
             // For a due-back alert the detail is the barcode in parentheses followed by the
             // person's name; for UDF alerts it is that field's configured label, taken from
-            // DBaseVSOFT when the report is built.
+            // DBaseRENTAREL when the report is built.
             LCD_Detail.Add(new ChampsDBase
             {
                 DefaultGridColLen = 280,
                 NomChamps = "CAST((CASE alTypeAlerte" +
                         " WHEN 'ASSRET' THEN ('(' || coBarcode || ') ' || " + Utility.GetNomChampsPersonnel("") +
-                        ") WHEN 'UDF1AS' THEN '" + DBaseVSOFT.rcLabelUDF1_TAM_ASS.CheckApos() +
-                        "' WHEN 'UDF2AS' THEN '" + DBaseVSOFT.rcLabelUDF2_TAM_ASS.CheckApos() +
-                        "' WHEN 'UDF3AS' THEN '" + DBaseVSOFT.rcLabelUDF3_TAM_ASS.CheckApos() +
-                        "' WHEN 'UDF4AS' THEN '" + DBaseVSOFT.rcLabelUDF4_TAM_ASS.CheckApos() +
-                        "' WHEN 'UDF5AS' THEN '" + DBaseVSOFT.rcLabelUDF5_TAM_ASS.CheckApos() +
-                        "' WHEN 'UDF6AS' THEN '" + DBaseVSOFT.rcLabelUDF6_TAM_ASS.CheckApos() +
-                        "' WHEN 'UDF7AS' THEN '" + DBaseVSOFT.rcLabelUDF7_TAM_ASS.CheckApos() +
-                        "' WHEN 'UDF8AS' THEN '" + DBaseVSOFT.rcLabelUDF8_TAM_ASS.CheckApos() +
+                        ") WHEN 'UDF1AS' THEN '" + DBaseRENTAREL.rcLabelUDF1_TAM_ASS.CheckApos() +
+                        "' WHEN 'UDF2AS' THEN '" + DBaseRENTAREL.rcLabelUDF2_TAM_ASS.CheckApos() +
+                        "' WHEN 'UDF3AS' THEN '" + DBaseRENTAREL.rcLabelUDF3_TAM_ASS.CheckApos() +
+                        "' WHEN 'UDF4AS' THEN '" + DBaseRENTAREL.rcLabelUDF4_TAM_ASS.CheckApos() +
+                        "' WHEN 'UDF5AS' THEN '" + DBaseRENTAREL.rcLabelUDF5_TAM_ASS.CheckApos() +
+                        "' WHEN 'UDF6AS' THEN '" + DBaseRENTAREL.rcLabelUDF6_TAM_ASS.CheckApos() +
+                        "' WHEN 'UDF7AS' THEN '" + DBaseRENTAREL.rcLabelUDF7_TAM_ASS.CheckApos() +
+                        "' WHEN 'UDF8AS' THEN '" + DBaseRENTAREL.rcLabelUDF8_TAM_ASS.CheckApos() +
                                       "' WHEN 'TAMENT' THEN SVDESCRIPTION " +
                                       " WHEN 'TAMNO' THEN noNote" +
                                       " END) AS VARCHAR(600))", NomColonne = "DetailTypeRappel", TypeChamps = "VARCHAR", TitreColonne = Traduction.sDetail });

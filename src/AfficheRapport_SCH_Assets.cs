@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using DevExpress.XtraReports.UI;
-using VinitySoftCommon;
+using ZalteLinCommon;
 using System.Drawing;
 
 namespace Tool_Asset_Manager
@@ -34,7 +34,7 @@ namespace Tool_Asset_Manager
 
             #region Initialisation de l'interface d'affichage
 
-            ChampsVerifPourCouleurLbl = TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assEtatEntretien" })[0];
+            ChampsVerifPourCouleurLbl = TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assEtatEntretien" })[0];
             FonctionTestCouleur = assEtatEntretien =>
             {
                 if (assEtatEntretien == 1)
@@ -55,18 +55,18 @@ namespace Tool_Asset_Manager
 
             ChampItemsSelList = App.cdsBarcodeEtChantier;
 
-            LCD_Detail.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assDueReturnDate" }));
-            LCD_Detail.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assBarcode" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assDueReturnDate" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assBarcode" }));
 
             LCD_Detail.Add(new ChampsDBase { NomChamps = "sasDescription", NomColonne = "sasDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sEtat, DefaultGridColLen = 80 });
             LCD_Detail.Add(new ChampsDBase { NomChamps = "satDescription", NomColonne = "satDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sTypeDArticle, DefaultGridColLen = 90 });
-            LCD_Detail.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assDescription" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assDescription" }));
             LCD_Detail.Add(new ChampsDBase { NomChamps = "smaDescription", NomColonne = "smaDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sManufacturier, DefaultGridColLen = 90 });
-            LCD_Detail.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assModele", "assNoSerie" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assModele", "assNoSerie" }));
             LCD_Detail.Add(new ChampsDBase { NomChamps = "sliDescription", NomColonne = "sliDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sLocalisationInv, DefaultGridColLen = 90 });
             LCD_Detail.Add(new ChampsDBase { NomChamps = "sacDescription", NomColonne = "sacDescription", TypeChamps = "VARCHAR", TitreColonne = Traduction.sCondition, DefaultGridColLen = 90 });
             LCD_Detail.Add(new ChampsDBase { NomChamps = "(" + Utility.GetNomChampsPersonnel("CON1") + ")", NomColonne = "CON1_NomConducteur", TypeChamps = "VARCHAR", TitreColonne = Traduction.sPersonneEnPossession }); 
-            LCD_Detail.AddRange(TablesVSOFT.TAM_Assets.GetListeChamps(new List<string>() { "assUDFSimple1", "assUDFSimple2", "assUDFSimple3", "assUDFSimple4", "assUDFSimple5", "assUDFSimple6", "assUDFSimple7", "assUDFSimple8" }));
+            LCD_Detail.AddRange(TablesRENTAREL.TAM_Assets.GetListeChamps(new List<string>() { "assUDFSimple1", "assUDFSimple2", "assUDFSimple3", "assUDFSimple4", "assUDFSimple5", "assUDFSimple6", "assUDFSimple7", "assUDFSimple8" }));
 
             NomColonnesAAfficherEnCouleur = new List<string>();
 
@@ -110,7 +110,7 @@ namespace Tool_Asset_Manager
                 + ML.Add(" LEFT JOIN TAM_SF_AssetStatus ON sasNoSeq = assNoSF_AssetStatus ")
                 + ML.Add(" LEFT JOIN TAM_SF_AssetCondition ON sacNoSeq = assNoSF_AssetCondition ")
                 + ML.Add(" LEFT JOIN SF_Manufacturier ON smaNoSeq = assNoSF_Manufacturier ")
-                + ML.Add(" JOIN SF_Chantiers ON schNoSeq = " + TablesVSOFT.TAM_Assets.assNoSF_Chantiers.prmNomChampSansAlias);
+                + ML.Add(" JOIN SF_Chantiers ON schNoSeq = " + TablesRENTAREL.TAM_Assets.assNoSF_Chantiers.prmNomChampSansAlias);
             #endregion
 
             IsLandscape = true;

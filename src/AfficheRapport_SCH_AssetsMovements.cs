@@ -5,7 +5,7 @@ namespace Tool_Asset_Manager
     /// <summary>
     /// Report of check-in and check-out movements, grouped by job site, newest first.
     /// </summary>
-    public class AfficheRapport_SCH_AssetsMovements : VinitySoftCommon.AfficheRapport
+    public class AfficheRapport_SCH_AssetsMovements : ZalteLinCommon.AfficheRapport
     {
         public AfficheRapport_SCH_AssetsMovements() { UpdateData(); }
 
@@ -14,7 +14,7 @@ namespace Tool_Asset_Manager
             NomColonnesAAfficherEnCouleur = new System.Collections.Generic.List<string>() { "Movement" };
             // The colour test reads ltaTypeOfAction, not the translated "Movement" text, so the
             // colours do not depend on the interface language.
-            ChampsVerifPourCouleurLbl = VinitySoftCommon.TablesVSOFT.TAM_LogTransAssets.GetListeChamps(new System.Collections.Generic.List<string>() { "ltaTypeOfAction" })[0];
+            ChampsVerifPourCouleurLbl = ZalteLinCommon.TablesRENTAREL.TAM_LogTransAssets.GetListeChamps(new System.Collections.Generic.List<string>() { "ltaTypeOfAction" })[0];
             // Receives the raw ltaTypeOfAction value: 1 shows green, 2 shows red, any other value
             // stays uncoloured.
             FonctionTestCouleur = (TypeOfAction) =>
@@ -30,22 +30,22 @@ namespace Tool_Asset_Manager
             GroupField1 = App.cdsBarcodeEtChantier;
             sGroupFieldParDefaut1 = GroupField1.NomColonne;
             ChampItemsSelList = App.cdsBarcodeEtChantier;
-            LCD_Detail.AddRange(VinitySoftCommon.TablesVSOFT.TAM_LogTransAssets.GetListeChamps(new System.Collections.Generic.List<string>() { "ltaDateTime" }));
+            LCD_Detail.AddRange(ZalteLinCommon.TablesRENTAREL.TAM_LogTransAssets.GetListeChamps(new System.Collections.Generic.List<string>() { "ltaDateTime" }));
             // Action codes 1 and 2 become translated labels; any other code gives NULL, which
             // leaves the cell empty.
-            LCD_Detail.Add(new VinitySoftCommon.ChampsDBase()
+            LCD_Detail.Add(new ZalteLinCommon.ChampsDBase()
             {
-                NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + VinitySoftCommon.Traduction.sCheckIn + "' WHEN 2 THEN '" + VinitySoftCommon.Traduction.sCheckOut + "' END)",
+                NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + ZalteLinCommon.Traduction.sCheckIn + "' WHEN 2 THEN '" + ZalteLinCommon.Traduction.sCheckOut + "' END)",
                 NomColonne = "Movement",
                 TypeChamps = "VARCHAR",
-                TitreColonne = VinitySoftCommon.Traduction.sMouvement,
+                TitreColonne = ZalteLinCommon.Traduction.sMouvement,
                 DefaultGridColLen = 90
             });
             LCD_Detail.Add(App.cdsAssets);
             LCD_Detail.Add(App.cdsConducteurNumeroEtNomConducteur);
 
-            VinitySoftCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsAssets.NomColonne, 30);
-            VinitySoftCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsConducteurNumeroEtNomConducteur.NomColonne, 30);
+            ZalteLinCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsAssets.NomColonne, 30);
+            ZalteLinCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsConducteurNumeroEtNomConducteur.NomColonne, 30);
 
             ChampTriDetail1 = "ltaDateTime";
             ChampTriDetailOrder1 = DevExpress.XtraReports.UI.XRColumnSortOrder.Descending;

@@ -4,7 +4,7 @@ namespace Tool_Asset_Manager
     /// Report of time spent on site, grouped by job site and then by item. Each row is one
     /// check-in, paired with the check-out just before it.
     /// </summary>
-    public class AfficheRapport_SCH_AssetsTime : VinitySoftCommon.AfficheRapport
+    public class AfficheRapport_SCH_AssetsTime : ZalteLinCommon.AfficheRapport
     {
         public AfficheRapport_SCH_AssetsTime() { UpdateData(); }
 
@@ -24,31 +24,31 @@ namespace Tool_Asset_Manager
             // day gives 33.
             string SqlTempsScan = "DATEDIFF(hour from " + SqlCheckOut + " to ltaDateTime)";
 
-            LCD_Detail.Add(new VinitySoftCommon.ChampsDBase() { NomChamps = SqlCheckOut, NomColonne = "CheckOut", Mask = "g", TypeChamps = "TIMESTAMP", TitreColonne = VinitySoftCommon.Traduction.sCheckOut, DefaultGridColLen = 90 });
-            LCD_Detail.AddRange(VinitySoftCommon.TablesVSOFT.TAM_LogTransAssets.GetListeChamps(new System.Collections.Generic.List<string>() { "ltaDateTime" }));
-            LCD_Detail.Add(new VinitySoftCommon.ChampsDBase() { NomChamps = SqlTempsScan, NomColonne = "Hours", Mask = "n2", TypeChamps = "NUMERIC(18,4)", TitreColonne = VinitySoftCommon.Traduction.sHeures_2, DefaultGridColLen = 90 });
+            LCD_Detail.Add(new ZalteLinCommon.ChampsDBase() { NomChamps = SqlCheckOut, NomColonne = "CheckOut", Mask = "g", TypeChamps = "TIMESTAMP", TitreColonne = ZalteLinCommon.Traduction.sCheckOut, DefaultGridColLen = 90 });
+            LCD_Detail.AddRange(ZalteLinCommon.TablesRENTAREL.TAM_LogTransAssets.GetListeChamps(new System.Collections.Generic.List<string>() { "ltaDateTime" }));
+            LCD_Detail.Add(new ZalteLinCommon.ChampsDBase() { NomChamps = SqlTempsScan, NomColonne = "Hours", Mask = "n2", TypeChamps = "NUMERIC(18,4)", TitreColonne = ZalteLinCommon.Traduction.sHeures_2, DefaultGridColLen = 90 });
             // Hours are cast to NUMERIC before dividing, so 33 hours gives 1.375 days instead of
             // integer-truncated 1.
-            LCD_Detail.Add(new VinitySoftCommon.ChampsDBase() { NomChamps = "(CAST(" + SqlTempsScan + "AS NUMERIC(18,4)) / 24) ", NomColonne = "Days", Mask = "n2", TypeChamps = "NUMERIC(18,4)", TitreColonne = VinitySoftCommon.Traduction.sJours_2, DefaultGridColLen = 90 });
-            LCD_Detail.Add(new VinitySoftCommon.ChampsDBase() { NomChamps = "(CAST(" + SqlTempsScan + "AS NUMERIC(18,4)) / (24 * 7))", NomColonne = "Weeks", Mask = "n2", TypeChamps = "NUMERIC(18,4)", TitreColonne = VinitySoftCommon.Traduction.sSemaines, DefaultGridColLen = 90 });
+            LCD_Detail.Add(new ZalteLinCommon.ChampsDBase() { NomChamps = "(CAST(" + SqlTempsScan + "AS NUMERIC(18,4)) / 24) ", NomColonne = "Days", Mask = "n2", TypeChamps = "NUMERIC(18,4)", TitreColonne = ZalteLinCommon.Traduction.sJours_2, DefaultGridColLen = 90 });
+            LCD_Detail.Add(new ZalteLinCommon.ChampsDBase() { NomChamps = "(CAST(" + SqlTempsScan + "AS NUMERIC(18,4)) / (24 * 7))", NomColonne = "Weeks", Mask = "n2", TypeChamps = "NUMERIC(18,4)", TitreColonne = ZalteLinCommon.Traduction.sSemaines, DefaultGridColLen = 90 });
             // A month is taken as 30 days (720 hours), so 1440 hours reads as 2 months.
-            LCD_Detail.Add(new VinitySoftCommon.ChampsDBase() { NomChamps = "(CAST(" + SqlTempsScan + "AS NUMERIC(18,4)) / (24 * 30))", NomColonne = "Months", Mask = "n2", TypeChamps = "NUMERIC(18,4)", TitreColonne = VinitySoftCommon.Traduction.sMois, DefaultGridColLen = 90 });
-            VinitySoftCommon.MethodesExtension.SetTitreColonneOnCD(LCD_Detail, "ltaDateTime", VinitySoftCommon.Traduction.sCheckIn);
-            VinitySoftCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsAssets.NomColonne, 30);
+            LCD_Detail.Add(new ZalteLinCommon.ChampsDBase() { NomChamps = "(CAST(" + SqlTempsScan + "AS NUMERIC(18,4)) / (24 * 30))", NomColonne = "Months", Mask = "n2", TypeChamps = "NUMERIC(18,4)", TitreColonne = ZalteLinCommon.Traduction.sMois, DefaultGridColLen = 90 });
+            ZalteLinCommon.MethodesExtension.SetTitreColonneOnCD(LCD_Detail, "ltaDateTime", ZalteLinCommon.Traduction.sCheckIn);
+            ZalteLinCommon.MethodesExtension.SetLargColOnCD(LCD_Detail, App.cdsAssets.NomColonne, 30);
 
             // Days, weeks and months are three views of the same time. Sum within one unit only;
             // adding the columns together would count the same time more than once.
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, "Days", true);
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, "Weeks", true);
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, "Months", true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, "Days", true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, "Weeks", true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansGroupFooterOnCD(LCD_Detail, "Months", true);
 
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, "Days", true);
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, "Weeks", true);
-            VinitySoftCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, "Months", true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, "Days", true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, "Weeks", true);
+            ZalteLinCommon.MethodesExtension.SetAjouterSumDansReportFooterOnCD(LCD_Detail, "Months", true);
 
             // The item already appears as the second group header, so the detail column is hidden
             // in print.
-            VinitySoftCommon.MethodesExtension.SetIsHiddenDansRapport(LCD_Detail, App.cdsAssets.NomColonne, true);
+            ZalteLinCommon.MethodesExtension.SetIsHiddenDansRapport(LCD_Detail, App.cdsAssets.NomColonne, true);
 
             ChampTriDetail1 = "ltaDateTime";
             ChampTriDetailOrder1 = DevExpress.XtraReports.UI.XRColumnSortOrder.Descending;

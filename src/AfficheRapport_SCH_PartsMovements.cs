@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using DevExpress.XtraReports.UI;
-using VinitySoftCommon;
+using ZalteLinCommon;
 using System.Drawing;
 
 namespace Tool_Asset_Manager
@@ -38,7 +38,7 @@ namespace Tool_Asset_Manager
 
             NomColonnesAAfficherEnCouleur = new List<string>() { "Action", "QteAjustement", "Depense" };
 
-            ChampsVerifPourCouleurLbl = TablesVSOFT.TAM_LogTransAssets.GetListeChamps(new List<string>() { "ltaTypeOfAction" })[0];
+            ChampsVerifPourCouleurLbl = TablesRENTAREL.TAM_LogTransAssets.GetListeChamps(new List<string>() { "ltaTypeOfAction" })[0];
             FonctionTestCouleur = TypeOfAction =>
             {
                 if (TypeOfAction == 1)
@@ -58,7 +58,7 @@ namespace Tool_Asset_Manager
 
             ChampItemsSelList = App.cdsBarcodeEtChantier;
 
-            LCD_Detail.AddRange(TablesVSOFT.LogTransInventaire.GetListeChamps(new List<string>() { "lgtiDateTime" }));
+            LCD_Detail.AddRange(TablesRENTAREL.LogTransInventaire.GetListeChamps(new List<string>() { "lgtiDateTime" }));
             LCD_Detail.Add(new ChampsDBase
             {
                 NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + Traduction.sCheckIn + "' WHEN 2 THEN '" + Traduction.sCheckOut + "' END)",
@@ -70,47 +70,47 @@ namespace Tool_Asset_Manager
             });
 
             string decoratedSchBarcode = "(CASE WHEN schBarcode <> '' THEN '(' || schBarcode || ') ' ELSE '' END)";
-            string sReqFieldSchDescription = "(CASE WHEN " + TablesVSOFT.TAM_DetailCheckIN_OUT.dcioNoSF_Chantiers.prmNomChampSansAlias + " <> 0 THEN " + decoratedSchBarcode + " || schDescription ELSE 'N/D' END)";
+            string sReqFieldSchDescription = "(CASE WHEN " + TablesRENTAREL.TAM_DetailCheckIN_OUT.dcioNoSF_Chantiers.prmNomChampSansAlias + " <> 0 THEN " + decoratedSchBarcode + " || schDescription ELSE 'N/D' END)";
             LCD_Detail.Add(new ChampsDBase { NomChamps = sReqFieldSchDescription, NomColonne = "JobSite", TypeChamps = "VARCHAR", TitreColonne = MultiLang.ml.ml_string(1847, "Vers/En provenance du") + " " + Traduction.sChantier.ToLower(), DefaultGridColLen = 120 });
             LCD_Detail.Add(new ChampsDBase { NomChamps = ML.Add("coNumero || ' '") + Utility.Coalesce_CD("coFirstName") + ML.AddWithSpace("||") + Utility.Coalesce_CD("coLastName"), NomColonne = "ConducteurInit", TypeChamps = "VARCHAR", TitreColonne = Traduction.sPersonne, DefaultGridColLen = 200 });
-            LCD_Detail.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piNumero", "piDescription" }));
-            LCD_Detail.Add(new ChampsDBase { NomChamps = string.Format("(CASE WHEN " + TablesVSOFT.Pieces.piNoSF_Manufacturier.prmNomChampSansAlias + " = 0 THEN '{0}' WHEN " + TablesVSOFT.Pieces.piNoSF_Manufacturier.prmNomChampSansAlias + " > 0 THEN smaDescription END)", Traduction.sND), TypeChamps = TablesVSOFT.SF_Manufacturier.smaDescription.prmDataTypeServ, NomColonne = "Manufacturier", TitreColonne = Traduction.sManufacturier });
-            LCD_Detail.Add(new ChampsDBase { NomChamps = TablesVSOFT.Fournisseurs.foNom.prmNomChamp, TypeChamps = "VARCHAR", NomColonne = TablesVSOFT.Fournisseurs.foNom.prmNomChamp, TitreColonne = Traduction.sFournisseur });
-            LCD_Detail.AddRange(TablesVSOFT.Pieces.GetListeChamps(new List<string>() { "piCout" }));
-            LCD_Detail.Add(new ChampsDBase { NomChamps = TablesVSOFT.LogTransInventaire.lgtiQteAjustement.prmNomChampSansAlias, NomColonne = "QteAjustement", TypeChamps = "NUMERIC(18,4)", Mask = "n2", TitreColonne = Traduction.sAjustementInventaire, DefaultGridColLen = 100, CustomStyle = "styCustGridColumn_PI_SCH_ColQteAjustement" }); 
-            LCD_Detail.Add(new ChampsDBase { NomChamps = TablesVSOFT.LogTransInventaire.lgtiQteAjustement.prmNomChampSansAlias + " * piCout * -1 ", NomColonne = "Depense", TypeChamps = "NUMERIC(18,4)", Mask = "c", TitreColonne = Traduction.sDepense, DefaultGridColLen = 100, ShowSumSummary = true, CustomStyle = "styCustGridColumn_PI_SCH_ColQteAjustement" });
+            LCD_Detail.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piNumero", "piDescription" }));
+            LCD_Detail.Add(new ChampsDBase { NomChamps = string.Format("(CASE WHEN " + TablesRENTAREL.Pieces.piNoSF_Manufacturier.prmNomChampSansAlias + " = 0 THEN '{0}' WHEN " + TablesRENTAREL.Pieces.piNoSF_Manufacturier.prmNomChampSansAlias + " > 0 THEN smaDescription END)", Traduction.sND), TypeChamps = TablesRENTAREL.SF_Manufacturier.smaDescription.prmDataTypeServ, NomColonne = "Manufacturier", TitreColonne = Traduction.sManufacturier });
+            LCD_Detail.Add(new ChampsDBase { NomChamps = TablesRENTAREL.Fournisseurs.foNom.prmNomChamp, TypeChamps = "VARCHAR", NomColonne = TablesRENTAREL.Fournisseurs.foNom.prmNomChamp, TitreColonne = Traduction.sFournisseur });
+            LCD_Detail.AddRange(TablesRENTAREL.Pieces.GetListeChamps(new List<string>() { "piCout" }));
+            LCD_Detail.Add(new ChampsDBase { NomChamps = TablesRENTAREL.LogTransInventaire.lgtiQteAjustement.prmNomChampSansAlias, NomColonne = "QteAjustement", TypeChamps = "NUMERIC(18,4)", Mask = "n2", TitreColonne = Traduction.sAjustementInventaire, DefaultGridColLen = 100, CustomStyle = "styCustGridColumn_PI_SCH_ColQteAjustement" }); 
+            LCD_Detail.Add(new ChampsDBase { NomChamps = TablesRENTAREL.LogTransInventaire.lgtiQteAjustement.prmNomChampSansAlias + " * piCout * -1 ", NomColonne = "Depense", TypeChamps = "NUMERIC(18,4)", Mask = "c", TitreColonne = Traduction.sDepense, DefaultGridColLen = 100, ShowSumSummary = true, CustomStyle = "styCustGridColumn_PI_SCH_ColQteAjustement" });
 
-            LCD_Detail.SetTitreColonneOnCD(TablesVSOFT.Pieces.piNumero.prmNomChamp, Traduction.sNumeroDePiece);
+            LCD_Detail.SetTitreColonneOnCD(TablesRENTAREL.Pieces.piNumero.prmNomChamp, Traduction.sNumeroDePiece);
             LCD_Detail.SetLargColOnCD("ConducteurInit", 25);
-            LCD_Detail.SetLargColOnCD(TablesVSOFT.Pieces.piNumero.prmNomChamp, 13);
-            LCD_Detail.SetLargColOnCD(TablesVSOFT.Pieces.piDescription.prmNomChamp, 15);
+            LCD_Detail.SetLargColOnCD(TablesRENTAREL.Pieces.piNumero.prmNomChamp, 13);
+            LCD_Detail.SetLargColOnCD(TablesRENTAREL.Pieces.piDescription.prmNomChamp, 15);
 
             LCD_Detail.SetAjouterSumDansGroupFooterOnCD("Depense", true);
             LCD_Detail.SetAjouterSumDansReportFooterOnCD("Depense", true);
             LCD_Detail.SetIsHiddenDansRapport("JobSite", true);
             LCD_Detail.SetIsHiddenDansRapport("Manufacturier", true);
-            LCD_Detail.SetIsHiddenDansRapport(TablesVSOFT.Fournisseurs.foNom.prmNomChamp, true);
+            LCD_Detail.SetIsHiddenDansRapport(TablesRENTAREL.Fournisseurs.foNom.prmNomChamp, true);
             #endregion
 
             #region Tri
 
-            ChampTriDetail1 = TablesVSOFT.LogTransInventaire.lgtiDateTime.prmNomChamp;
+            ChampTriDetail1 = TablesRENTAREL.LogTransInventaire.lgtiDateTime.prmNomChamp;
             ChampTriDetailOrder1 = XRColumnSortOrder.Descending;
             #endregion
 
             #region Optionnel
-            ChampDate = TablesVSOFT.LogTransInventaire.lgtiDateTime.prmNomChampSansAlias;
+            ChampDate = TablesRENTAREL.LogTransInventaire.lgtiDateTime.prmNomChampSansAlias;
             #endregion
 
             #region Imprimer pdf logo dynamique
-            table = TablesVSOFT.LogTransInventaire.prmNomTable + ML.AddWithSpace("Ast");
-            sReqJOIN = "JOIN tam_detailcheckin_out AS DCIO_Main ON " + TablesVSOFT.LogTransInventaire.lgtiNoDetailCheckIN_OUT.prmNomChampSansAlias + " = " + TablesVSOFT.TAM_DetailCheckIN_OUT.dcioNoSeq.prmNomChampSansAlias
+            table = TablesRENTAREL.LogTransInventaire.prmNomTable + ML.AddWithSpace("Ast");
+            sReqJOIN = "JOIN tam_detailcheckin_out AS DCIO_Main ON " + TablesRENTAREL.LogTransInventaire.lgtiNoDetailCheckIN_OUT.prmNomChampSansAlias + " = " + TablesRENTAREL.TAM_DetailCheckIN_OUT.dcioNoSeq.prmNomChampSansAlias
                 + ML.Add(" JOIN TAM_LOGTRANSASSETS ON ltaNoSeq = dcioNoLogTransAssets")
                 + ML.Add("LEFT JOIN Pieces ON lgtiNoPiece = piNoSeq")
                 + ML.Add("LEFT JOIN Fournisseurs ON foNoSeq = piNoFournisseurs")
                 + ML.Add("LEFT JOIN SF_Manufacturier ON smaNoSeq = piNoSF_Manufacturier")
-                + ML.Add("LEFT JOIN " + TablesVSOFT.Conducteurs.prmNomTable + " ON DCIONOCONDUCTEURS = coNoSeq")
-                + ML.Add("LEFT JOIN SF_Chantiers ON schNoSeq = " + TablesVSOFT.TAM_DetailCheckIN_OUT.dcioNoSF_Chantiers.prmNomChampSansAlias);
+                + ML.Add("LEFT JOIN " + TablesRENTAREL.Conducteurs.prmNomTable + " ON DCIONOCONDUCTEURS = coNoSeq")
+                + ML.Add("LEFT JOIN SF_Chantiers ON schNoSeq = " + TablesRENTAREL.TAM_DetailCheckIN_OUT.dcioNoSF_Chantiers.prmNomChampSansAlias);
             #endregion
 
             IsLandscape = true;

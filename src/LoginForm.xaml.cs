@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using MultiLang;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using MultiLang;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -9,7 +9,7 @@ namespace Tool_Asset_Manager
     {
         public TIE_CO()
         {
-            listCD = TablesVSOFT.Conducteurs.GetListeChamps(new List<string> { Conducteur.CHMPcoPrenom, Conducteur.CHMPcoNom
+            listCD = TablesRENTAREL.Conducteurs.GetListeChamps(new List<string> { Conducteur.CHMPcoPrenom, Conducteur.CHMPcoNom
                                                                         , Conducteur.CHMPcoNoSF_Poste, Conducteur.CHMPcoNoSF_Departement, Conducteur.CHMPcoDateNaissance
                                                                         , Conducteur.CHMPcoDateEmbauche, Conducteur.CHMPcoSalCoutant
                                                                         , Conducteur.CHMPcoNote, Conducteur.CHMPcoBarcode

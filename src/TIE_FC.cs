@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -8,7 +8,7 @@ namespace Tool_Asset_Manager
     {
         public TIE_FC()
         {
-            listCD = TablesVSOFT.FichiersConducteurs.GetListeChamps(new List<string> { FichiersConducteurs.CHMPfcNoConducteurs, FichiersConducteurs.CHMPfcID, FichiersConducteurs.CHMPfcTitre
+            listCD = TablesRENTAREL.FichiersConducteurs.GetListeChamps(new List<string> { FichiersConducteurs.CHMPfcNoConducteurs, FichiersConducteurs.CHMPfcID, FichiersConducteurs.CHMPfcTitre
                                                                         , FichiersConducteurs.CHMPfcChemin, FichiersConducteurs.CHMPfcNote });
 
             foreach (ChampsDBase chmp in listCD)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -8,7 +8,7 @@ namespace Tool_Asset_Manager
     {
         public TIE_FO()
         {
-            listCD = TablesVSOFT.Fournisseurs.GetListeChamps(new List<string> { Fournisseurs.CHMPfoNom, Fournisseurs.CHMPfoType, Fournisseurs.CHMPfoTel1, Fournisseurs.CHMPfoDescrTel1
+            listCD = TablesRENTAREL.Fournisseurs.GetListeChamps(new List<string> { Fournisseurs.CHMPfoNom, Fournisseurs.CHMPfoType, Fournisseurs.CHMPfoTel1, Fournisseurs.CHMPfoDescrTel1
                             , Fournisseurs.CHMPfoTel2, Fournisseurs.CHMPfoDescrTel2, Fournisseurs.CHMPfoFax
                             , Fournisseurs.CHMPfoCourriel, Fournisseurs.CHMPfoContacter, Fournisseurs.CHMPfoAdresse1, Fournisseurs.CHMPfoVille, Fournisseurs.CHMPfoProvEtat
                             , Fournisseurs.CHMPfoPays, Fournisseurs.CHMPfoCodePostal, Fournisseurs.CHMPfoNoCompte, Fournisseurs.CHMPfoSiteWeb, Fournisseurs.CHMPfoNote });

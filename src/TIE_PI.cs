@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -8,7 +8,7 @@ namespace Tool_Asset_Manager
     {
         public TIE_PI()
         {
-            listCD = TablesVSOFT.Pieces.GetListeChamps(new List<string> { 
+            listCD = TablesRENTAREL.Pieces.GetListeChamps(new List<string> { 
                                                             Pieces.CHMPpiQteEnMain, Pieces.CHMPpiNumero, Pieces.CHMPpiDescription, Pieces.CHMPpiCout, Pieces.CHMPpiDateMajPrix
                                                         , Pieces.CHMPpiNoFournisseurs, Pieces.CHMPpiNoSF_Manufacturier, Pieces.CHMPpiQteSeuilDeCommande, Pieces.CHMPpiQteMinDeCommande, Pieces.CHMPpiNote });
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -8,7 +8,7 @@ namespace Tool_Asset_Manager
     {
         public TIE_US()
         {
-            listCD = TablesVSOFT.Usagers.GetListeChamps(new List<string> { Usagers.CHMPusPrenom, Usagers.CHMPusNom
+            listCD = TablesRENTAREL.Usagers.GetListeChamps(new List<string> { Usagers.CHMPusPrenom, Usagers.CHMPusNom
                 , Usagers.CHMPusUsername, Usagers.CHMPusPassword, Usagers.CHMPusNiveauAcces_TAM});
 
             foreach (ChampsDBase chmp in listCD)

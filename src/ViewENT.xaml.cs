@@ -4,8 +4,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using DevExpress.Xpf.Bars;
-using VinitySoftCommon;
-using VinitySoftCommon.CustomMenuVS;
+using ZalteLinCommon;
+using ZalteLinCommon.CustomMenuVS;
 
 namespace Tool_Asset_Manager
 {

@@ -2,8 +2,8 @@ using System.ComponentModel.DataAnnotations;
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Bars;
-using VinitySoftCommon;
-using VinitySoftCommon.CustomMenuVS;
+using ZalteLinCommon;
+using ZalteLinCommon.CustomMenuVS;
 
 namespace Tool_Asset_Manager
 {

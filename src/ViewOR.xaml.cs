@@ -8,7 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
-using VinitySoftCommon;
+using ZalteLinCommon;
 using Orientation = System.Windows.Controls.Orientation;
 
 namespace Tool_Asset_Manager
@@ -94,7 +94,7 @@ namespace Tool_Asset_Manager
 
             // When neither tax applies, the box is hidden and unchecked, and that unchecked state
             // is what gets saved on unload.
-            if (!DBaseVSOFT.taxe1Applicable && !DBaseVSOFT.taxe2Applicable)
+            if (!DBaseRENTAREL.taxe1Applicable && !DBaseRENTAREL.taxe2Applicable)
             {
                 chkShowTaxes.Visibility = Visibility.Hidden;
                 chkShowTaxes.IsChecked = false;

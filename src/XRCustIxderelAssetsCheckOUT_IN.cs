@@ -42,7 +42,7 @@ namespace Tool_Asset_Manager
             {
                 // Because of the LEFT JOIN, a transaction with no detail rows still passes this
                 // check; it would then yield an empty asset list.
-                if (VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaNote FROM TAM_LogTransAssets LEFT JOIN TAM_DetailCheckIN_OUT ON dcioNoLogTransAssets = ltaNoSeq WHERE ltaTypeOfAction = 2 AND ltaNoSeq = " + noSeqLogTransAssets) == null)
+                if (ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaNote FROM TAM_LogTransAssets LEFT JOIN TAM_DetailCheckIN_OUT ON dcioNoLogTransAssets = ltaNoSeq WHERE ltaTypeOfAction = 2 AND ltaNoSeq = " + noSeqLogTransAssets) == null)
                 {
                     // The message shows the sequence number, which is meant to exist in
                     // TAM_LogTransAssets. It goes through ToString(), which here gives the type
@@ -55,7 +55,7 @@ namespace Tool_Asset_Manager
             }
             else if (modeIn_Out == "IN")
             {
-                if (VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaNote FROM TAM_LogTransAssets LEFT JOIN TAM_DetailCheckIN_OUT ON dcioNoLogTransAssets = ltaNoSeq WHERE ltaTypeOfAction = 1 AND ltaNoSeq = " + noSeqLogTransAssets) == null)
+                if (ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaNote FROM TAM_LogTransAssets LEFT JOIN TAM_DetailCheckIN_OUT ON dcioNoLogTransAssets = ltaNoSeq WHERE ltaTypeOfAction = 1 AND ltaNoSeq = " + noSeqLogTransAssets) == null)
                 {
                     DevExpress.Xpf.Core.DXMessageBox.Show("Le noSeq n'existe pas dans la table TAM_LogTransAssets (" + ToString() + ")");
                     return;
@@ -71,25 +71,25 @@ namespace Tool_Asset_Manager
 
             // Each detail row of the transaction gives one asset number, and the IN-list filter
             // below is built from these numbers.
-            List<int> listIntAssets = VinitySoftCommon.ManipulationsDBase.GetMultipleRowsUneColumnFromInt("dcioNoAssets", "TAM_DetailCheckIN_OUT", "dcioNoLogTransAssets = " + noSeqLogTransAssets);
+            List<int> listIntAssets = ZalteLinCommon.ManipulationsDBase.GetMultipleRowsUneColumnFromInt("dcioNoAssets", "TAM_DetailCheckIN_OUT", "dcioNoLogTransAssets = " + noSeqLogTransAssets);
 
             List<string> listStrAssets = listIntAssets.Select(s => s.ToString()).ToList();
             // The OR-joined assNoSeq filter is wrapped in parentheses so that it can be used as a
             // whole WHERE clause, both for the comments query and for the asset table.
-            string filterAssets = "(" + VinitySoftCommon.ManipulationsDBase.CreateFilterStringFromListStrEtChampsNoSeq("assNoSeq", listStrAssets, "OR", false) + ")";
+            string filterAssets = "(" + ZalteLinCommon.ManipulationsDBase.CreateFilterStringFromListStrEtChampsNoSeq("assNoSeq", listStrAssets, "OR", false) + ")";
 
             // MAX picks one worker even when detail rows carry different values, so the note names
             // only the highest-numbered one. A NULL result gives 0 through Convert.ToInt32.
-            int intNoConducteur = Convert.ToInt32(VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("MAX(dcioNoConducteurs)", "TAM_DetailCheckIN_OUT", "dcioNoLogTransAssets = " + noSeqLogTransAssets));
+            int intNoConducteur = Convert.ToInt32(ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("MAX(dcioNoConducteurs)", "TAM_DetailCheckIN_OUT", "dcioNoLogTransAssets = " + noSeqLogTransAssets));
 
             // Same single-value rule for the job site: the highest chantier number over the detail
             // rows. A NULL result gives 0, which then matches no SF_CHANTIERS row and falls
             // through to the "N/D" text below.
-            int intNoSFChantier = Convert.ToInt32(VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("MAX(DCIONOSF_CHANTIERS)", "TAM_DetailCheckIN_OUT", "dcioNoLogTransAssets = " + noSeqLogTransAssets));
+            int intNoSFChantier = Convert.ToInt32(ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("MAX(DCIONOSF_CHANTIERS)", "TAM_DetailCheckIN_OUT", "dcioNoLogTransAssets = " + noSeqLogTransAssets));
 
             // Consumables are the detail rows that point at a part (dcioNoPieces > 0). Asset rows
             // are listed separately through drASS.
-            System.Data.DataTable dt = VinitySoftCommon.ManipulationsDBase.GetDataTable("SELECT dcioQte, sumCodeUnite, piBarcode, piDescription, piNumero, smaDescription FROM TAM_DETAILCHECKIN_OUT JOIN Pieces ON dcioNoPieces = piNoSeq LEFT JOIN SF_UnitesMesure ON sumNoSeq = PINOSF_UNITESMESURE LEFT JOIN SF_Manufacturier ON smaNoSeq = piNoSF_Manufacturier WHERE DCIONOLOGTRANSASSETS = " + noSeqLogTransAssets + " AND dcioNoPieces > 0");
+            System.Data.DataTable dt = ZalteLinCommon.ManipulationsDBase.GetDataTable("SELECT dcioQte, sumCodeUnite, piBarcode, piDescription, piNumero, smaDescription FROM TAM_DETAILCHECKIN_OUT JOIN Pieces ON dcioNoPieces = piNoSeq LEFT JOIN SF_UnitesMesure ON sumNoSeq = PINOSF_UNITESMESURE LEFT JOIN SF_Manufacturier ON smaNoSeq = piNoSF_Manufacturier WHERE DCIONOLOGTRANSASSETS = " + noSeqLogTransAssets + " AND dcioNoPieces > 0");
             DetailReportBand aDetailReportBandCons = (DetailReportBand)Xr.Bands["drCONS"];
 
             // The consumables band is shown only when there is at least one part row. Otherwise it
@@ -99,12 +99,12 @@ namespace Tool_Asset_Manager
                 // The data source is set before the bindings below. Each binding names the same
                 // DataTable, so it resolves against this band's rows.
                 aDetailReportBandCons.DataSource = dt;
-                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSTitle"]).Text = VinitySoftCommon.Traduction.sConsommables + ":";
-                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSQte"]).Text = VinitySoftCommon.Traduction.sQte;
-                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSUnit"]).Text = VinitySoftCommon.Traduction.sUnite;
-                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSBarcode"]).Text = VinitySoftCommon.Traduction.sCodeABarre;
-                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSNumero"]).Text = VinitySoftCommon.Traduction.sNumero;
-                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSDescription"]).Text = VinitySoftCommon.Traduction.sDescription;
+                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSTitle"]).Text = ZalteLinCommon.Traduction.sConsommables + ":";
+                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSQte"]).Text = ZalteLinCommon.Traduction.sQte;
+                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSUnit"]).Text = ZalteLinCommon.Traduction.sUnite;
+                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSBarcode"]).Text = ZalteLinCommon.Traduction.sCodeABarre;
+                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSNumero"]).Text = ZalteLinCommon.Traduction.sNumero;
+                ((XRLabel)((Band)aDetailReportBandCons.Bands["ReportHeaderCONS"]).Controls["lblHeader_CONSDescription"]).Text = ZalteLinCommon.Traduction.sDescription;
 
                 ((XRLabel)((Band)aDetailReportBandCons.Bands["DetailCONS"]).Controls["lblCONSQty"]).DataBindings.Add("Text", dt, "dcioQte", "{0:n2}");
                 ((XRLabel)((Band)aDetailReportBandCons.Bands["DetailCONS"]).Controls["lblCONSUnit"]).DataBindings.Add("Text", dt, "sumCodeUnite");
@@ -141,7 +141,7 @@ namespace Tool_Asset_Manager
                 // DisplayName is the name the preview and print job show for the document.
                 Xr.DisplayName = "Material Delivery Note";
                 // ############################### HEADER
-                System.Drawing.Image imgHeader = System.Drawing.Image.FromFile(VinitySoftCommon.Utility.appPath + "\\header_check_out.jpg");
+                System.Drawing.Image imgHeader = System.Drawing.Image.FromFile(ZalteLinCommon.Utility.appPath + "\\header_check_out.jpg");
                 // Keeps the header image's 1932:288 aspect ratio at full width. For example, a
                 // width of 750 gives 750*288/1932 = 111, with integer division truncating the
                 // result.
@@ -305,7 +305,7 @@ namespace Tool_Asset_Manager
                 // The image is loaded from the application folder each time. If the file is
                 // missing, FromFile throws and the constructor stops while the wait cursor is
                 // still set.
-                System.Drawing.Image imgFooter = System.Drawing.Image.FromFile(VinitySoftCommon.Utility.appPath + "\\page_footer_check_out.jpg");
+                System.Drawing.Image imgFooter = System.Drawing.Image.FromFile(ZalteLinCommon.Utility.appPath + "\\page_footer_check_out.jpg");
                 // Footer image ratio 1957:108. A width of 750 gives 41.
                 picFooterHeight = width * 108 / 1957;
                 // This sits 10 below line4, which is at 5 + 30*4 = 125, so at 135. labelBottom is
@@ -348,7 +348,7 @@ namespace Tool_Asset_Manager
 
                 // GROUP BY folds duplicate loan agreement texts, so each agreement shared by
                 // several assets is printed once. Assets without an agreement join to NULL.
-                List<object> listComments = VinitySoftCommon.ManipulationsDBase.GetMultipleRowsUneColumn("salaTexte", "TAM_Assets LEFT JOIN TAM_SF_AssetLoanAgr ON salaNoSeq = assNoSF_AssetLoanAgr", filterAssets, "GROUP BY salaTexte");
+                List<object> listComments = ZalteLinCommon.ManipulationsDBase.GetMultipleRowsUneColumn("salaTexte", "TAM_Assets LEFT JOIN TAM_SF_AssetLoanAgr ON salaNoSeq = assNoSF_AssetLoanAgr", filterAssets, "GROUP BY salaTexte");
                 // Each text is trimmed and followed by a blank line, which leaves two trailing
                 // newlines after the last one. A NULL text from the LEFT JOIN would throw on
                 // ToString().
@@ -412,7 +412,7 @@ namespace Tool_Asset_Manager
                 // the picture hangs below it.
                 Xr.DisplayName = "Material Return Note";
                 // ############################### HEADER
-                System.Drawing.Image imgHeader = System.Drawing.Image.FromFile(VinitySoftCommon.Utility.appPath + "\\header_check_in.jpg");
+                System.Drawing.Image imgHeader = System.Drawing.Image.FromFile(ZalteLinCommon.Utility.appPath + "\\header_check_in.jpg");
                 // Header ratio for IN is 1926:272. A width of 750 gives 105.
                 picHeaderHeight = width * 272 / 1926;
                 XRPictureBox picHeaderCheckIn = new XRPictureBox
@@ -495,7 +495,7 @@ namespace Tool_Asset_Manager
 
                 // Footer ratio for IN is 1946:117. A width of 750 gives 45. It sits 7 below line2,
                 // which is at 5 + 60 = 65.
-                System.Drawing.Image imgFooter = System.Drawing.Image.FromFile(VinitySoftCommon.Utility.appPath + "\\page_footer_check_in.jpg");
+                System.Drawing.Image imgFooter = System.Drawing.Image.FromFile(ZalteLinCommon.Utility.appPath + "\\page_footer_check_in.jpg");
                 picFooterHeight = width * 117 / 1946;
                 XRPictureBox picPageFooterCheckIO = new XRPictureBox
                 {
@@ -640,7 +640,7 @@ namespace Tool_Asset_Manager
             object oConducteur = null;
             // The selected column comes from the App.cdsConducteurNumeroEtNomConducteur field
             // expression. With no matching worker, the label stays empty.
-            oConducteur = VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT " + App.cdsConducteurNumeroEtNomConducteur.NomChamps + " FROM Conducteurs WHERE coNoSeq = " + intNoConducteur);
+            oConducteur = ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT " + App.cdsConducteurNumeroEtNomConducteur.NomChamps + " FROM Conducteurs WHERE coNoSeq = " + intNoConducteur);
             if (oConducteur != null)
             {
                 conducteur = oConducteur.ToString();
@@ -650,7 +650,7 @@ namespace Tool_Asset_Manager
             // being left blank.
             string chantier = "";
             object oChantier = null;
-            oChantier = VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT " + App.cdsBarcodeEtChantier.NomChamps + " FROM SF_CHANTIERS WHERE schNoSeq = " + intNoSFChantier);
+            oChantier = ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT " + App.cdsBarcodeEtChantier.NomChamps + " FROM SF_CHANTIERS WHERE schNoSeq = " + intNoSFChantier);
 
             if (oChantier != null)
             {
@@ -658,12 +658,12 @@ namespace Tool_Asset_Manager
             }
             else
             {
-                chantier = VinitySoftCommon.Traduction.sND;
+                chantier = ZalteLinCommon.Traduction.sND;
             }
 
             // A direct cast: a missing row or a NULL ltaDateTime throws here. The value is read
             // but never placed on the report.
-            DateTime dateTime = (DateTime)VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaDateTime FROM TAM_LogTransAssets WHERE ltaNoSeq = " + noSeqLogTransAssets);
+            DateTime dateTime = (DateTime)ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaDateTime FROM TAM_LogTransAssets WHERE ltaNoSeq = " + noSeqLogTransAssets);
 
             ((XRLabel)((Band)Xr.Bands["PageHeader"]).Controls["lblToFrom"]).Text = conducteur;
             ((XRLabel)((Band)Xr.Bands["PageHeader"]).Controls["lblJobSite"]).Text = chantier;
@@ -714,12 +714,12 @@ namespace Tool_Asset_Manager
 
             if (modeIn_Out == "OUT")
             {
-                date = VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaNote FROM TAM_LogTransAssets LEFT JOIN TAM_DetailCheckIN_OUT ON dcioNoLogTransAssets = ltaNoSeq WHERE ltaTypeOfAction = 2 AND ltaNoSeq = " + noSeqLogTransAssets).ToString();
+                date = ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaNote FROM TAM_LogTransAssets LEFT JOIN TAM_DetailCheckIN_OUT ON dcioNoLogTransAssets = ltaNoSeq WHERE ltaTypeOfAction = 2 AND ltaNoSeq = " + noSeqLogTransAssets).ToString();
 
             }
             else if (modeIn_Out == "IN")
             {
-                date = VinitySoftCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaNote FROM TAM_LogTransAssets LEFT JOIN TAM_DetailCheckIN_OUT ON dcioNoLogTransAssets = ltaNoSeq WHERE ltaTypeOfAction = 1 AND ltaNoSeq = " + noSeqLogTransAssets).ToString();
+                date = ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaNote FROM TAM_LogTransAssets LEFT JOIN TAM_DetailCheckIN_OUT ON dcioNoLogTransAssets = ltaNoSeq WHERE ltaTypeOfAction = 1 AND ltaNoSeq = " + noSeqLogTransAssets).ToString();
             }
             ((XRLabel)((Band)Xr.Bands["PageHeader"]).Controls["lblDate"]).Text = date;
             ((XRLabel)((Band)Xr.Bands["PageHeader"]).Controls["lblReturnDeliveryNote"]).Text = noSeqLogTransAssets.ToString();
@@ -730,7 +730,7 @@ namespace Tool_Asset_Manager
 
             // The asset list uses the same parenthesized filter as the comments query, so both
             // list exactly the assets in the detail rows.
-            DataTable dtAssets = VinitySoftCommon.ManipulationsDBase.GetDataTable("SELECT  assBarcode, assDescription, assModele, smaDescription, assNoSerie, sacDescription, assDueReturnDate, sliDescription FROM TAM_Assets LEFT JOIN SF_Manufacturier ON smaNoSeq = assNoSF_Manufacturier LEFT JOIN TAM_SF_AssetCondition ON sacNoSeq = assNoSF_AssetCondition LEFT JOIN SF_LocalisationsInv ON sliNoSeq = assNoSF_LocalisationsInv WHERE " + filterAssets);
+            DataTable dtAssets = ZalteLinCommon.ManipulationsDBase.GetDataTable("SELECT  assBarcode, assDescription, assModele, smaDescription, assNoSerie, sacDescription, assDueReturnDate, sliDescription FROM TAM_Assets LEFT JOIN SF_Manufacturier ON smaNoSeq = assNoSF_Manufacturier LEFT JOIN TAM_SF_AssetCondition ON sacNoSeq = assNoSF_AssetCondition LEFT JOIN SF_LocalisationsInv ON sliNoSeq = assNoSF_LocalisationsInv WHERE " + filterAssets);
             // drASS gets its data source before its bindings, in the same order as the consumables
             // band.
             DetailReportBand aDetailReportBandAss = (DetailReportBand)Xr.Bands["drASS"];
@@ -773,12 +773,12 @@ namespace Tool_Asset_Manager
                 // Settings come from config_general.xml under Application. The defaults are
                 // landscape, Letter paper, and the current margins, so a missing key keeps the
                 // current value. A value that is not a number makes Convert.ToInt32 throw.
-                string landScapeConfig = VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportLandscape", "True");
-                int paperConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportPaper", ((int)System.Drawing.Printing.PaperKind.Letter).ToString()));
-                int leftMarginConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportLeftMargin", tool.PrintingSystem.PageSettings.LeftMargin.ToString()));
-                int topMarginConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportTopMargin", tool.PrintingSystem.PageSettings.TopMargin.ToString()));
-                int rightMarginConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportRightMargin", tool.PrintingSystem.PageSettings.RightMargin.ToString()));
-                int bottomMarginConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportBottomMargin", tool.PrintingSystem.PageSettings.BottomMargin.ToString()));
+                string landScapeConfig = ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportLandscape", "True");
+                int paperConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportPaper", ((int)System.Drawing.Printing.PaperKind.Letter).ToString()));
+                int leftMarginConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportLeftMargin", tool.PrintingSystem.PageSettings.LeftMargin.ToString()));
+                int topMarginConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportTopMargin", tool.PrintingSystem.PageSettings.TopMargin.ToString()));
+                int rightMarginConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportRightMargin", tool.PrintingSystem.PageSettings.RightMargin.ToString()));
+                int bottomMarginConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportBottomMargin", tool.PrintingSystem.PageSettings.BottomMargin.ToString()));
 
                 // The paper number is cast to PaperKind without checking it. Any integer is
                 // accepted here.
@@ -804,12 +804,12 @@ namespace Tool_Asset_Manager
                 tool.ShowPreviewDialog();
                 // Saved with bool.ToString(), which writes "True" or "False". That matches the
                 // exact "True" test used when reading.
-                if (land != tool.PrintingSystem.PageSettings.Landscape) VinitySoftCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportLandscape", tool.PrintingSystem.PageSettings.Landscape.ToString());
-                if (paper != tool.PrintingSystem.PageSettings.PaperKind) VinitySoftCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportPaper", ((int)tool.PrintingSystem.PageSettings.PaperKind).ToString());
-                if (lef != tool.PrintingSystem.PageSettings.LeftMargin) VinitySoftCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportLeftMargin", tool.PrintingSystem.PageSettings.LeftMargin.ToString());
-                if (top != tool.PrintingSystem.PageSettings.TopMargin) VinitySoftCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportTopMargin", tool.PrintingSystem.PageSettings.TopMargin.ToString());
-                if (right != tool.PrintingSystem.PageSettings.RightMargin) VinitySoftCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportRightMargin", tool.PrintingSystem.PageSettings.RightMargin.ToString());
-                if (bot != tool.PrintingSystem.PageSettings.BottomMargin) VinitySoftCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportBottomMargin", tool.PrintingSystem.PageSettings.BottomMargin.ToString());
+                if (land != tool.PrintingSystem.PageSettings.Landscape) ZalteLinCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportLandscape", tool.PrintingSystem.PageSettings.Landscape.ToString());
+                if (paper != tool.PrintingSystem.PageSettings.PaperKind) ZalteLinCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportPaper", ((int)tool.PrintingSystem.PageSettings.PaperKind).ToString());
+                if (lef != tool.PrintingSystem.PageSettings.LeftMargin) ZalteLinCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportLeftMargin", tool.PrintingSystem.PageSettings.LeftMargin.ToString());
+                if (top != tool.PrintingSystem.PageSettings.TopMargin) ZalteLinCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportTopMargin", tool.PrintingSystem.PageSettings.TopMargin.ToString());
+                if (right != tool.PrintingSystem.PageSettings.RightMargin) ZalteLinCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportRightMargin", tool.PrintingSystem.PageSettings.RightMargin.ToString());
+                if (bot != tool.PrintingSystem.PageSettings.BottomMargin) ZalteLinCommon.Utility.EditXmlAttr(App.configXMLFilesPath, "config_general.xml", "CheckInOutReportBottomMargin", tool.PrintingSystem.PageSettings.BottomMargin.ToString());
 
             }
 
@@ -822,12 +822,12 @@ namespace Tool_Asset_Manager
         {
             using (DevExpress.XtraReports.UI.ReportPrintTool tool = new DevExpress.XtraReports.UI.ReportPrintTool(Xr))
             {
-                string landScapeConfig = VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportLandscape", "True");
-                int paperConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportPaper", ((int)System.Drawing.Printing.PaperKind.Letter).ToString()));
-                int leftMarginConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportLeftMargin", tool.PrintingSystem.PageSettings.LeftMargin.ToString()));
-                int topMarginConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportTopMargin", tool.PrintingSystem.PageSettings.TopMargin.ToString()));
-                int rightMarginConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportRightMargin", tool.PrintingSystem.PageSettings.RightMargin.ToString()));
-                int bottomMarginConfig = Convert.ToInt32(VinitySoftCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportBottomMargin", tool.PrintingSystem.PageSettings.BottomMargin.ToString()));
+                string landScapeConfig = ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportLandscape", "True");
+                int paperConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportPaper", ((int)System.Drawing.Printing.PaperKind.Letter).ToString()));
+                int leftMarginConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportLeftMargin", tool.PrintingSystem.PageSettings.LeftMargin.ToString()));
+                int topMarginConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportTopMargin", tool.PrintingSystem.PageSettings.TopMargin.ToString()));
+                int rightMarginConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportRightMargin", tool.PrintingSystem.PageSettings.RightMargin.ToString()));
+                int bottomMarginConfig = Convert.ToInt32(ZalteLinCommon.Utility.GetXmlAttr(App.configXMLFilesPath, "config_general.xml", "Application", "CheckInOutReportBottomMargin", tool.PrintingSystem.PageSettings.BottomMargin.ToString()));
 
                 tool.PrintingSystem.PageSettings.PaperKind = (System.Drawing.Printing.PaperKind)paperConfig;
                 tool.PrintingSystem.PageSettings.Landscape = landScapeConfig == "True" ? true : false;
@@ -837,7 +837,7 @@ namespace Tool_Asset_Manager
                 tool.PrintingSystem.PageSettings.BottomMargin = bottomMarginConfig;
 
                 // The true argument is passed on to PrintFromPrintSystem.
-                VinitySoftCommon.ReportsMethods.PrintFromPrintSystem(tool.PrintingSystem, true);
+                ZalteLinCommon.ReportsMethods.PrintFromPrintSystem(tool.PrintingSystem, true);
             }
 
         }

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
@@ -148,7 +148,7 @@ namespace Tool_Asset_Manager
             Xr.Bands["ReportHeader"].Controls["lblChantier"].Text = nomChantier;
             // The cast assumes ltaDateTime is never null; a null date would throw here.
             DateTime dateTransaction = (DateTime)ManipulationsDBase.GetUneRowUneColumn("SELECT ltaDateTime FROM TAM_LogTransAssets WHERE ltaNoSeq = " + noSeqLogTransAssets);
-            Xr.Bands["ReportHeader"].Controls["lblCIEName"].Text = DBaseVSOFT.sInfoEnt_Nom;
+            Xr.Bands["ReportHeader"].Controls["lblCIEName"].Text = DBaseRENTAREL.sInfoEnt_Nom;
             Xr.Bands["ReportHeader"].Controls["lblHeure"].Text = dateTransaction.ToString();
 
             List<string> listNoSeqAssetsStr = listNoSeqAssets.Select(s => s.ToString()).ToList();

@@ -15,7 +15,7 @@ using DevExpress.Xpf.Ribbon;
 using System.IO;
 using System.Windows.Controls.Primitives;
 using MultiLang;
-using VinitySoftCommon;
+using ZalteLinCommon;
 using DevExpress.Xpf.Core.Native;
 using System.Data;
 
@@ -27,14 +27,14 @@ namespace Tool_Asset_Manager
 	    public dxwAjModASS() 
         {  
              InitializeComponent();
-             lgUDFGR1.Header = DBaseVSOFT.rcLabelUDF1_TAM_ASS; 
-             lgUDFGR2.Header = DBaseVSOFT.rcLabelUDF2_TAM_ASS; 
-             lgUDFGR3.Header = DBaseVSOFT.rcLabelUDF3_TAM_ASS; 
-             lgUDFGR4.Header = DBaseVSOFT.rcLabelUDF4_TAM_ASS; 
-             lgUDFGR5.Header = DBaseVSOFT.rcLabelUDF5_TAM_ASS;
-             lgUDFGR6.Header = DBaseVSOFT.rcLabelUDF6_TAM_ASS;
-             lgUDFGR7.Header = DBaseVSOFT.rcLabelUDF7_TAM_ASS; 
-             lgUDFGR8.Header = DBaseVSOFT.rcLabelUDF8_TAM_ASS; 
+             lgUDFGR1.Header = DBaseRENTAREL.rcLabelUDF1_TAM_ASS; 
+             lgUDFGR2.Header = DBaseRENTAREL.rcLabelUDF2_TAM_ASS; 
+             lgUDFGR3.Header = DBaseRENTAREL.rcLabelUDF3_TAM_ASS; 
+             lgUDFGR4.Header = DBaseRENTAREL.rcLabelUDF4_TAM_ASS; 
+             lgUDFGR5.Header = DBaseRENTAREL.rcLabelUDF5_TAM_ASS;
+             lgUDFGR6.Header = DBaseRENTAREL.rcLabelUDF6_TAM_ASS;
+             lgUDFGR7.Header = DBaseRENTAREL.rcLabelUDF7_TAM_ASS; 
+             lgUDFGR8.Header = DBaseRENTAREL.rcLabelUDF8_TAM_ASS; 
              DataContext = this;	 } 
 
 		private int noSeqEnCours = 0;
@@ -131,7 +131,7 @@ namespace Tool_Asset_Manager
                     var objTemp1 = (byte[])ManipulationsDBase.GetUneRowUneColumn("SELECT coFichierPhoto FROM Conducteurs WHERE coNoSeq = " + rec.ASSCheckedOutTo);
 
                     var aSelect = new List<ChampsDBase>();
-                    aSelect.AddRange(TablesVSOFT.Conducteurs.GetListeChamps(new List<string> { "coFichierPhoto", "coBarcode", "coTel1" }));
+                    aSelect.AddRange(TablesRENTAREL.Conducteurs.GetListeChamps(new List<string> { "coFichierPhoto", "coBarcode", "coTel1" }));
                     aSelect.Add(App.cdsConducteurNom);
 
 
@@ -249,7 +249,7 @@ namespace Tool_Asset_Manager
         {
             if (App.niveauAccesEnCours.NA_AccesCheckIN_OUT < 3)
             {
-                DXMessageBox.Show(VinitySoftCommon.Traduction.sVotreNiveauDaccesModif, Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
+                DXMessageBox.Show(ZalteLinCommon.Traduction.sVotreNiveauDaccesModif, Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
 
@@ -311,7 +311,7 @@ namespace Tool_Asset_Manager
             if (App.niveauAccesEnCours.NA_AccesCheckIN_OUT < 3)
             {
 
-                DXMessageBox.Show(VinitySoftCommon.Traduction.sVotreNiveauDaccesModif, Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
+                DXMessageBox.Show(ZalteLinCommon.Traduction.sVotreNiveauDaccesModif, Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
 

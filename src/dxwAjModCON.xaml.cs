@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 
 namespace Tool_Asset_Manager
@@ -20,26 +20,26 @@ namespace Tool_Asset_Manager
         {
             InitializeComponent();
 
-            lgUDFGR1.Header = VinitySoftCommon.DBaseVSOFT.rcLabelUDF1_CO;
-            lgUDFGR2.Header = VinitySoftCommon.DBaseVSOFT.rcLabelUDF2_CO;
-            lgUDFGR3.Header = VinitySoftCommon.DBaseVSOFT.rcLabelUDF3_CO;
-            lgUDFGR4.Header = VinitySoftCommon.DBaseVSOFT.rcLabelUDF4_CO;
-            lgUDFGR5.Header = VinitySoftCommon.DBaseVSOFT.rcLabelUDF5_CO;
-            lgUDFGR6.Header = VinitySoftCommon.DBaseVSOFT.rcLabelUDF6_CO;
-            lgUDFGR7.Header = VinitySoftCommon.DBaseVSOFT.rcLabelUDF7_CO;
-            lgUDFGR8.Header = VinitySoftCommon.DBaseVSOFT.rcLabelUDF8_CO;
+            lgUDFGR1.Header = ZalteLinCommon.DBaseRENTAREL.rcLabelUDF1_CO;
+            lgUDFGR2.Header = ZalteLinCommon.DBaseRENTAREL.rcLabelUDF2_CO;
+            lgUDFGR3.Header = ZalteLinCommon.DBaseRENTAREL.rcLabelUDF3_CO;
+            lgUDFGR4.Header = ZalteLinCommon.DBaseRENTAREL.rcLabelUDF4_CO;
+            lgUDFGR5.Header = ZalteLinCommon.DBaseRENTAREL.rcLabelUDF5_CO;
+            lgUDFGR6.Header = ZalteLinCommon.DBaseRENTAREL.rcLabelUDF6_CO;
+            lgUDFGR7.Header = ZalteLinCommon.DBaseRENTAREL.rcLabelUDF7_CO;
+            lgUDFGR8.Header = ZalteLinCommon.DBaseRENTAREL.rcLabelUDF8_CO;
         }
 
         public void dxwAjMod_Loaded(object sender, RoutedEventArgs e)
         {
-            if (this.ProvenanceAppel == VinitySoftCommon.Utility.FenetreDeProvenance.RepTech_Technicien)
+            if (this.ProvenanceAppel == ZalteLinCommon.Utility.FenetreDeProvenance.RepTech_Technicien)
             {
                 // The position list depends on the calling window: technicians and drivers each
                 // see only the positions flagged for them, and any other caller sees every
                 // position.
                 LUEPoste.AffDataTable = new AfficheDataTable_LUEPoste() { sReqWHEREParDefaut = "SPOISAVAILABLEFORTECHNICIANSEL = 1" };
             }
-            else if (this.ProvenanceAppel == VinitySoftCommon.Utility.FenetreDeProvenance.dxwRepConducteur_Conducteur)
+            else if (this.ProvenanceAppel == ZalteLinCommon.Utility.FenetreDeProvenance.dxwRepConducteur_Conducteur)
             {
                 LUEPoste.AffDataTable = new AfficheDataTable_LUEPoste() { sReqWHEREParDefaut = "SPOISAVAILABLEFORDRIVERSEL = 1" };
             }
@@ -83,10 +83,10 @@ namespace Tool_Asset_Manager
             if (ImgConducteur.ImageByte != imageByteInitial)
             {
                 // Thumbnail of the new photo at size 120.
-                Byte[] thumbnail = VinitySoftCommon.Utility.MakeThumbnail(ImgConducteur.ImageByte, 120);
-                var parent = Window.GetWindow(this) as VinitySoftCommon.IDxwAjMod;
+                Byte[] thumbnail = ZalteLinCommon.Utility.MakeThumbnail(ImgConducteur.ImageByte, 120);
+                var parent = Window.GetWindow(this) as ZalteLinCommon.IDxwAjMod;
 
-                if (this.EtatModifFenetre == VinitySoftCommon.Utility.etatModif.EnAjout)
+                if (this.EtatModifFenetre == ZalteLinCommon.Utility.etatModif.EnAjout)
                 {
                     // A new record is saved through the record object itself, and the list is then
                     // refreshed onto the last record.
@@ -96,10 +96,10 @@ namespace Tool_Asset_Manager
 
                     // The parent window may have no table view to refresh.
                     if (parent.TableViewParent != null)
-                        parent.TableViewParent.RefreshView(null, VinitySoftCommon.Utility.typeSelectionView.DernierEnreg);
+                        parent.TableViewParent.RefreshView(null, ZalteLinCommon.Utility.typeSelectionView.DernierEnreg);
 
                 }
-                else if (this.EtatModifFenetre == VinitySoftCommon.Utility.etatModif.EnModification)
+                else if (this.EtatModifFenetre == ZalteLinCommon.Utility.etatModif.EnModification)
                 {
                     var rec = (EnregDBase)RecEnCours;
                     System.Data.OleDb.OleDbParameter param1 = new System.Data.OleDb.OleDbParameter() { Value = thumbnail };
@@ -111,7 +111,7 @@ namespace Tool_Asset_Manager
                     ManipulationsDBase.ExecuteQuery("UPDATE Conducteurs SET COFichierPhotoThumbnail = ? WHERE coNoSeq = ?", new List<System.Data.OleDb.OleDbParameter>() { param1, param2 });
 
                     if (parent.TableViewParent != null)
-                        parent.TableViewParent.RefreshView(rec.NoSeq, VinitySoftCommon.Utility.typeSelectionView.EnregCourant);
+                        parent.TableViewParent.RefreshView(rec.NoSeq, ZalteLinCommon.Utility.typeSelectionView.EnregCourant);
                 }
             }
         }

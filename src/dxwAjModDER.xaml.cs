@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {

@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Windows;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {

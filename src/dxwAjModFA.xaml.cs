@@ -8,7 +8,7 @@ namespace Tool_Asset_Manager
     /// <summary>
     /// Interaction logic for dxwAjModFA.xaml
     /// </summary>
-    public partial class dxwAjModFA : VinitySoftCommon.BaseAjMod
+    public partial class dxwAjModFA : ZalteLinCommon.BaseAjMod
     {
         public dxwAjModFA()
         {

@@ -8,7 +8,7 @@ namespace Tool_Asset_Manager
     /// <summary>
     /// Interaction logic for dxwAjModFC.xaml
     /// </summary>
-    public partial class dxwAjModFC : VinitySoftCommon.BaseAjMod
+    public partial class dxwAjModFC : ZalteLinCommon.BaseAjMod
     {
         public dxwAjModFC()
         {

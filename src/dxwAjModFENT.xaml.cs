@@ -8,7 +8,7 @@ namespace Tool_Asset_Manager
     /// <summary>
     /// Interaction logic for dxwAjModFENT.xaml
     /// </summary>
-    public partial class dxwAjModFENT : VinitySoftCommon.BaseAjMod
+    public partial class dxwAjModFENT : ZalteLinCommon.BaseAjMod
     {
         public dxwAjModFENT()
         {

@@ -8,7 +8,7 @@ namespace Tool_Asset_Manager
     /// <summary>
     /// Interaction logic for dxwAjModFI.xaml
     /// </summary>
-    public partial class dxwAjModFI : VinitySoftCommon.BaseAjMod
+    public partial class dxwAjModFI : ZalteLinCommon.BaseAjMod
     {
         public dxwAjModFI()
         {

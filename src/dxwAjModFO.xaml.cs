@@ -6,7 +6,7 @@ namespace Tool_Asset_Manager
     /// <summary>
     /// Interaction logic for dxwAjModFO.xaml
     /// </summary>
-    public partial class dxwAjModFO : VinitySoftCommon.BaseAjMod
+    public partial class dxwAjModFO : ZalteLinCommon.BaseAjMod
     {
         public dxwAjModFO()
         {

@@ -6,7 +6,7 @@ namespace Tool_Asset_Manager
     /// <summary>
     /// Interaction logic for dxwAjModINC.xaml
     /// </summary>
-    public partial class dxwAjModINC : VinitySoftCommon.BaseAjMod
+    public partial class dxwAjModINC : ZalteLinCommon.BaseAjMod
     {
         public dxwAjModINC()
         {
@@ -17,16 +17,16 @@ namespace Tool_Asset_Manager
         {
             // Adding starts both lookups at their first record; editing starts them at the current
             // incident's driver and asset. In any other state neither source is set here.
-            if (EtatModifFenetre == VinitySoftCommon.Utility.etatModif.AjoutEncours)
+            if (EtatModifFenetre == ZalteLinCommon.Utility.etatModif.AjoutEncours)
             {
                 LUEConducteur.AffDataTable = new AfficheDataTable_LUEConducteurs { GetFirstRecordOnly = true };
                 LUEAsset.AffDataTable = new AfficheDataTable_LUEAssets { GetFirstRecordOnly = true };
             }
-            else if (EtatModifFenetre == VinitySoftCommon.Utility.etatModif.ModifEncours)
+            else if (EtatModifFenetre == ZalteLinCommon.Utility.etatModif.ModifEncours)
             {
                 // In edit mode RecEnCours must be a TAM_Incidents, or this cast throws
                 // InvalidCastException.
-                VinitySoftCommon.TAM_Incidents recCourant = (VinitySoftCommon.TAM_Incidents)RecEnCours;
+                ZalteLinCommon.TAM_Incidents recCourant = (ZalteLinCommon.TAM_Incidents)RecEnCours;
                 LUEConducteur.AffDataTable = new AfficheDataTable_LUEConducteurs { NoSeqSelFirst = recCourant.ACNoConducteur };
                 LUEAsset.AffDataTable = new AfficheDataTable_LUEAssets { NoSeqSelFirst = recCourant.ACNoAssets };
             }

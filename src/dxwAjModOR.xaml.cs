@@ -6,8 +6,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Data.OleDb;
-// On ajoute référence à VinitySoftCommon pour récupérer les classes ci-dessous.
-using VinitySoftCommon;
+// On ajoute référence à ZalteLinCommon pour récupérer les classes ci-dessous.
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {

@@ -9,8 +9,8 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Data.OleDb;
-// On ajoute référence à VinitySoftCommon pour récupérer les classes ci-dessous.
-using VinitySoftCommon;
+// On ajoute référence à ZalteLinCommon pour récupérer les classes ci-dessous.
+using ZalteLinCommon;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Scheduler;
 using DevExpress.Xpf.Scheduler.Drawing;

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Data.OleDb;
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Scheduler;
 using DevExpress.Xpf.Scheduler.Drawing;

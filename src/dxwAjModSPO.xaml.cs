@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 
 using DevExpress.Xpf.Printing;
@@ -22,7 +22,7 @@ using DevExpress.Xpf.LayoutControl;
 using DevExpress.Data;
 using DevExpress.Xpf.DocumentViewer;
 using System.Drawing.Imaging;
-using static VinitySoftCommon.Utility;
+using static ZalteLinCommon.Utility;
 
 
 

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Data;
 
 
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 
 using DevExpress.Xpf.Printing;
@@ -24,7 +24,7 @@ using DevExpress.Xpf.LayoutControl;
 using DevExpress.Data;
 using DevExpress.Xpf.DocumentViewer;
 using System.Drawing.Imaging;
-using static VinitySoftCommon.Utility;
+using static ZalteLinCommon.Utility;
 
 
 

@@ -159,52 +159,52 @@ namespace Tool_Asset_Manager
                     #endregion
 
                     // Note: C'est juste un nbre : même pas la peine de lancer la fonction de Set des données pour les autres variables.
-                    DBaseVSOFT.iNbreJourAvantRappel_TAM = Convert.ToInt32(txtNbreJoursAvantRappel.EditValue);
+                    DBaseRENTAREL.iNbreJourAvantRappel_TAM = Convert.ToInt32(txtNbreJoursAvantRappel.EditValue);
 
                     // Both the _TAM fields and their unsuffixed counterparts are refreshed. Other
                     // code reading either set then sees the new values without reloading from the
                     // database.
-                    DBaseVSOFT.sEmailHoteSMTP_TAM = txtEmailHoteSMTP.Text;
-                    DBaseVSOFT.sEmailEnvoyeur_TAM = txtEmailEnvoyeur.Text;
-                    DBaseVSOFT.sEmailUserEnvoyeur_TAM = txtEmailUserEnvoyeur.Text;
-                    DBaseVSOFT.sEmailPwdEnvoyeur_TAM = txtEmailPwdEnvoyeur.Text;
-                    DBaseVSOFT.sEmailPortSMTP_TAM = txtEmailPortSMTP.Text;
-                    DBaseVSOFT.bEmailSecureLoginEnabled_TAM = Convert.ToBoolean(chkEmailSecureLoginEnabled.IsChecked);
-                    DBaseVSOFT.bEmailEnableSSL_TAM = Convert.ToBoolean(chkEmailEnableSSL.IsChecked);
-                    DBaseVSOFT.bRefreshMainGridAuto_TAM = Convert.ToBoolean(chkRefreshMainGridAuto.IsChecked);
-                    DBaseVSOFT.bNoEditLocOnChkIn_TAM = Convert.ToBoolean(chkNoEditLocOnChkIn.IsChecked);
-                    DBaseVSOFT.bFirstNameBeforeLast = Convert.ToBoolean(chkFirstNameBeforeLast.IsChecked);
-                    DBaseVSOFT.bModeAssetsMultiple_TAM = Convert.ToBoolean(chkModeAssetsMultiple.IsChecked);
+                    DBaseRENTAREL.sEmailHoteSMTP_TAM = txtEmailHoteSMTP.Text;
+                    DBaseRENTAREL.sEmailEnvoyeur_TAM = txtEmailEnvoyeur.Text;
+                    DBaseRENTAREL.sEmailUserEnvoyeur_TAM = txtEmailUserEnvoyeur.Text;
+                    DBaseRENTAREL.sEmailPwdEnvoyeur_TAM = txtEmailPwdEnvoyeur.Text;
+                    DBaseRENTAREL.sEmailPortSMTP_TAM = txtEmailPortSMTP.Text;
+                    DBaseRENTAREL.bEmailSecureLoginEnabled_TAM = Convert.ToBoolean(chkEmailSecureLoginEnabled.IsChecked);
+                    DBaseRENTAREL.bEmailEnableSSL_TAM = Convert.ToBoolean(chkEmailEnableSSL.IsChecked);
+                    DBaseRENTAREL.bRefreshMainGridAuto_TAM = Convert.ToBoolean(chkRefreshMainGridAuto.IsChecked);
+                    DBaseRENTAREL.bNoEditLocOnChkIn_TAM = Convert.ToBoolean(chkNoEditLocOnChkIn.IsChecked);
+                    DBaseRENTAREL.bFirstNameBeforeLast = Convert.ToBoolean(chkFirstNameBeforeLast.IsChecked);
+                    DBaseRENTAREL.bModeAssetsMultiple_TAM = Convert.ToBoolean(chkModeAssetsMultiple.IsChecked);
                     
-                    DBaseVSOFT.sInfoEnt_Adresse_TAM = txtInfoEnt_Adresse.Text;
-                    DBaseVSOFT.sInfoEnt_Nom_TAM = txtInfoEnt_Nom.Text;
-                    DBaseVSOFT.sInfoEnt_Ville_TAM = txtInfoEnt_Ville.Text;
-                    DBaseVSOFT.sInfoEnt_Pays_TAM = txtInfoEnt_Pays.Text;
-                    DBaseVSOFT.sInfoEnt_EtatProvince_TAM = txtInfoEnt_EtatProvince.Text;
-                    DBaseVSOFT.sInfoEnt_CodePostal_TAM = txtInfoEnt_CodePostal.Text;
-                    DBaseVSOFT.sInfoEnt_Telephone_TAM = txtInfoEnt_Telephone.Text;
-                    DBaseVSOFT.sInfoEnt_Telecopieur_TAM = txtInfoEnt_Telecopieur.Text;
-                    DBaseVSOFT.sInfoEnt_Courriel_TAM = txtInfoEnt_Courriel.Text;
-                    DBaseVSOFT.sInfoEnt_SiteWeb_TAM = txtInfoEnt_SiteWeb.Text;
+                    DBaseRENTAREL.sInfoEnt_Adresse_TAM = txtInfoEnt_Adresse.Text;
+                    DBaseRENTAREL.sInfoEnt_Nom_TAM = txtInfoEnt_Nom.Text;
+                    DBaseRENTAREL.sInfoEnt_Ville_TAM = txtInfoEnt_Ville.Text;
+                    DBaseRENTAREL.sInfoEnt_Pays_TAM = txtInfoEnt_Pays.Text;
+                    DBaseRENTAREL.sInfoEnt_EtatProvince_TAM = txtInfoEnt_EtatProvince.Text;
+                    DBaseRENTAREL.sInfoEnt_CodePostal_TAM = txtInfoEnt_CodePostal.Text;
+                    DBaseRENTAREL.sInfoEnt_Telephone_TAM = txtInfoEnt_Telephone.Text;
+                    DBaseRENTAREL.sInfoEnt_Telecopieur_TAM = txtInfoEnt_Telecopieur.Text;
+                    DBaseRENTAREL.sInfoEnt_Courriel_TAM = txtInfoEnt_Courriel.Text;
+                    DBaseRENTAREL.sInfoEnt_SiteWeb_TAM = txtInfoEnt_SiteWeb.Text;
 
-                    DBaseVSOFT.sEmailHoteSMTP = DBaseVSOFT.sEmailHoteSMTP_TAM;
-                    DBaseVSOFT.sEmailEnvoyeur = DBaseVSOFT.sEmailEnvoyeur_TAM;
-                    DBaseVSOFT.sEmailUserEnvoyeur = DBaseVSOFT.sEmailUserEnvoyeur_TAM;
-                    DBaseVSOFT.sEmailPwdEnvoyeur = DBaseVSOFT.sEmailPwdEnvoyeur_TAM;
-                    DBaseVSOFT.bEmailSecureLoginEnabled = DBaseVSOFT.bEmailSecureLoginEnabled_TAM;
-                    DBaseVSOFT.sEmailPortSMTP = DBaseVSOFT.sEmailPortSMTP_TAM;
-                    DBaseVSOFT.bEmailEnableSSL = DBaseVSOFT.bEmailEnableSSL_TAM;
-                    DBaseVSOFT.sInfoEnt_Nom = DBaseVSOFT.sInfoEnt_Nom_TAM;
-                    DBaseVSOFT.sInfoEnt_Telephone = DBaseVSOFT.sInfoEnt_Telephone_TAM;
-                    DBaseVSOFT.sInfoEnt_Telecopieur = DBaseVSOFT.sInfoEnt_Telecopieur_TAM;
-                    DBaseVSOFT.sInfoEnt_Adresse = DBaseVSOFT.sInfoEnt_Adresse_TAM;
-                    DBaseVSOFT.sInfoEnt_Ville = DBaseVSOFT.sInfoEnt_Ville_TAM;
-                    DBaseVSOFT.sInfoEnt_Pays = DBaseVSOFT.sInfoEnt_Pays_TAM;
-                    DBaseVSOFT.sInfoEnt_EtatProvince = DBaseVSOFT.sInfoEnt_EtatProvince_TAM;
-                    DBaseVSOFT.sInfoEnt_CodePostal = DBaseVSOFT.sInfoEnt_CodePostal_TAM;
-                    DBaseVSOFT.sInfoEnt_SiteWeb = DBaseVSOFT.sInfoEnt_SiteWeb_TAM;
-                    DBaseVSOFT.sInfoEnt_Courriel = DBaseVSOFT.sInfoEnt_Courriel_TAM;
-                    DBaseVSOFT.iNbreJourAvantRappel = DBaseVSOFT.iNbreJourAvantRappel_TAM;
+                    DBaseRENTAREL.sEmailHoteSMTP = DBaseRENTAREL.sEmailHoteSMTP_TAM;
+                    DBaseRENTAREL.sEmailEnvoyeur = DBaseRENTAREL.sEmailEnvoyeur_TAM;
+                    DBaseRENTAREL.sEmailUserEnvoyeur = DBaseRENTAREL.sEmailUserEnvoyeur_TAM;
+                    DBaseRENTAREL.sEmailPwdEnvoyeur = DBaseRENTAREL.sEmailPwdEnvoyeur_TAM;
+                    DBaseRENTAREL.bEmailSecureLoginEnabled = DBaseRENTAREL.bEmailSecureLoginEnabled_TAM;
+                    DBaseRENTAREL.sEmailPortSMTP = DBaseRENTAREL.sEmailPortSMTP_TAM;
+                    DBaseRENTAREL.bEmailEnableSSL = DBaseRENTAREL.bEmailEnableSSL_TAM;
+                    DBaseRENTAREL.sInfoEnt_Nom = DBaseRENTAREL.sInfoEnt_Nom_TAM;
+                    DBaseRENTAREL.sInfoEnt_Telephone = DBaseRENTAREL.sInfoEnt_Telephone_TAM;
+                    DBaseRENTAREL.sInfoEnt_Telecopieur = DBaseRENTAREL.sInfoEnt_Telecopieur_TAM;
+                    DBaseRENTAREL.sInfoEnt_Adresse = DBaseRENTAREL.sInfoEnt_Adresse_TAM;
+                    DBaseRENTAREL.sInfoEnt_Ville = DBaseRENTAREL.sInfoEnt_Ville_TAM;
+                    DBaseRENTAREL.sInfoEnt_Pays = DBaseRENTAREL.sInfoEnt_Pays_TAM;
+                    DBaseRENTAREL.sInfoEnt_EtatProvince = DBaseRENTAREL.sInfoEnt_EtatProvince_TAM;
+                    DBaseRENTAREL.sInfoEnt_CodePostal = DBaseRENTAREL.sInfoEnt_CodePostal_TAM;
+                    DBaseRENTAREL.sInfoEnt_SiteWeb = DBaseRENTAREL.sInfoEnt_SiteWeb_TAM;
+                    DBaseRENTAREL.sInfoEnt_Courriel = DBaseRENTAREL.sInfoEnt_Courriel_TAM;
+                    DBaseRENTAREL.iNbreJourAvantRappel = DBaseRENTAREL.iNbreJourAvantRappel_TAM;
 
                     // Setting DialogResult lets the caller tell a save from a plain close. It is
                     // set only on this path.
@@ -271,7 +271,7 @@ namespace Tool_Asset_Manager
 
             // These boxes come from the in-memory _TAM values, not from a fresh database read. The
             // password-renewal fields above are the exception.
-            if (DBaseVSOFT.bEmailSecureLoginEnabled_TAM)
+            if (DBaseRENTAREL.bEmailSecureLoginEnabled_TAM)
             {
                 chkEmailSecureLoginEnabled.IsChecked = true;
             }
@@ -280,7 +280,7 @@ namespace Tool_Asset_Manager
                 chkEmailSecureLoginEnabled.IsChecked = false;
             }
 
-            if (DBaseVSOFT.bEmailEnableSSL_TAM)
+            if (DBaseRENTAREL.bEmailEnableSSL_TAM)
             {
                 chkEmailEnableSSL.IsChecked = true;
             }
@@ -289,7 +289,7 @@ namespace Tool_Asset_Manager
                 chkEmailEnableSSL.IsChecked = false;
             }
 
-            if (DBaseVSOFT.bRefreshMainGridAuto_TAM)
+            if (DBaseRENTAREL.bRefreshMainGridAuto_TAM)
             {
                 chkRefreshMainGridAuto.IsChecked = true;
             }
@@ -298,7 +298,7 @@ namespace Tool_Asset_Manager
                 chkRefreshMainGridAuto.IsChecked = false;
             }
 
-            if (DBaseVSOFT.bNoEditLocOnChkIn_TAM)
+            if (DBaseRENTAREL.bNoEditLocOnChkIn_TAM)
             {
                 chkNoEditLocOnChkIn.IsChecked = true;
             }
@@ -307,7 +307,7 @@ namespace Tool_Asset_Manager
                 chkNoEditLocOnChkIn.IsChecked = false;
             }
 
-            if (DBaseVSOFT.bFirstNameBeforeLast)
+            if (DBaseRENTAREL.bFirstNameBeforeLast)
             {
                 chkFirstNameBeforeLast.IsChecked = true;
             }
@@ -316,7 +316,7 @@ namespace Tool_Asset_Manager
                 chkFirstNameBeforeLast.IsChecked = false;
             }
 
-            if (DBaseVSOFT.bModeAssetsMultiple_TAM)
+            if (DBaseRENTAREL.bModeAssetsMultiple_TAM)
             {
                 chkModeAssetsMultiple.IsChecked = true;
             }
@@ -326,24 +326,24 @@ namespace Tool_Asset_Manager
             }
 
             txtNbreJoursAvantRappel.EditValueType = typeof(Int32);
-            txtNbreJoursAvantRappel.Text = DBaseVSOFT.iNbreJourAvantRappel_TAM.ToString();
+            txtNbreJoursAvantRappel.Text = DBaseRENTAREL.iNbreJourAvantRappel_TAM.ToString();
 
-            txtInfoEnt_Adresse.Text = DBaseVSOFT.sInfoEnt_Adresse_TAM;
-            txtInfoEnt_Nom.Text = DBaseVSOFT.sInfoEnt_Nom_TAM;
-            txtInfoEnt_Ville.Text = DBaseVSOFT.sInfoEnt_Ville_TAM;
-            txtInfoEnt_Pays.Text = DBaseVSOFT.sInfoEnt_Pays_TAM;
-            txtInfoEnt_EtatProvince.Text = DBaseVSOFT.sInfoEnt_EtatProvince_TAM;
-            txtInfoEnt_CodePostal.Text = DBaseVSOFT.sInfoEnt_CodePostal_TAM;
-            txtInfoEnt_Telephone.Text = DBaseVSOFT.sInfoEnt_Telephone_TAM;
-            txtInfoEnt_Telecopieur.Text = DBaseVSOFT.sInfoEnt_Telecopieur_TAM;
-            txtInfoEnt_Courriel.Text = DBaseVSOFT.sInfoEnt_Courriel_TAM;
-            txtInfoEnt_SiteWeb.Text = DBaseVSOFT.sInfoEnt_SiteWeb_TAM;
+            txtInfoEnt_Adresse.Text = DBaseRENTAREL.sInfoEnt_Adresse_TAM;
+            txtInfoEnt_Nom.Text = DBaseRENTAREL.sInfoEnt_Nom_TAM;
+            txtInfoEnt_Ville.Text = DBaseRENTAREL.sInfoEnt_Ville_TAM;
+            txtInfoEnt_Pays.Text = DBaseRENTAREL.sInfoEnt_Pays_TAM;
+            txtInfoEnt_EtatProvince.Text = DBaseRENTAREL.sInfoEnt_EtatProvince_TAM;
+            txtInfoEnt_CodePostal.Text = DBaseRENTAREL.sInfoEnt_CodePostal_TAM;
+            txtInfoEnt_Telephone.Text = DBaseRENTAREL.sInfoEnt_Telephone_TAM;
+            txtInfoEnt_Telecopieur.Text = DBaseRENTAREL.sInfoEnt_Telecopieur_TAM;
+            txtInfoEnt_Courriel.Text = DBaseRENTAREL.sInfoEnt_Courriel_TAM;
+            txtInfoEnt_SiteWeb.Text = DBaseRENTAREL.sInfoEnt_SiteWeb_TAM;
 
-            txtEmailEnvoyeur.Text = DBaseVSOFT.sEmailEnvoyeur_TAM;
-            txtEmailHoteSMTP.Text = DBaseVSOFT.sEmailHoteSMTP_TAM;
-            txtEmailUserEnvoyeur.Text = DBaseVSOFT.sEmailUserEnvoyeur_TAM;
-            txtEmailPwdEnvoyeur.Text = DBaseVSOFT.sEmailPwdEnvoyeur_TAM;
-            txtEmailPortSMTP.Text = DBaseVSOFT.sEmailPortSMTP_TAM;
+            txtEmailEnvoyeur.Text = DBaseRENTAREL.sEmailEnvoyeur_TAM;
+            txtEmailHoteSMTP.Text = DBaseRENTAREL.sEmailHoteSMTP_TAM;
+            txtEmailUserEnvoyeur.Text = DBaseRENTAREL.sEmailUserEnvoyeur_TAM;
+            txtEmailPwdEnvoyeur.Text = DBaseRENTAREL.sEmailPwdEnvoyeur_TAM;
+            txtEmailPortSMTP.Text = DBaseRENTAREL.sEmailPortSMTP_TAM;
 
             #region Afficher le logo dans une BLOB
             // When the column holds no logo, FileBytesLogoCIE is left as it was and the image

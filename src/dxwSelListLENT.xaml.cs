@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data.OleDb;
 using System.Windows;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using DevExpress.Xpf.Core;
-using VinitySoftCommon;
+using ZalteLinCommon;
 
 namespace Tool_Asset_Manager
 {
