@@ -5,13 +5,13 @@ using System.Threading;
 
 namespace MultiLang
 {
-	internal class MultiLangHelper
+	internal class ml
 	{
 		private static string RootNamespace;
 		private static ResourceManager ResMgr;
 		public static string[] SupportedCultures;
 		
-		static MultiLangHelper()
+		static ml()
 		{
 			RootNamespace = "Tool_Asset_Manager";
 			if (RootNamespace.Length > 0)
