@@ -4,8 +4,6 @@ using ZalteLinCommon;
 using System.Windows.Media;
 using System.Windows;
 using DevExpress.Xpf.Grid;
-using DevExpress.Data.Linq;
-using DevExpress.Data.Linq.Helpers;
 
 
 namespace Tool_Asset_Manager

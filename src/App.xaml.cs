@@ -6,7 +6,6 @@ using System.Windows;
 using ZalteLinCommon;
 using System.Windows.Media;
 using DevExpress.XtraReports.UI;
-using ZalteLin.LicenceUtilities;
 
 namespace Tool_Asset_Manager
 {

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows;
 using System.Windows.Controls;
 using Xceed.Wpf.Toolkit;
-using Xceed.Wpf.DataGrid;
 using DevExpress.Xpf.Core;
 
 using ZalteLinCommon;

@@ -10,7 +10,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using DevExpress.Xpf.Bars;
 using System.Diagnostics;
-using DevExpress.Xpf.NavBar;
 using Xceed.Wpf.Toolkit;
 
 namespace Tool_Asset_Manager

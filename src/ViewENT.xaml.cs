@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using DevExpress.Xpf.Bars;
 using ZalteLinCommon;
-using ZalteLinCommon.CustomMenuVS;
 
 namespace Tool_Asset_Manager
 {

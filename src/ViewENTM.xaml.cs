@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Bars;
 using ZalteLinCommon;
-using ZalteLinCommon.CustomMenuVS;
 
 namespace Tool_Asset_Manager
 {

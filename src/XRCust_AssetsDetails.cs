@@ -1,8 +1,6 @@
 using DevExpress.Xpf.Docking;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.BarCode;
-using DevExpress.XtraPrinting.BarCode.Native;
-using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraReports.UI;
 using System;
 using System.Drawing;

@@ -1,7 +1,5 @@
 using System;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.Parameters;
-using DevExpress.XtraReports.Design;
 using System.Windows.Input;
 using ZalteLinCommon;
 using DevExpress.XtraPrinting;

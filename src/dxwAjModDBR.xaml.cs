@@ -6,17 +6,13 @@ using Microsoft.Win32;
 using System.Data.SqlClient;
 
 using DevExpress.Xpf.Core;
-using Corner = System.Windows.Controls.Corner;
 using MessageBox = DevExpress.Xpf.Core.DXMessageBox;
-using MessageBoxResult = DevExpress.Xpf.Core.MessageBoxResult;
 using MessageBoxButton = System.Windows.MessageBoxButton;
 using MessageBoxImage = System.Windows.MessageBoxImage;
-using ParamDBase = ZalteLinCommon.ParamDBase;
 
 using GridLayout = DevExpress.Xpf.Grid.GridControl;
 using CardLayout = DevExpress.Xpf.Grid.GridControl;
 using ZalteLinCommon;
-using ZalteLinServeur;
 using DevExpress.Xpf.Grid;
 using Utility = ZalteLinCommon.Utility;
 using Traduction = ZalteLinCommon.Traduction;

@@ -9,11 +9,8 @@ using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.XtraReports.UI;
-using DevExpress.Xpf.EditForm;
-using DevExpress.Xpf.Core.DataSources;
 using DevExpress.Xpf.Editors.Validation;
 using DevExpress.Xpf.Editors.Settings;
-using DevExpress.Xpf.Editors.Settings.Extension;
 
 namespace Tool_Asset_Manager
 {

@@ -13,7 +13,6 @@ using System.Data.OleDb;
 using ZalteLinCommon;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Scheduler;
-using DevExpress.Xpf.Scheduler.Drawing;
 using DevExpress.Xpf.Bars;
 using DevExpress.XtraReports.UI;
 using System.Drawing;

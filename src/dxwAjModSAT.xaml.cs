@@ -15,15 +15,12 @@ using DevExpress.XtraPrinting;
 using DevExpress.Xpf.Docking;
 using DevExpress.XtraReports.UI;
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Controls;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Scheduler;
 using DevExpress.XtraScheduler;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
-using DevExpress.Data;
-using DevExpress.Xpf.DocumentViewer;
 using System.Drawing.Imaging;
 using static ZalteLinCommon.Utility;
 
@@ -92,7 +89,7 @@ namespace Tool_Asset_Manager
             if (Convert.ToInt32(LUEParentType.LookUpEditCont.EditValue) == 0)
             {
                 EnregDBase RecEnCoursRee = (EnregDBase)RecEnCours;
-                ChampDBase UnChampDBase = RecEnCoursRee.FieldsList.GetChampsDBaseFromNomChamps("satNoSeqParent");
+                ChampsDBase UnChampDBase = RecEnCoursRee.FieldsList.GetChampsDBaseFromNomChamps("satNoSeqParent");
                 UnChampDBase.ValeurParDefautAjout = 0;
             }
         }

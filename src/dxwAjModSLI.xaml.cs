@@ -10,7 +10,6 @@ using System.Data.OleDb;
 using ZalteLinCommon;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Scheduler;
-using DevExpress.Xpf.Scheduler.Drawing;
 
 
 namespace Tool_Asset_Manager

@@ -14,15 +14,12 @@ using DevExpress.XtraPrinting;
 using DevExpress.Xpf.Docking;
 using DevExpress.XtraReports.UI;
 using DevExpress.Xpf.Core;
-using DevExpress.Xpf.Controls;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Scheduler;
 using DevExpress.XtraScheduler;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
-using DevExpress.Data;
-using DevExpress.Xpf.DocumentViewer;
 using System.Drawing.Imaging;
 using static ZalteLinCommon.Utility;
 

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using DevExpress.Xpf.Core;
 using MultiLang;
 using ZalteLinCommon;
-using ZalteLinCommon.Ribbon.Tools;
 
 #endregion
 

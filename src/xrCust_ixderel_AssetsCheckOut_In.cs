@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.Parameters;
 
 namespace Tool_Asset_Manager
 {

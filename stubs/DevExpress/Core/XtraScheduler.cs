@@ -1,0 +1,62 @@
+// Stand-in for DevExpress.XtraScheduler (DevExpress 14.2): appointments, time intervals, customization options and the
+// drag / resize event arguments, holding their values.
+using System;
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraScheduler
+{
+    public enum UsedAppointmentType { None, All }
+
+    public delegate void AppointmentDragEventHandler(object sender, AppointmentDragEventArgs e);
+
+    public delegate void AppointmentResizeEventHandler(object sender, AppointmentResizeEventArgs e);
+
+    public partial class Appointment
+    {
+        public object Id { get; set; }
+        public DateTime Start { get; set; }
+        public DateTime End { get; set; }
+    }
+
+    public partial class AppointmentBaseCollection : Collection<Appointment>
+    {
+    }
+
+    public partial class TimeInterval
+    {
+        public TimeInterval(DateTime start, DateTime end)
+        {
+            Start = start;
+            End = end;
+        }
+
+        public DateTime Start { get; }
+        public DateTime End { get; }
+    }
+
+    public partial class SchedulerOptionsCustomization
+    {
+        public UsedAppointmentType AllowAppointmentCreate { get; set; } = UsedAppointmentType.All;
+        public UsedAppointmentType AllowAppointmentDelete { get; set; } = UsedAppointmentType.All;
+    }
+
+    public partial class AppointmentDragEventArgs : EventArgs
+    {
+        public AppointmentDragEventArgs(Appointment editedAppointment)
+        {
+            EditedAppointment = editedAppointment;
+        }
+
+        public Appointment EditedAppointment { get; }
+    }
+
+    public partial class AppointmentResizeEventArgs : EventArgs
+    {
+        public AppointmentResizeEventArgs(Appointment editedAppointment)
+        {
+            EditedAppointment = editedAppointment;
+        }
+
+        public Appointment EditedAppointment { get; }
+    }
+}
