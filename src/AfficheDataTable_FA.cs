@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using ZalteLinCommon;
-using ZalteLinCommon.Utility;
+using static ZalteLinCommon.Utility;
 
 namespace Tool_Asset_Manager
 {

@@ -2,7 +2,7 @@ using DevExpress.Xpf.Grid;
 using System.Collections.Generic;
 using System.Windows;
 using ZalteLinCommon;
-using ZalteLinCommon.Utility;
+using static ZalteLinCommon.Utility;
 
 namespace Tool_Asset_Manager
 {

@@ -8,7 +8,7 @@ using DevExpress.Xpf.Core;
 
 using ZalteLinCommon;
 using DevExpress.Xpf.Grid;
-using ZalteLinCommon.TablesRENTAREL;
+using static ZalteLinCommon.TablesRENTAREL;
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpf.Editors;
 using DevExpress.XtraReports.UI;

@@ -22,8 +22,8 @@ namespace Tool_Asset_Manager
                 {
                     chmp.ImportExcelChampsRequis = true;
                     chmp.ImportExcelTitreColonneAlternatif = string.Format("{0} ({1})", Traduction.sNiveauDAcces, Traduction.sDescription);
-                    chmp.ImportExcelListValeurPossible = ManipulationsDBase.GetMultipleRowsUneColumn(TAM_NiveauxAcces.CHMPnaDescription, "NiveauxAcces", "").Cast<string>().ToList();
-                    chmp.ImportExcelRequetePourChampsSpeciaux = "SELECT naNoSeq FROM NiveauxAcces WHERE naDescription = 'XXX'";
+                    chmp.ImportExcelListValeurPossible = ManipulationsDBase.GetMultipleRowsUneColumn(TAM_NiveauxAcces.CHMPnaDescription, "TAM_NiveauxAcces", "").Cast<string>().ToList();
+                    chmp.ImportExcelRequetePourChampsSpeciaux = "SELECT naNoSeq FROM TAM_NiveauxAcces WHERE naDescription = 'XXX'";
                 }
             }
 

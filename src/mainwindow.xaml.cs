@@ -142,7 +142,7 @@ namespace Tool_Asset_Manager
 
                 // Each nested type of TablesRENTAREL stands for a table. Every table without the
                 // "TAM_" prefix is recorded as also used by the fleet program.
-                foreach (var tableName in typeof(TablesRENTAREL).GetNestedTypes())
+                foreach (var tableName in typeof(TablesRENTAREL).BaseType.GetNestedTypes())
                 {
                     if (!tableName.Name.StartsWith("TAM_"))
                     {
