@@ -22,7 +22,7 @@ namespace Tool_Asset_Manager
             else
                 lpGA.Visibility = Visibility.Collapsed;
 
-            if (App.bCustSetup_rmsl)
+            if (ZalteLinCommon.App.bCustSetup_rmsl)
                 lgCustRMSL.Visibility = Visibility.Visible;
             else
                 lgCustRMSL.Visibility = Visibility.Collapsed;
