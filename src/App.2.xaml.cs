@@ -1618,7 +1618,7 @@ namespace Tool_Asset_Manager
             }
             return path;
         }
-        public static void CheckOUTFromGcAED(GridControlAddEditDelVSComm gcAED, List<int> listNoSeqSel, int? noSeqPersonnel, GridControlAddEditDelVSComm gcAEDToRefresh = null, int? noSeqSCH = null)
+        public static void CheckOUTFromGcAED(GridControlAddEditDelVSComm gcAED, List<int> listNoSeqSel, int? noSeqPersonnel = null, GridControlAddEditDelVSComm gcAEDToRefresh = null, int? noSeqSCH = null)
         {
             if (App.niveauAccesEnCours.NA_AccesCheckIN_OUT < 3)
             {

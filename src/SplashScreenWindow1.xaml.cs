@@ -8,6 +8,9 @@ namespace Tool_Asset_Manager
 {
     public partial class SplashScreenWindow1 : Window, ISplashScreen
     {
+        // The fade-out storyboard is a window resource; XAML gives no field to resources.
+        private Storyboard board => (Storyboard)Resources["board"];
+
         public SplashScreenWindow1()
         {
             InitializeComponent();

@@ -60,13 +60,13 @@ namespace Tool_Asset_Manager
         private void btnCheckOUT_Click(object sender, RoutedEventArgs e)
         {
             var listNoSeq = gcAED_ASS_SCH.View_gridCont.GetListNoSeqFromSelectedRowsGrid(gcAED_ASS_SCH.AffDataTable.LCD.GetNomChampsNoSeq());
-            App.CheckOUTFromGcAED(this.gcAED_ASS_SCH, listNoSeq, TIE_Specific_sourceNoSeq_: tvAED_SCH.NoSeqEnCours);
+            App.CheckOUTFromGcAED(this.gcAED_ASS_SCH, listNoSeq, noSeqSCH: tvAED_SCH.NoSeqEnCours);
         }
 
         private void btnCheckIN_Click(object sender, RoutedEventArgs e)
         {
             // Check-in also targets the asset grid and the focused job site.
-            App.CheckINFromGcAED(this.gcAED_ASS_SCH, TIE_Specific_sourceNoSeq_:tvAED_SCH.NoSeqEnCours);
+            App.CheckINFromGcAED(this.gcAED_ASS_SCH, noSeqSCH:tvAED_SCH.NoSeqEnCours);
         }
 
         /// <summary>
