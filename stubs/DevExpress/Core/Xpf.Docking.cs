@@ -122,6 +122,8 @@ namespace DevExpress.Xpf.Docking
         // The panel's content is the component loaded from the URI (a XAML page of the application).
         public DocumentPanel AddDocumentPanel(DocumentGroup group, Uri uri)
         {
+            // The program names its views with Windows path separators ("UserCont_View\\X.xaml"); a pack URI uses '/'.
+            if (!uri.IsAbsoluteUri) uri = new Uri(uri.OriginalString.Replace('\\', '/'), UriKind.Relative);
             DocumentPanel panel = new DocumentPanel { Content = Application.LoadComponent(uri) };
             group.Items.Add(panel);
             return panel;
