@@ -1,5 +1,6 @@
 // Stand-in for the library's UpdateDBaseRENTAREL: the OleDb connection string and the schema update of the Firebird database
-// (missing tables created from their column definitions, missing columns added, NoSeq given by a generator and a trigger).
+// (missing tables created from their column definitions, missing columns added, NoSeq given by a generator and a trigger;
+// triggers for the quantities of receiving/return slip lines and the parts inventory log).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,6 +32,44 @@ namespace ZalteLinCommon
         {
             foreach (KeyValuePair<string, List<ChampsDBase>> table in Definitions().Where(t => !t.Key.StartsWith("TAM_")))
                 MettreAJourTable(table.Key, table.Value);
+            CreerTriggerQuantites("DetailBonsReception", "dbrNoItemsOrder", "dbrQte", "ioQtyReceived", "+", "ioQtyShipped");
+            CreerTriggerQuantites("DetailBonsRetour", "dbretNoItemsOrder", "dbretQte", "ioQtyReturned", "-", null);
+            // Un changement de l'inventaire d'une pièce est un ajustement manuel (transaction sans provenance), sauf si celui qui le fait
+            // a mis piDontAddLGTINextTime à 1 et inscrit lui-même la transaction (sortie, retour, bon de réception) : le drapeau revient à 0.
+            if (PeutCreerTrigger("Pieces"))
+                ManipulationsDBase.ExecuteQuery("CREATE TRIGGER TRG_PIECES_QTE FOR Pieces ACTIVE BEFORE INSERT OR UPDATE POSITION 10 AS BEGIN"
+                    + " IF (NEW.piDontAddLGTINextTime = 1) THEN NEW.piDontAddLGTINextTime = 0;"
+                    + " ELSE IF (COALESCE(NEW.piQteEnMain, 0) <> COALESCE(OLD.piQteEnMain, 0)) THEN INSERT INTO LogTransInventaire (lgtiNoPiece, lgtiQteAjustement, lgtiDateTime)"
+                    + " VALUES (NEW.piNoSeq, COALESCE(NEW.piQteEnMain, 0) - COALESCE(OLD.piQteEnMain, 0), CURRENT_TIMESTAMP); END");
+        }
+
+        // Faux si la table a déjà des triggers autres que celui de sa numérotation (base créée par un autre programme, qui fait déjà ce travail).
+        private static bool PeutCreerTrigger(string table)
+        {
+            return Convert.ToInt32(ManipulationsDBase.GetUneRowUneColumn("SELECT COUNT(*) FROM RDB$TRIGGERS WHERE TRIM(RDB$RELATION_NAME) = ? AND COALESCE(RDB$SYSTEM_FLAG, 0) = 0 AND TRIM(RDB$TRIGGER_NAME) <> ?",
+                new List<System.Data.OleDb.OleDbParameter> { ManipulationsDBase.Parametre(table.ToUpperInvariant()), ManipulationsDBase.Parametre("TRG_" + table.ToUpperInvariant() + "_BI") })) == 0;
+        }
+
+        // Une ligne de bon de réception (de retour) ajoutée, changée ou supprimée met à jour la quantité reçue (retournée) de l'item
+        // de commande et l'inventaire de sa pièce, avec la transaction d'inventaire liée à l'item (lgtiNoItemsOrder). La quantité expédiée
+        // (champEnvoye) suit les lignes ajoutées ou changées; à l'annulation d'un bon, ViewOR la diminue lui-même avant de supprimer les lignes.
+        private static void CreerTriggerQuantites(string table, string champItem, string champQte, string champItemsOrder, string signe, string champEnvoye)
+        {
+            if (!PeutCreerTrigger(table))
+                return;
+            // ligne : NEW. (la ligne ajoutée compte) ou OLD. (la ligne retirée est décomptée) ; le retour diminue l'inventaire.
+            Func<string, bool, string> effet = (ligne, bAjout) =>
+            {
+                string qte = ligne + champQte, item = ligne + champItem, stock = (bAjout == (signe == "+")) ? "+" : "-";
+                return "UPDATE ItemsOrder SET " + champItemsOrder + " = " + champItemsOrder + (bAjout ? " + " : " - ") + qte + " WHERE ioNoSeq = " + item + ";"
+                    + " UPDATE Pieces SET piDontAddLGTINextTime = 1, piQteEnMain = piQteEnMain " + stock + " " + qte + " WHERE piNoSeq = (SELECT ioNoPieces FROM ItemsOrder WHERE ioNoSeq = " + item + ");"
+                    + " INSERT INTO LogTransInventaire (lgtiNoPiece, lgtiNoItemsOrder, lgtiQteAjustement, lgtiDateTime) SELECT ioNoPieces, ioNoSeq, " + (stock == "-" ? "-" : "") + qte
+                    + ", CURRENT_TIMESTAMP FROM ItemsOrder WHERE ioNoSeq = " + item + " AND ioNoPieces <> 0 AND " + qte + " <> 0;";
+            };
+            ManipulationsDBase.ExecuteQuery("CREATE TRIGGER TRG_" + table.ToUpperInvariant() + "_QTE FOR " + table + " ACTIVE AFTER INSERT OR UPDATE OR DELETE POSITION 10 AS BEGIN"
+                + " IF (NOT DELETING) THEN BEGIN " + effet("NEW.", true) + " END IF (NOT INSERTING) THEN BEGIN " + effet("OLD.", false) + " END"
+                + (champEnvoye == null ? "" : " IF (NOT DELETING) THEN UPDATE ItemsOrder SET " + champEnvoye + " = " + champEnvoye + " + NEW." + champQte
+                    + " - (CASE WHEN UPDATING THEN OLD." + champQte + " ELSE 0 END) WHERE ioNoSeq = NEW." + champItem + ";") + " END");
         }
 
         // Les tables propres à Tool & Asset Manager (TAM_...).

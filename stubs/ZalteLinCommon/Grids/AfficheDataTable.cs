@@ -206,7 +206,7 @@ namespace ZalteLinCommon
                 }
                 else
                 {
-                    sql = "UPDATE " + table + " SET " + string.Join(", ", listCorrespSiModeSelListUPDATE.Select(c => c.ChampsUPDATE + " = " + ValeurCorresp(c.ChampsVALUE, parametres)))
+                    sql = "UPDATE " + table + " SET " + string.Join(", ", listCorrespSiModeSelListUPDATE.Select(c => c.ChampsUPDATE + " = " + ValeurCorresp(c.ChampsVALUE, parametres, c.ChampsUPDATE)))
                         + " WHERE " + cleSource + " = ?";
                     parametres.Add(new OleDbParameter { Value = noSeq });
                 }
@@ -220,11 +220,14 @@ namespace ZalteLinCommon
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nomPropriete));
         }
 
-        private string ValeurCorresp(string valeur, List<OleDbParameter> parametres)
+        private string ValeurCorresp(string valeur, List<OleDbParameter> parametres, string champ = null)
         {
             if (valeur == "[NoSeqParent]")
             {
-                parametres.Add(new OleDbParameter { Value = noSeqParent });
+                // Sans grille ni arbre parent (ViewGA), le parent est la valeur d'ajout par défaut que la vue donne à la colonne mise à jour.
+                object defaut = gcAED_Parent == null && tvAED_Parent == null && champ != null
+                    ? LCD.FirstOrDefault(c => string.Equals(c.NomChamps, champ, StringComparison.OrdinalIgnoreCase))?.ValeurParDefautAjout : null;
+                parametres.Add(new OleDbParameter { Value = defaut ?? noSeqParent });
                 return "CAST(? AS INTEGER)";
             }
             if (valeur == "[Today]")

@@ -30,6 +30,7 @@ namespace ZalteLinCommon
         private Func<int, bool> methodDoCheckIN;
         private bool estAffichee;
         private bool aRafraichir;
+        private readonly List<object> entreesModifierTous = new List<object>();
 
         public GridControlAddEditDelVSComm() : this(new GridControl())
         {
@@ -209,6 +210,7 @@ namespace ZalteLinCommon
         protected override void OnAffDataTableChange()
         {
             ConstruireColonnes(GridCont);
+            ConstruireMenuModifierTous();
             if (AffDataTable != null)
             {
                 View_gridCont.RowStyle = AffDataTable.RowStyle;
@@ -284,6 +286,44 @@ namespace ZalteLinCommon
         {
             TableImportExcel importation = (TableImportExcel)Activator.CreateInstance(AffDataTable.TIE_Type);
             if (importation.ImporterDepuisExcel()) Recharger(null, Utility.typeSelectionView.DerniereLigne);
+        }
+
+        // Menu « modifier les rangées choisies » : une entrée par champ de LCD marqué IsEditAllMenuEnable, dans l'ordre PositionEditAllMenu.
+        private void ConstruireMenuModifierTous()
+        {
+            foreach (object entree in entreesModifierTous) menuContextuel.Items.Remove(entree);
+            entreesModifierTous.Clear();
+            if (AffDataTable == null) return;
+            foreach (ChampsDBase champ in AffDataTable.LCD.Where(c => c.IsEditAllMenuEnable).OrderBy(c => c.PositionEditAllMenu))
+            {
+                if (entreesModifierTous.Count == 0 && menuContextuel.Items.Count > 0) entreesModifierTous.Add(new Separator());
+                MenuItem entree = new MenuItem { Header = "Modifier les rangées choisies : " + (champ.TitreEditAllMenu ?? champ.TitreColonne ?? champ.NomColonne) };
+                entree.SetBinding(IsEnabledProperty, new Binding("IsEnabled") { Source = BtnEdit });
+                entree.Click += (s, e) => ModifierTous(champ);
+                entreesModifierTous.Add(entree);
+            }
+            foreach (object entree in entreesModifierTous) menuContextuel.Items.Add(entree);
+        }
+
+        // Demande la valeur (choix dans TableEditAll pour une colonne liée) et l'écrit dans la colonne des rangées choisies.
+        private void ModifierTous(ChampsDBase champ)
+        {
+            List<int> listNoSeq = View_gridCont.GetListNoSeqFromSelectedRowsGrid(AffDataTable.NomChampsNoSeq);
+            if (listNoSeq.Count == 0 || !PeutModifier) return;
+            string type = (champ.TypeChamps ?? "").ToUpperInvariant();
+            dxwInputBox saisie = new dxwInputBox { TextLabel = champ.TitreEditAllMenu ?? champ.TitreColonne, Owner = Window.GetWindow(this), bModeDate = type.StartsWith("DATE") || type.StartsWith("TIMESTAMP"),
+                bModeDecimal = type.StartsWith("INT") || type.StartsWith("SMALLINT") || type.StartsWith("NUMERIC") };
+            if (!string.IsNullOrEmpty(champ.TableEditAll))
+                saisie.ListeChoix = ManipulationsDBase.GetDataTable("SELECT " + champ.ChampsNoSeqEditAll + ", " + champ.ChampsAfficheEditAll + " FROM " + champ.TableEditAll + " ORDER BY 2")
+                    .Rows.Cast<System.Data.DataRow>().Select(r => new KeyValuePair<int, string>(Convert.ToInt32(r[0]), Convert.ToString(r[1]))).ToList();
+            if (saisie.ShowDialog() != true) return;
+            object valeur = saisie.ListeChoix != null ? Convert.ToInt32(saisie.ValeurFinale) : saisie.bModeDate ? saisie.ValeurDateFinale
+                : saisie.bModeDecimal ? (type.StartsWith("NUMERIC") ? saisie.ValeurDecFinale : (object)Convert.ToInt32(saisie.ValeurDecFinale)) : saisie.ValeurFinale;
+            List<System.Data.OleDb.OleDbParameter> parametres = new List<System.Data.OleDb.OleDbParameter> { ManipulationsDBase.Parametre(valeur) };
+            parametres.AddRange(listNoSeq.Select(n => ManipulationsDBase.Parametre(n)));
+            ManipulationsDBase.ExecuteQuery("UPDATE " + AffDataTable.table + " SET " + (champ.ChampsLienEditAll ?? champ.NomChamps) + " = ? WHERE "
+                + AffDataTable.ChampNoSeq.NomChamps + " IN (" + string.Join(", ", listNoSeq.Select(n => "?")) + ")", parametres);
+            Recharger(listNoSeq[0], Utility.typeSelectionView.NoSeq);
         }
 
         // L'article du code lu (colonne « ...Barcode » de la liste) : retour s'il est sorti (assCheckedOutTo), sinon sortie.

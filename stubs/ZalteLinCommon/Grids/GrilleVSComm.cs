@@ -173,9 +173,12 @@ namespace ZalteLinCommon
             grille.Columns.Clear();
             if (AffDataTable == null) return;
             int position = 0;
+            // Option « cacher les photos dans les grilles » des paramètres (config_general.xml) : les colonnes d'image restent cachées.
+            bool bCacherImages = Utility.configXMLFilesPath != null && Utility.GetXmlAttr(Utility.configXMLFilesPath, "config_general.xml", "Application", "HidePicFromGrids") == "1";
             foreach (ChampsDBase champ in AffDataTable.LCD.GroupBy(c => c.NomColonne, StringComparer.OrdinalIgnoreCase).Select(g => g.First()))
             {
-                bool bVisible = champ.IsAffichableDansGrid && !(AffDataTable.ListNomColonneACacher?.Contains(champ.NomColonne) ?? false);
+                bool bVisible = champ.IsAffichableDansGrid && !(AffDataTable.ListNomColonneACacher?.Contains(champ.NomColonne) ?? false)
+                    && !(bCacherImages && (champ.TypeChamps ?? "").StartsWith("BLOB", StringComparison.OrdinalIgnoreCase));
                 GridColumn colonne = new GridColumn
                 {
                     FieldName = champ.NomColonne,

@@ -165,7 +165,7 @@ namespace ZalteLinCommon
             {
                 GridControl controle = ControleDe(grille);
                 if (controle == null || string.IsNullOrEmpty(grille.Name) || controle.Columns.Count == 0) continue;
-                Ecrire(nom + "_" + grille.Name + ".xml", new XElement("Grille", controle.Columns.Select(c => new XElement("Colonne", new XAttribute("FieldName", c.FieldName),
+                Ecrire(@"grid\" + nom + "_" + grille.Name + ".xml", new XElement("Grille", controle.Columns.Select(c => new XElement("Colonne", new XAttribute("FieldName", c.FieldName),
                     new XAttribute("Width", c.Width), new XAttribute("Visible", c.Visible), new XAttribute("VisibleIndex", c.VisibleIndex)))));
             }
         }
@@ -174,7 +174,7 @@ namespace ZalteLinCommon
         private static void RestaurerGrille(GrilleVSComm grille, string nom)
         {
             GridControl controle = ControleDe(grille);
-            XElement el = controle == null || string.IsNullOrEmpty(grille.Name) ? null : Lire(nom + "_" + grille.Name + ".xml");
+            XElement el = controle == null || string.IsNullOrEmpty(grille.Name) ? null : Lire(@"grid\" + nom + "_" + grille.Name + ".xml");
             if (el == null) return;
             foreach (XElement col in el.Elements("Colonne"))
             {
@@ -197,16 +197,18 @@ namespace ZalteLinCommon
             return (string.IsNullOrEmpty(fenetre.Name) ? fenetre.GetType().Name : fenetre.Name) + ".xml";
         }
 
+        // Le dossier ribbon et le dossier grid sont ceux que le programme efface pour revenir à la disposition d'origine.
         private static string NomFichierRuban(RibbonControl ruban)
         {
-            return (string.IsNullOrEmpty(ruban.Name) ? "Ruban" : ruban.Name) + ".xml";
+            return @"ribbon\ribbon.xml";
         }
 
         private static void Ecrire(string fichier, XElement contenu)
         {
             if (string.IsNullOrEmpty(layoutXMLFilesPath)) return;
-            Directory.CreateDirectory(layoutXMLFilesPath);
-            new XDocument(contenu).Save(Path.Combine(layoutXMLFilesPath, fichier));
+            string chemin = Path.Combine(layoutXMLFilesPath, fichier);
+            Directory.CreateDirectory(Path.GetDirectoryName(chemin));
+            new XDocument(contenu).Save(chemin);
         }
 
         private static XElement Lire(string fichier)

@@ -1,6 +1,7 @@
 // Stand-ins for the library's small dialogs: dxwInputBox (asks for a text, a number or a date), dxwInfoConnVSComm (database
 // connection settings, written to config_connection.xml) and dxwMiseAJourVSCOMM (a newer version is available).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
@@ -36,6 +37,8 @@ namespace ZalteLinCommon
         public decimal ValeurDecMin { get; set; } = decimal.MinValue;
         public decimal ValeurDecMax { get; set; } = decimal.MaxValue;
         public DateTime ValeurDateInitiale { get; set; } = DateTime.Today;
+        // Choix dans une liste (clé, texte) : ValeurFinale est la clé choisie.
+        internal List<KeyValuePair<int, string>> ListeChoix { get; set; }
         public string ValeurFinale { get; private set; }
         public decimal ValeurDecFinale { get; private set; }
         public DateTime ValeurDateFinale { get; private set; }
@@ -47,7 +50,9 @@ namespace ZalteLinCommon
             ValeurDateFinale = ValeurDateInitiale;
             if (!ShowTitle)
                 WindowStyle = WindowStyle.ToolWindow;
-            if (bModeDate)
+            if (ListeChoix != null)
+                editeur = ChampVSComm.Liste(ListeChoix);
+            else if (bModeDate)
                 editeur = new DateEdit { EditValue = ValeurDateInitiale };
             else if (bModeDecimal)
                 editeur = new TextEdit { MaskType = MaskType.Numeric, EditValueType = typeof(decimal), EditValue = ValeurDecInitiale };
@@ -75,7 +80,13 @@ namespace ZalteLinCommon
 
         private void BtnOK_Click(object sender, RoutedEventArgs e)
         {
-            if (bModeDate)
+            if (ListeChoix != null)
+            {
+                if (editeur.EditValue == null)
+                    return;
+                ValeurFinale = Convert.ToString(editeur.EditValue);
+            }
+            else if (bModeDate)
             {
                 if (!(editeur.EditValue is DateTime date))
                     return;
