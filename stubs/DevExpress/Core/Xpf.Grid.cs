@@ -23,21 +23,11 @@ namespace DevExpress.Xpf.Grid
 
     public partial class GridViewHitInfoBase
     {
-        public GridViewHitInfoBase(GridColumn column)
-        {
-            Column = column;
-        }
-
         public GridColumn Column { get; }
     }
 
     public partial class RowDoubleClickEventArgs : RoutedEventArgs
     {
-        public RowDoubleClickEventArgs(GridViewHitInfoBase hitInfo)
-        {
-            HitInfo = hitInfo;
-        }
-
         public GridViewHitInfoBase HitInfo { get; }
     }
 

@@ -18,11 +18,6 @@ namespace DevExpress.Xpf.Scheduler
 
     public partial class SchedulerMenuEventArgs : RoutedEventArgs
     {
-        public SchedulerMenuEventArgs(PopupMenu menu)
-        {
-            Menu = menu;
-        }
-
         public PopupMenu Menu { get; }
         public List<RemoveBarItemAndLinkAction> Customizations { get; } = new List<RemoveBarItemAndLinkAction>();
     }

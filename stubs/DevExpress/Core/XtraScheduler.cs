@@ -1,5 +1,5 @@
-// Stand-in for DevExpress.XtraScheduler (DevExpress 14.2): appointments, time intervals, customization options and the
-// drag / resize event arguments, holding their values.
+// Stand-in for DevExpress.XtraScheduler (DevExpress 14.2): appointments, time intervals and customization options, holding
+// their values, and the drag / resize event arguments (nothing is drawn, so they are never raised).
 using System;
 using System.Collections.ObjectModel;
 
@@ -42,21 +42,11 @@ namespace DevExpress.XtraScheduler
 
     public partial class AppointmentDragEventArgs : EventArgs
     {
-        public AppointmentDragEventArgs(Appointment editedAppointment)
-        {
-            EditedAppointment = editedAppointment;
-        }
-
         public Appointment EditedAppointment { get; }
     }
 
     public partial class AppointmentResizeEventArgs : EventArgs
     {
-        public AppointmentResizeEventArgs(Appointment editedAppointment)
-        {
-            EditedAppointment = editedAppointment;
-        }
-
         public Appointment EditedAppointment { get; }
     }
 }

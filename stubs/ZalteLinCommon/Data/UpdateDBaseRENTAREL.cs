@@ -20,11 +20,11 @@ namespace ZalteLinCommon
                 + ";ctype=UTF8;dialect=3;auto_commit=true" + (bEmbarque ? ";dbclient_type=fb.embedded" : "");
         }
 
-        // Une base de la version 3 (ou vide) reçoit les tables et colonnes de la version 4.
+        // Une base de la version 3 (ou vide) reçoit les tables et colonnes de la version 4 ; vrai si ses tables y sont toutes ensuite.
         public static bool UpdateDBaseFromV3ToV4()
         {
             UpdateDBaseV4();
-            return true;
+            return Definitions().Keys.Where(t => !t.StartsWith("TAM_")).All(ManipulationsDBase.TableExiste);
         }
 
         // Les tables communes (sans le préfixe TAM_) : ReglesCompil, Conducteurs, Pieces, Orders, ...
@@ -123,7 +123,8 @@ namespace ZalteLinCommon
             if (!ObjetExiste("RDB$GENERATORS", "RDB$GENERATOR_NAME", generateur))
             {
                 ManipulationsDBase.ExecuteQuery("CREATE SEQUENCE " + generateur);
-                ManipulationsDBase.ExecuteQuery("ALTER SEQUENCE " + generateur + " RESTART WITH " + ManipulationsDBase.GetMaxNoSeq(nomTable, cle.NomChamps));
+                ManipulationsDBase.GetUneRowUneColumn("SELECT GEN_ID(" + generateur + ", ?) FROM RDB$DATABASE",
+                    new List<System.Data.OleDb.OleDbParameter> { ManipulationsDBase.Parametre(ManipulationsDBase.GetMaxNoSeq(nomTable, cle.NomChamps)) });
             }
             if (!ObjetExiste("RDB$TRIGGERS", "RDB$TRIGGER_NAME", trigger))
             {

@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace DevExpress.Xpf.Grid
 {
-    public enum ShowSearchPanelMode { Default, Always, Never }
+    public enum ShowSearchPanelMode { Default, Always }
 
     public partial class GridColumn
     {

@@ -7,7 +7,7 @@ using DevExpress.XtraReports.UI;
 
 namespace DevExpress.XtraReports.UI
 {
-    public enum SummaryRunning { None, Group, Report }
+    public enum SummaryRunning { Group, Report }
 
     public enum SummaryFunc { Sum }
 
