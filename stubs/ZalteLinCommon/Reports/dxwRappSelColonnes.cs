@@ -20,12 +20,7 @@ namespace ZalteLinCommon
             Height = 500;
             WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
-            Button btnOK = new Button { Content = "OK", IsDefault = true, Width = 80, Margin = new Thickness(5) };
-            btnOK.Click += BtnOK_Click;
-            Button btnAnnuler = new Button { Content = "Annuler", IsCancel = true, Width = 80, Margin = new Thickness(5) };
-            StackPanel boutons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
-            boutons.Children.Add(btnOK);
-            boutons.Children.Add(btnAnnuler);
+            StackPanel boutons = ChampVSComm.BoutonsOKAnnuler(BtnOK_Click);
 
             DockPanel panneau = new DockPanel();
             DockPanel.SetDock(txtExplication, Dock.Top);

@@ -46,6 +46,17 @@ namespace ZalteLinCommon
             return ligne;
         }
 
+        // La barre de boutons OK / Annuler d'un dialogue, alignée à droite.
+        internal static StackPanel BoutonsOKAnnuler(RoutedEventHandler surOK)
+        {
+            Button btnOK = new Button { Content = "OK", IsDefault = true, MinWidth = 80, Margin = new Thickness(5) };
+            btnOK.Click += surOK;
+            StackPanel boutons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
+            boutons.Children.Add(btnOK);
+            boutons.Children.Add(new Button { Content = "Annuler", IsCancel = true, MinWidth = 80, Margin = new Thickness(5) });
+            return boutons;
+        }
+
         // Une liste de choix (valeur entière, texte).
         internal static ComboBoxEdit Liste(IEnumerable<KeyValuePair<int, string>> choix)
         {

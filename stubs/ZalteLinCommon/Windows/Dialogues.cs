@@ -65,12 +65,7 @@ namespace ZalteLinCommon
             ligne.Children.Add(libelle);
             ligne.Children.Add(editeur);
 
-            Button btnOK = new Button { Content = "OK", IsDefault = true, MinWidth = 80, Margin = new Thickness(5) };
-            btnOK.Click += BtnOK_Click;
-            Button btnAnnuler = new Button { Content = "Annuler", IsCancel = true, MinWidth = 80, Margin = new Thickness(5) };
-            StackPanel boutons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
-            boutons.Children.Add(btnOK);
-            boutons.Children.Add(btnAnnuler);
+            StackPanel boutons = ChampVSComm.BoutonsOKAnnuler(BtnOK_Click);
             StackPanel panneau = new StackPanel();
             panneau.Children.Add(ligne);
             panneau.Children.Add(boutons);
@@ -134,12 +129,7 @@ namespace ZalteLinCommon
             dossier.Children.Add(btnParcourir);
             dossier.Children.Add(txtDossier);
 
-            Button btnOK = new Button { Content = "OK", IsDefault = true, MinWidth = 80, Margin = new Thickness(5) };
-            btnOK.Click += BtnOK_Click;
-            Button btnAnnuler = new Button { Content = "Annuler", IsCancel = true, MinWidth = 80, Margin = new Thickness(5) };
-            StackPanel boutons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
-            boutons.Children.Add(btnOK);
-            boutons.Children.Add(btnAnnuler);
+            StackPanel boutons = ChampVSComm.BoutonsOKAnnuler(BtnOK_Click);
 
             StackPanel panneau = new StackPanel { Margin = new Thickness(10) };
             panneau.Children.Add(txtMessage);
