@@ -90,7 +90,7 @@ namespace ZalteLinCommon
             return NomChamps;
         }
 
-        // Définition d'une colonne de table; les colonnes numériques valent 0 par défaut dans la base.
+        // Définition d'une colonne de table; les colonnes numériques valent 0 par défaut dans la base, les textes ''.
         internal static ChampsDBase Definir(string table, string nom, string type, string titre, string defautDBase, bool isCle)
         {
             bool numerique = type.StartsWith("INT") || type.StartsWith("SMALLINT") || type.StartsWith("NUMERIC");
@@ -102,7 +102,7 @@ namespace ZalteLinCommon
                 TypeChamps = type,
                 TitreColonne = titre,
                 IsChampsNoSeq = isCle,
-                ValeurParDefautDBase = defautDBase ?? (numerique && !isCle ? "0" : null)
+                ValeurParDefautDBase = defautDBase ?? (numerique && !isCle ? "0" : ManipulationsDBase.EstTexte(type) ? "''" : null)
             };
         }
     }

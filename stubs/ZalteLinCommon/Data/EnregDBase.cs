@@ -74,7 +74,7 @@ namespace ZalteLinCommon
         public void UpdateEnreg()
         {
             List<ChampsDBase> colonnes = ColonnesEnreg.Where(c => !c.IsChampsNoSeq).ToList();
-            List<OleDbParameter> valeurs = colonnes.Select(c => ManipulationsDBase.Parametre(Propriete(c)?.GetValue(this))).ToList();
+            List<OleDbParameter> valeurs = colonnes.Select(c => ManipulationsDBase.Parametre(Propriete(c)?.GetValue(this) ?? (ManipulationsDBase.EstTexte(c.TypeChamps) ? "" : null))).ToList();
             valeurs.Add(ManipulationsDBase.Parametre(NoSeq));
             ManipulationsDBase.ExecuteQuery("UPDATE " + NomTableEnreg + " SET " + string.Join(", ", colonnes.Select(c => c.NomChamps + " = ?")) + " WHERE " + ChampCle.NomChamps + " = ?", valeurs);
         }

@@ -87,6 +87,7 @@ namespace ZalteLinCommon
     {
         public static readonly ChampsDBase coNoSeq = Cle("coNoSeq", Traduction.sNumero);
         public static readonly ChampsDBase coBarcode = Ch("coBarcode", "VARCHAR(50)", Traduction.sCodeABarre);
+        public static readonly ChampsDBase coNumero = Ch("coNumero", "VARCHAR(50)", "Numéro d’employé");
         public static readonly ChampsDBase coNom = Ch("coNom", "VARCHAR(100)", Traduction.sNomDeFamille);
         public static readonly ChampsDBase coPrenom = Ch("coPrenom", "VARCHAR(100)", Traduction.sPrenom);
         public static readonly ChampsDBase coAdresse = Ch("coAdresse", "VARCHAR(200)", "Adresse");
@@ -180,6 +181,7 @@ namespace ZalteLinCommon
         public const string CHMPcoVille = "coVille";
 
         public string COBarcode { get; set; }
+        public string CONumero { get; set; }
         public string CONom { get; set; }
         public string COPrenom { get; set; }
         public string COAdresse { get; set; }
@@ -1145,7 +1147,7 @@ namespace ZalteLinCommon
         public static readonly ChampsDBase naNoSeq = Cle("naNoSeq", Traduction.sNumero);
         public static readonly ChampsDBase naDescription = Ch("naDescription", "VARCHAR(100)", Traduction.sNiveauDAcces);
         public static readonly ChampsDBase naASS_Creation = NA("naASS_Creation", "Articles : création", 3);
-        public static readonly ChampsDBase naASS_ONG_ConsulterArticlesInventory = NA("naASS_ONG_ConsulterArticlesInventory", "Articles : consulter l’inventaire", 3);
+        public static readonly ChampsDBase naASS_ONG_ConsulterArticlesInventory = NA("naASS_ONG_ConsArticlesInventory", "Articles : consulter l’inventaire", 3);
         public static readonly ChampsDBase naASS_ONG_EntretiensEffectues = NA("naASS_ONG_EntretiensEffectues", "Articles : entretiens effectués", 3);
         public static readonly ChampsDBase naASS_ONG_FichiersAttaches = NA("naASS_ONG_FichiersAttaches", "Articles : fichiers attachés", 3);
         public static readonly ChampsDBase naASS_ONG_Incidents = NA("naASS_ONG_Incidents", "Articles : incidents", 3);
@@ -1182,7 +1184,9 @@ namespace ZalteLinCommon
 
         public string NADescription { get; set; }
         public int NAASS_Creation { get; set; }
-        public int NAASS_ONG_ConsulterArticlesInventory { get; set; }
+        // La colonne a un nom abrégé (31 caractères au plus dans Firebird).
+        public int NAASS_ONG_ConsArticlesInventory { get; set; }
+        public int NAASS_ONG_ConsulterArticlesInventory { get { return NAASS_ONG_ConsArticlesInventory; } set { NAASS_ONG_ConsArticlesInventory = value; } }
         public int NAASS_ONG_EntretiensEffectues { get; set; }
         public int NAASS_ONG_FichiersAttaches { get; set; }
         public int NAASS_ONG_Incidents { get; set; }

@@ -1,5 +1,6 @@
 // Stand-in for the library's ManipulationsDBase: runs SQL on the Firebird database through System.Data.OleDb (ConnStrDBase).
-// Values added here go in as OleDbParameter (?); a NULL read comes back as null, an integer result (COUNT, SUM...) as int.
+// Values added here go in as OleDbParameter (?); a NULL text is written and read as '' (the program never expects a null text),
+// another NULL read comes back as null, an integer result (COUNT, SUM...) as int.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -56,9 +57,11 @@ namespace ZalteLinCommon
             using (OleDbConnection conn = OuvrirConnexion())
             using (OleDbCommand cmd = Commande(sql, parametres, conn, null))
             {
-                object valeur = cmd.ExecuteScalar();
+                object valeur;
+                using (OleDbDataReader reader = cmd.ExecuteReader())
+                    valeur = reader.Read() ? Lire(reader, 0) : null;
                 cmd.Parameters.Clear();
-                return Normaliser(valeur);
+                return valeur;
             }
         }
 
@@ -98,7 +101,7 @@ namespace ZalteLinCommon
                 bool bRangee = reader.Read();
                 for (int i = 0; i < champs.Count; i++)
                 {
-                    object valeur = bRangee ? Normaliser(reader.GetValue(i)) : null;
+                    object valeur = bRangee ? Lire(reader, i) : null;
                     champs[i].ValByteArrayChamps = valeur as byte[];
                     champs[i].ValDateTimeChamps = valeur as DateTime?;
                     champs[i].ValStringChamps = valeur is byte[] ? null : valeur?.ToString();
@@ -206,6 +209,7 @@ namespace ZalteLinCommon
         internal static object Convertir(object valeur, Type type)
         {
             Type typeBase = Nullable.GetUnderlyingType(type) ?? type;
+            if ((valeur == null || valeur is DBNull) && type == typeof(string)) return "";
             if (valeur == null || valeur is DBNull) return type.IsValueType && Nullable.GetUnderlyingType(type) == null ? Activator.CreateInstance(type) : null;
             if (typeBase.IsInstanceOfType(valeur)) return valeur;
             if (typeBase.IsEnum) return Enum.ToObject(typeBase, Convert.ToInt32(valeur));
@@ -241,6 +245,18 @@ namespace ZalteLinCommon
             return valeurs;
         }
 
+        // Un texte NULL se lit ''.
+        private static object Lire(OleDbDataReader reader, int i)
+        {
+            return reader.IsDBNull(i) && reader.GetFieldType(i) == typeof(string) ? "" : Normaliser(reader.GetValue(i));
+        }
+
+        internal static bool EstTexte(string typeSQL)
+        {
+            string type = (typeSQL ?? "").ToUpperInvariant();
+            return type.StartsWith("VARCHAR") || type.StartsWith("CHAR");
+        }
+
         private static object Normaliser(object valeur)
         {
             if (valeur == null || valeur is DBNull) return null;
@@ -253,7 +269,7 @@ namespace ZalteLinCommon
             string type = (champ.TypeChamps ?? "").ToUpperInvariant();
             if (type.StartsWith("DATE") || type.StartsWith("TIMESTAMP")) return champ.ValDateTimeChamps;
             if (type.StartsWith("BLOB")) return champ.ValByteArrayChamps;
-            return champ.ValStringChamps;
+            return champ.ValStringChamps ?? (EstTexte(type) ? "" : null);
         }
     }
 }

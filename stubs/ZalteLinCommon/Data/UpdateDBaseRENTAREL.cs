@@ -32,8 +32,8 @@ namespace ZalteLinCommon
         {
             foreach (KeyValuePair<string, List<ChampsDBase>> table in Definitions().Where(t => !t.Key.StartsWith("TAM_")))
                 MettreAJourTable(table.Key, table.Value);
-            CreerTriggerQuantites("DetailBonsReception", "dbrNoItemsOrder", "dbrQte", "ioQtyReceived", "+", "ioQtyShipped");
-            CreerTriggerQuantites("DetailBonsRetour", "dbretNoItemsOrder", "dbretQte", "ioQtyReturned", "-", null);
+            CreerTriggerQuantites("DetailBonsReception", "dbrNoItemsOrder", "dbrQte", "ioQtyReceived", "+", "ioQtyShipped", "SELECT 1 FROM BonsReception WHERE brNoSeq = OLD.dbrNoBonsReception");
+            CreerTriggerQuantites("DetailBonsRetour", "dbretNoItemsOrder", "dbretQte", "ioQtyReturned", "-", null, null);
             // Un changement de l'inventaire d'une pièce est un ajustement manuel (transaction sans provenance), sauf si celui qui le fait
             // a mis piDontAddLGTINextTime à 1 et inscrit lui-même la transaction (sortie, retour, bon de réception) : le drapeau revient à 0.
             if (PeutCreerTrigger("Pieces"))
@@ -52,8 +52,9 @@ namespace ZalteLinCommon
 
         // Une ligne de bon de réception (de retour) ajoutée, changée ou supprimée met à jour la quantité reçue (retournée) de l'item
         // de commande et l'inventaire de sa pièce, avec la transaction d'inventaire liée à l'item (lgtiNoItemsOrder). La quantité expédiée
-        // (champEnvoye) suit les lignes ajoutées ou changées; à l'annulation d'un bon, ViewOR la diminue lui-même avant de supprimer les lignes.
-        private static void CreerTriggerQuantites(string table, string champItem, string champQte, string champItemsOrder, string signe, string champEnvoye)
+        // (champEnvoye) suit les lignes ajoutées, changées ou supprimées de leur bon (requeteBon); à l'annulation d'un bon, ViewOR la diminue
+        // lui-même puis supprime le bon avant ses lignes : une ligne dont le bon n'existe plus ne la change pas.
+        private static void CreerTriggerQuantites(string table, string champItem, string champQte, string champItemsOrder, string signe, string champEnvoye, string requeteBon)
         {
             if (!PeutCreerTrigger(table))
                 return;
@@ -69,7 +70,8 @@ namespace ZalteLinCommon
             ManipulationsDBase.ExecuteQuery("CREATE TRIGGER TRG_" + table.ToUpperInvariant() + "_QTE FOR " + table + " ACTIVE AFTER INSERT OR UPDATE OR DELETE POSITION 10 AS BEGIN"
                 + " IF (NOT DELETING) THEN BEGIN " + effet("NEW.", true) + " END IF (NOT INSERTING) THEN BEGIN " + effet("OLD.", false) + " END"
                 + (champEnvoye == null ? "" : " IF (NOT DELETING) THEN UPDATE ItemsOrder SET " + champEnvoye + " = " + champEnvoye + " + NEW." + champQte
-                    + " - (CASE WHEN UPDATING THEN OLD." + champQte + " ELSE 0 END) WHERE ioNoSeq = NEW." + champItem + ";") + " END");
+                    + " - (CASE WHEN UPDATING THEN OLD." + champQte + " ELSE 0 END) WHERE ioNoSeq = NEW." + champItem + ";"
+                    + " ELSE IF (EXISTS(" + requeteBon + ")) THEN UPDATE ItemsOrder SET " + champEnvoye + " = " + champEnvoye + " - OLD." + champQte + " WHERE ioNoSeq = OLD." + champItem + ";") + " END");
         }
 
         // Les tables propres à Tool & Asset Manager (TAM_...).
@@ -111,6 +113,9 @@ namespace ZalteLinCommon
             CreerNumerotation(nomTable, colonnes);
             // Les réglages tiennent dans une seule rangée.
             if (nomTable == "ReglesCompil") ManipulationsDBase.ExecuteQuery("INSERT INTO ReglesCompil DEFAULT VALUES");
+            // Les rangées que le programme cherche par leur description (dxwcheckout, dxwCheckIN, dxwAjModASS).
+            foreach (string description in nomTable == "TAM_SF_AssetStatus" ? new[] { "Checked out", "In storage" } : nomTable == "TAM_SF_AssetLoanAgr" ? new[] { "Default" } : new string[0])
+                ManipulationsDBase.ExecuteQuery("INSERT INTO " + nomTable + " (" + colonnes[1].NomChamps + ") VALUES (?)", new List<System.Data.OleDb.OleDbParameter> { ManipulationsDBase.Parametre(description) });
         }
 
         // Le générateur (repris au plus grand NoSeq existant) et le trigger qui donnent son NoSeq à une rangée insérée sans NoSeq.
@@ -123,7 +128,7 @@ namespace ZalteLinCommon
             if (!ObjetExiste("RDB$GENERATORS", "RDB$GENERATOR_NAME", generateur))
             {
                 ManipulationsDBase.ExecuteQuery("CREATE SEQUENCE " + generateur);
-                ManipulationsDBase.GetUneRowUneColumn("SELECT GEN_ID(" + generateur + ", ?) FROM RDB$DATABASE",
+                ManipulationsDBase.GetUneRowUneColumn("SELECT GEN_ID(" + generateur + ", CAST(? AS BIGINT)) FROM RDB$DATABASE",
                     new List<System.Data.OleDb.OleDbParameter> { ManipulationsDBase.Parametre(ManipulationsDBase.GetMaxNoSeq(nomTable, cle.NomChamps)) });
             }
             if (!ObjetExiste("RDB$TRIGGERS", "RDB$TRIGGER_NAME", trigger))
@@ -187,7 +192,7 @@ namespace ZalteLinCommon
             }
             // Colonnes écrites par l'activation (Activation.cs); rcDateInstall_TAM, rcZalteLinID_TAM, rcVISION_TAM, rcACTION_TAM et
             // rcCodeActivation_TAM sont ajoutées par App.UpdateDBase avec leurs propres valeurs par défaut.
-            foreach (string nom in new[] { "rcServerCompAtActiv_TAM", "rcVinitySoftID_TAM", "rcCompItWasActivFrom_TAM" })
+            foreach (string nom in new[] { "rcServerCompAtActiv_TAM", "rcCompItWasActivFrom_TAM" })
                 colonnes.Add(Col("ReglesCompil", nom, "VARCHAR(100)"));
             return colonnes;
         }

@@ -4,7 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Threading;
 
 namespace ZalteLinCommon
 {
@@ -56,7 +58,15 @@ namespace ZalteLinCommon
 
         // Lit config_connection.xml (dossier config du programme) ; attribut absent ou vide : valeur par défaut d'un premier
         // démarrage (base locale autonome dans le dossier de données). Le mot de passe n'est changé que si le fichier en donne un.
-        public static Task RefreshVarConnexionDBase()
+        // La lecture se fait hors du fil de l'interface; ce qui suit l'await de l'appelant (la fenêtre principale) reprend une fois
+        // la fenêtre affichée et chargée (Loaded).
+        public static async Task RefreshVarConnexionDBase()
+        {
+            await Task.Run(() => LireVarConnexionDBase());
+            if (SynchronizationContext.Current != null) await Dispatcher.Yield(DispatcherPriority.Background);
+        }
+
+        private static void LireVarConnexionDBase()
         {
             const string fichier = "config_connection.xml";
             dbaseServer = LireConnexion(fichier, "Database_server_name", DefautServeur);
@@ -67,7 +77,6 @@ namespace ZalteLinCommon
             pwdDBase = LireConnexion(fichier, "Database_password", pwdDBase);
             dbaseAccessCodeIfHosted = LireConnexion(fichier, "Database_access_code", "");
             dbasePathFull = Path.Combine(dbasePath, dbaseFile);
-            return Task.FromResult(0);
         }
 
         private static string LireConnexion(string fichier, string attribut, string defaut)

@@ -172,17 +172,37 @@ namespace ZalteLinCommon
                 DXMessageBox.Show("Le serveur, le dossier et le fichier de la base de données sont requis.", Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
+            string[] avant = { DBaseRENTAREL.dbaseConnectionType, DBaseRENTAREL.dbaseServer, DBaseRENTAREL.dbasePath, DBaseRENTAREL.dbaseFile };
+            Appliquer(type, serveur, dossier, fichier);
+            string connStr = UpdateDBaseRENTAREL.SetConnStr(false);
+            // La connexion est essayée : si elle échoue, la fenêtre dit pourquoi et reste ouverte, la connexion en cours inchangée.
+            try
+            {
+                using (System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(connStr))
+                    conn.Open();
+            }
+            catch (Exception ex)
+            {
+                Appliquer(avant[0], avant[1], avant[2], avant[3]);
+                txtMessage.Text = "La connexion à la base de données a échoué : " + ex.Message;
+                txtMessage.Visibility = Visibility.Visible;
+                return;
+            }
             Utility.EditXmlAttr(Utility.configXMLFilesPath, FichierConnexion, "Database_connection_type", type);
             Utility.EditXmlAttr(Utility.configXMLFilesPath, FichierConnexion, "Database_server_name", serveur);
             Utility.EditXmlAttr(Utility.configXMLFilesPath, FichierConnexion, "DBase_path", dossier);
             Utility.EditXmlAttr(Utility.configXMLFilesPath, FichierConnexion, "DBase_name", fichier);
+            ManipulationsDBase.ConnStrDBase = connStr;
+            DialogResult = true;
+        }
+
+        private static void Appliquer(string type, string serveur, string dossier, string fichier)
+        {
             DBaseRENTAREL.dbaseConnectionType = type;
             DBaseRENTAREL.dbaseServer = serveur;
             DBaseRENTAREL.dbasePath = dossier;
             DBaseRENTAREL.dbaseFile = fichier;
             DBaseRENTAREL.dbasePathFull = Path.Combine(dossier, fichier);
-            ManipulationsDBase.ConnStrDBase = UpdateDBaseRENTAREL.SetConnStr(false);
-            DialogResult = true;
         }
     }
 
