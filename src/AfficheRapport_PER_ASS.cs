@@ -32,7 +32,7 @@ namespace Tool_Asset_Manager
             {
                 string colorHex = "";
                 colorHex = ManipulationsDBase.GetUneRowUneColumn(
-                    "SELECT sasColor FROM TAM_SF_AssetStatus WHERE sasNoSeq = " + sasNoSeq).ToString();
+                    "SELECT sasColor FROM TAM_SF_AssetStatus WHERE sasNoSeq = " + sasNoSeq)?.ToString() ?? "";
                 if (colorHex != "")
                 {
                     // The WPF brush is built from the same string but the method returns only the

@@ -117,10 +117,9 @@ namespace Tool_Asset_Manager
         private void biSetLocation(object sender, ItemClickEventArgs e)
         {
             dxwSelLocation dxwSelectLocation = new dxwSelLocation();
-            dxwSelectLocation.ShowDialog();
-            // Runs after the modal dialog closes and writes whatever location id it reports to
-            // every selected row.
-            Utility.UpdateChampIntOfSelectedRowsGcAED(gcAED_PI, "piNoSF_LocalisationsInv", dxwSelectLocation.NoSeqLocalisationSel);
+            // Writes the chosen location id to every selected row when the dialog is closed with OK.
+            if (dxwSelectLocation.ShowDialog() == true)
+                Utility.UpdateChampIntOfSelectedRowsGcAED(gcAED_PI, "piNoSF_LocalisationsInv", dxwSelectLocation.NoSeqLocalisationSel);
         }
 
         private void biSetReminderActive(object sender, ItemClickEventArgs e)

@@ -234,7 +234,7 @@ namespace Tool_Asset_Manager
                 ((XRLabel)Xr.Bands[BandKind.ReportHeader].Controls[@"lblcotel1"]).Visible = false;
                 ((XRLabel)Xr.Bands[BandKind.ReportHeader].Controls[@"lblaffper1"]).Visible = false;
                 ((XRLabel)Xr.Bands[BandKind.ReportHeader].Controls[@"lblaffper2"]).Visible = false;
-                ((XRLabel)Xr.Bands[BandKind.ReportHeader].Controls[@"lblaffper3"]).Visible = false;
+                ((XRShape)Xr.Bands[BandKind.ReportHeader].Controls[@"lblaffper3"]).Visible = false;
                 ((XRLabel)Xr.Bands[BandKind.ReportHeader].Controls[@"lblaffper4"]).Visible = false;
             }
 

@@ -906,7 +906,7 @@ namespace Tool_Asset_Manager
                 cd2.TitreColonne = Traduction.sPersonne;
                 lAff.Add(new AfficheRapport_Labor() { NomAltObjet = "AfficheRapport_Labor_PER", ChampItemsSelList = cd2, GroupField1 = cd2, sGroupFieldParDefaut1 = cd2.NomColonne });
 
-                AfficheRapport ar5 = new AfficheRapport_NO() { ChampItemsSelList = App.cdsConducteurNumeroEtNomConducteur };
+                AfficheRapport ar5 = new AfficheRapport_NO() { NomAltObjet = "AfficheRapport_NO_PER", ChampItemsSelList = App.cdsConducteurNumeroEtNomConducteur };
                 // In the notes report the asset column is swapped for the person column, and the
                 // report is grouped by person. If Find returns null, Remove simply removes
                 // nothing.

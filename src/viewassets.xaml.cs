@@ -255,13 +255,13 @@ namespace Tool_Asset_Manager
 
         /// <summary>
         /// Sets the inventory location on every selected asset to the one chosen in the dialog,
-        /// whatever the dialog result.
+        /// when the dialog is closed with OK.
         /// </summary>
         private void biSetLocation(object sender, ItemClickEventArgs e)
         {
             dxwSelLocation dw = new dxwSelLocation();
-            dw.ShowDialog();
-            Utility.UpdateChampIntOfSelectedRowsGcAED(gcAED_Main, "assNoSF_LocalisationsInv", dw.NoSeqLocalisationSel);
+            if (dw.ShowDialog() == true)
+                Utility.UpdateChampIntOfSelectedRowsGcAED(gcAED_Main, "assNoSF_LocalisationsInv", dw.NoSeqLocalisationSel);
         }
 
         /// <summary>
