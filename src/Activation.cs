@@ -236,7 +236,7 @@ namespace Tool_Asset_Manager
                 if (VerifNbreVehiculeVersion(sVersionCourt))
                 {
                     bVal = true;
-                    ManipulationsDBase.ExecuteQuery(string.Format("UPDATE ReglesCompil SET rcCodeActivation_TAM = '{0}', rcAction_TAM = 'Poulet', rcVISION_TAM = '{1}', rcVinitySoftID_TAM = '{2}', rcCompItWasActivFrom_TAM = '{3}', rcServerCompAtActiv_TAM = '{4}'", (actCodeEnCours ?? "").Replace("'", "''"), sVersionCourt, Activation.GetNewIdentificationCode(), (App.OrdinateurEnCours ?? "").Replace("'", "''"), (DBaseRENTAREL.dbaseServer ?? "").Replace("'", "''")));
+                    ManipulationsDBase.ExecuteQuery(string.Format("UPDATE ReglesCompil SET rcCodeActivation_TAM = '{0}', rcAction_TAM = 'Poulet', rcVISION_TAM = '{1}', rcZalteLinID_TAM = '{2}', rcCompItWasActivFrom_TAM = '{3}', rcServerCompAtActiv_TAM = '{4}'", (actCodeEnCours ?? "").Replace("'", "''"), sVersionCourt, Activation.GetNewIdentificationCode(), (App.OrdinateurEnCours ?? "").Replace("'", "''"), (DBaseRENTAREL.dbaseServer ?? "").Replace("'", "''")));
                     Ctrl.DXMessageBox.Show(string.Format(MultiLang.ml.ml_string(566, "Félicitation! {1} {0} Edition a été activée avec succès."), sVersionLong, App.AppTitle), MultiLang.ml.ml_string(567, "Activation réussie!"), MessageBoxButton.OK, MessageBoxImage.Information);
                 }
                

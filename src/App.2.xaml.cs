@@ -1452,36 +1452,33 @@ namespace Tool_Asset_Manager
                 DateTime derDateDerniereMAJDeCalcul = DateTime.Today.AddDays((nbJours * -1));
                 if (derDateDerniereMAJ.AddDays(nbJours) <= DateTime.Today) // jours
                 {
-                    EnvoiCourriel(email);
+                    EnvoiCourriel(email, noSeq);
                 }
                 else if (DERFREQTYPE == 2) // Semaines
                 {
                     if (DateTime.Today.DayOfWeek == dWeek && derDateDerniereMAJ < DateTime.Today)
                     {
-                        EnvoiCourriel(email);
+                        EnvoiCourriel(email, noSeq);
                     }
                 }
                 else if (DERFREQTYPE == 3) // Mois (une fois par mois)
                 {
                     if (DateTime.Today.Day == DERJOURMOIS)
                     {
-                        EnvoiCourriel(email);
+                        EnvoiCourriel(email, noSeq);
                     }
                 }
                 else if (DERFREQTYPE == 4) // Année
                 {
                     if (DateTime.Today.Day == DERJOURMOIS && DateTime.Today.Month == DERMOIS)
                     {
-                        EnvoiCourriel(email);
+                        EnvoiCourriel(email, noSeq);
                     }
                 }
-            
-                OleDbParameter oParam = new OleDbParameter { Value = DateTime.Today };
-                ManipulationsDBase.ExecuteQuery("UPDATE TAM_DestEmailRappels SET derDateDerniereMAJ = ? WHERE derNoSeq = " + noSeq, new List<OleDbParameter> { oParam });
             }
             reader.Close();
         }
-        private static void EnvoiCourriel(string sendTo)
+        private static void EnvoiCourriel(string sendTo, int noSeq)
         {
             RegexUtilities regutil = new RegexUtilities();
             if (DBaseRENTAREL.sEmailEnvoyeur_TAM != "" && regutil.IsValidEmail(DBaseRENTAREL.sEmailEnvoyeur_TAM) && DBaseRENTAREL.sEmailHoteSMTP_TAM != "")
@@ -1507,7 +1504,8 @@ namespace Tool_Asset_Manager
                 {
                     ServicePointManager.ServerCertificateValidationCallback = Utility.ValidateServerCertificate;
                     client.Send(msg);
-                    
+                    OleDbParameter oParam = new OleDbParameter { Value = DateTime.Today };
+                    ManipulationsDBase.ExecuteQuery("UPDATE TAM_DestEmailRappels SET derDateDerniereMAJ = ? WHERE derNoSeq = " + noSeq, new List<OleDbParameter> { oParam });
                 }
                 catch (System.Net.Mail.SmtpException)
                 {

@@ -41,7 +41,7 @@ namespace Tool_Asset_Manager
             if (usernameTB.Text.Equals("admin") && PasswordBoxPB.Password.Equals(sPassword))
             {
                 //Changement automatique du mot de passe d'administrateur
-                if (Utility.bCustSetup_gbrx)
+                if (Utility.bCustSetup_fenbevel)
                 {
                     short iEnabled = (short)ManipulationsDBase.GetUneRowUneColumn("SELECT rcIsEnabledPwdChange_TAM FROM ReglesCompil");
                     if (iEnabled == 1)
@@ -49,7 +49,7 @@ namespace Tool_Asset_Manager
                         DateTime? dDateLastPwdChange = (DateTime?)ManipulationsDBase.GetUneRowUneColumn("SELECT rcDateLastPwdChange_TAM FROM ReglesCompil");
                         int iDaysBetweenChange = (int)ManipulationsDBase.GetUneRowUneColumn("SELECT rcNbDaysPwdChange_TAM FROM ReglesCompil");
 
-                        if (dDateLastPwdChange.Value.AddDays(iDaysBetweenChange) < DateTime.Now)
+                        if (dDateLastPwdChange.GetValueOrDefault().AddDays(iDaysBetweenChange) < DateTime.Now)
                         {
                             PasswordChange PasswordChange = new PasswordChange();
                             PasswordChange.IsAdminPwdChange = true;
@@ -87,9 +87,9 @@ namespace Tool_Asset_Manager
                     App.sReqWHEREGroupeASS = App.GetReqWHEREGroupeASS();
 
                     //Changement automatique du mot de passe d'usagers
-                    if (Utility.bCustSetup_gbrx)
+                    if (Utility.bCustSetup_fenbevel)
                     {
-                        if (App.usagersEnCours.USIsEnabledPwdChange == 1 && App.usagersEnCours.USDateLastPwdChange.Value.AddDays(App.usagersEnCours.USDaysBetweenPwdChange) < DateTime.Now)
+                        if (App.usagersEnCours.USIsEnabledPwdChange == 1 && App.usagersEnCours.USDateLastPwdChange.GetValueOrDefault().AddDays(App.usagersEnCours.USDaysBetweenPwdChange) < DateTime.Now)
                         {
                             PasswordChange PasswordChange = new PasswordChange();
                             PasswordChange.NoSeqUsager = App.usagersEnCours.NoSeq;

@@ -680,6 +680,7 @@ namespace Tool_Asset_Manager
 
                     Utility.EditEncryptedXmlAttr(App.configXMLFilesPath, "config_auth.xml", "Last_username", App.LastUsernameUsed, "012345678901234567890123");
 
+                    App.RefreshVariablesApp();
                     GestFlashersApresChangementUser();
                     return true;
                 }
@@ -1149,6 +1150,23 @@ namespace Tool_Asset_Manager
             else
                 updateTimer.Interval = new TimeSpan(0, 0, 30, 0, 0);
             updateTimer.Start();
+
+            // With security on, TimerLockAppMin minutes without a key, click or wheel lock the
+            // program as the lock button does.
+            DateTime dtDerniereEntree = DateTime.Now;
+            InputManager.Current.PreProcessInput += (s, a) => { if (a.StagingItem.Input is KeyEventArgs || a.StagingItem.Input is MouseButtonEventArgs || a.StagingItem.Input is MouseWheelEventArgs) dtDerniereEntree = DateTime.Now; };
+            DispatcherTimer lockTimer = new DispatcherTimer { Interval = new TimeSpan(0, 0, 10) };
+            lockTimer.Tick += (s, a) =>
+            {
+                if (App.IsSecuriteActive && App.TimerLockAppMin > 0 && DateTime.Now - dtDerniereEntree >= TimeSpan.FromMinutes(App.TimerLockAppMin))
+                {
+                    lockTimer.Stop();
+                    bLockSoftware_ItemClick(null, null);
+                    dtDerniereEntree = DateTime.Now;
+                    lockTimer.Start();
+                }
+            };
+            lockTimer.Start();
 
             // A value of "1" turns off the automatic check for updates at startup. The manual
             // update button still checks.
