@@ -2,6 +2,7 @@
 // alert and maintenance-state enums, the machine identifier and the customer setup flag of ZalteLinCommon.App.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Management;
 using System.Net;
 using System.Net.Mail;
@@ -49,7 +50,6 @@ namespace ZalteLinCommon
             using (SmtpClient client = new SmtpClient(DBaseRENTAREL.sEmailHoteSMTP_TAM))
             {
                 foreach (string destinataire in listDestinataires) msg.To.Add(destinataire);
-                foreach (string chemin in listPiecesJointes) msg.Attachments.Add(new Attachment(chemin));
                 if (int.TryParse(DBaseRENTAREL.sEmailPortSMTP_TAM, out int port) && port > 0) client.Port = port;
                 client.EnableSsl = DBaseRENTAREL.bEmailEnableSSL_TAM;
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
@@ -57,10 +57,13 @@ namespace ZalteLinCommon
                 if (DBaseRENTAREL.bEmailSecureLoginEnabled_TAM) client.Credentials = new NetworkCredential(DBaseRENTAREL.sEmailUserEnvoyeur_TAM, DBaseRENTAREL.sEmailPwdEnvoyeur_TAM);
                 try
                 {
+                    // Pièces jointes existantes seulement, lues en partage (la base de données ouverte, par exemple).
+                    foreach (string chemin in listPiecesJointes)
+                        if (File.Exists(chemin)) msg.Attachments.Add(new Attachment(new FileStream(chemin, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Path.GetFileName(chemin)));
                     client.Send(msg);
                     MessageBox.Show("Le courriel a été envoyé.", Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Information);
                 }
-                catch (SmtpException ex)
+                catch (Exception ex)
                 {
                     MessageBox.Show("L’envoi a échoué : " + ex.Message, Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
