@@ -50,7 +50,9 @@ namespace DevExpress.Xpf.LayoutControl
 
     public partial class LayoutItem : ContentControl
     {
-        public object Label { get; set; }
+        // A dependency property: dxwActivation gives it its text by DynamicResource.
+        public static readonly DependencyProperty LabelProperty = DependencyProperty.Register("Label", typeof(object), typeof(LayoutItem));
+        public object Label { get { return GetValue(LabelProperty); } set { SetValue(LabelProperty, value); } }
         public VerticalAlignment LabelVerticalAlignment { get; set; }
     }
 

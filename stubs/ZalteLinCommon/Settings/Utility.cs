@@ -70,7 +70,7 @@ namespace ZalteLinCommon
         public static object defaultTextColorThemeEnCours;
         public static object defaultBackGroundTxtColorThemeEnCours;
 
-        public static bool bCustSetup_brirovan, bCustSetup_fenbevel, bCustSetup_gbrx, bCustSetup_ixderel, bCustSetup_zalreren;
+        public static bool bCustSetup_brirovan, bCustSetup_fenbevel, bCustSetup_ixderel, bCustSetup_zalreren;
         public static bool bDontSerializeAll, bDontSerializeGrids, bDontSerializeReports, bDontSerializeToolbar;
 
         public static bool IsModeDemo, IsExpiree, IsNetworkable, IsPremiereOuvertureApp, IsVersionDistributeur;
