@@ -125,7 +125,8 @@ namespace ZalteLinCommon
         }
 
         // Les colonnes sans éditeur qui en reçoivent un : ni clé, ni image, ni clé étrangère, ni lien au parent, ni colonne
-        // tenue par le programme (créé avec, détenteur, état calculé, liens posés par le code), ni colonne d'une autre table.
+        // tenue par le programme (créé avec, détenteur, état et retard calculés, liens posés par le code, drapeau d'un déclencheur),
+        // ni colonne d'une autre table.
         public static List<ChampsDBase> ChampsAGenerer(List<ChampsDBase> colonnes, IEnumerable<ChampsDBase> lies, string champLien)
         {
             string prefixe = PrefixeTable(colonnes);
@@ -137,7 +138,7 @@ namespace ZalteLinCommon
         {
             string reste = Reste(c);
             return !c.IsChampsNoSeq && !EstBlob(c) && !EstCleEtrangere(c) && !Egal(c.NomChamps, champLien) && Prefixe(c.NomChamps) == prefixe
-                && c.IsAffichableDansGrid && !Egal(reste, "CreatedWith") && !Egal(reste, "CheckedOutTo") && !(EstEntier(c) && (reste.StartsWith("Etat") || reste.StartsWith("Lie")));
+                && c.IsAffichableDansGrid && !Egal(reste, "CreatedWith") && !Egal(reste, "CheckedOutTo") && !(EstEntier(c) && (reste.StartsWith("Etat") || reste.StartsWith("Lie") || reste == "EnRetard" || reste.StartsWith("DontAdd")));
         }
 
         private static bool Compatible(GenreCible genre, ChampsDBase c)
