@@ -80,14 +80,14 @@ namespace Tool_Asset_Manager
             // when the record is bound to the controls.
             InitPageAjMod(this);
 
-            if (ProvenanceAppel == Utility.FenetreDeProvenance.Entretien)
+            if (ProvenanceAppel == Utility.FenetreDeProvenance.Detail_ENT)
             {
                 // The link flag is set by name through reflection. The property must exist on the
                 // record type, or GetProperty returns null and SetValue throws.
                 PropertyInfo propLieEntretien = RecEnCours.GetType().GetProperty("DELieAUnEntretien");
                 propLieEntretien.SetValue(RecEnCours, 1, null);
             }
-            if (ProvenanceAppel == Utility.FenetreDeProvenance.ProgEntretien)
+            if (ProvenanceAppel == Utility.FenetreDeProvenance.Detail_ProgEnt)
             {
                 PropertyInfo propLieProgEnt = RecEnCours.GetType().GetProperty("DELieAUnProgEnt");
                 propLieProgEnt.SetValue(RecEnCours, 1, null);
