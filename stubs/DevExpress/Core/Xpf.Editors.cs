@@ -76,6 +76,10 @@ namespace DevExpress.Xpf.Editors
         public event EditValueChangedEventHandler EditValueChanged;
         public event ValidationEventHandler Validate;
 
+        // True while the last validation refused the value; a refusal while the value is being set (ValueChanging) counts once
+        // the editor is left (LostFocus).
+        public bool HasValidationError { get; private set; }
+
         protected virtual void OnEditValueChanged(object oldValue, object newValue)
         {
             Valider(UpdateEditorSource.ValueChanging);
@@ -90,7 +94,10 @@ namespace DevExpress.Xpf.Editors
 
         private void Valider(UpdateEditorSource source)
         {
-            Validate?.Invoke(this, new ValidationEventArgs(EditValue, source));
+            ValidationEventArgs e = new ValidationEventArgs(EditValue, source);
+            Validate?.Invoke(this, e);
+            if (e.IsValid || source != UpdateEditorSource.ValueChanging)
+                HasValidationError = !e.IsValid;
         }
 
         // Value of a member (DisplayMember, ValueMember) of a list item: a DataRowView column or an object property.

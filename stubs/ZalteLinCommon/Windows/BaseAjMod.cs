@@ -7,6 +7,7 @@ using System.Data.OleDb;
 using System.Linq;
 using System.Windows;
 using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 
 namespace ZalteLinCommon
@@ -68,6 +69,13 @@ namespace ZalteLinCommon
             if (EditeursInvalides.Count > 0)
             {
                 DXMessageBox.Show(string.Join(Environment.NewLine, EditeursInvalides.Values.Distinct()), Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
+            // Un éditeur dont le Validate a refusé la valeur reprend la main, sans enregistrement.
+            BaseEdit refuse = Utility.Descendants(this).OfType<BaseEdit>().FirstOrDefault(b => b.HasValidationError);
+            if (refuse != null)
+            {
+                refuse.Focus();
                 return false;
             }
             LireEditeurs();
