@@ -47,7 +47,7 @@ namespace Tool_Asset_Manager
                 sReqWHEREParDefaut = string.Format("{0} > 0 AND ioNoOrders = {1}", "((ioQtyOrdered - ioQtyReturned) - (ioQtyReceived - ioQtyReturned))", App.noOrdersEnCours);
             }
 
-            this.LUEItemsOrder.AffDataTable = new AfficheDataTable_LUEItemsOrder() { sReqWHEREParDefaut = sReqWHEREParDefaut };
+            this.LUEItemsOrder.AffDataTable = new AfficheDataTable_LUEItemsOrder() { sReqWHEREParDefaut = sReqWHEREParDefaut, GetFirstRecordOnly = EtatModifFenetre == Utility.etatModif.Ajout };
             
             this.InitPageAjMod(this);
         }//public void dxwAjMod_Loaded(object sender, RoutedEventArgs e)

@@ -44,7 +44,7 @@ namespace Tool_Asset_Manager
                 sReqWhereFiltre = "(ioQtyReceived - ioQtyReturned) > 0 AND ioNoOrders = " + App.noOrdersEnCours;
             }
 
-            LUEItemsOrder.AffDataTable = new AfficheDataTable_LUEItemsOrder() { sReqWHEREParDefaut = sReqWhereFiltre }; ;
+            LUEItemsOrder.AffDataTable = new AfficheDataTable_LUEItemsOrder() { sReqWHEREParDefaut = sReqWhereFiltre, GetFirstRecordOnly = EtatModifFenetre == Utility.etatModif.Ajout }; ;
 
 
             InitPageAjMod(this);
