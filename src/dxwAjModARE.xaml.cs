@@ -85,14 +85,14 @@ namespace Tool_Asset_Manager
         {
             DevExpress.Xpf.Editors.DateEdit dt = (DevExpress.Xpf.Editors.DateEdit)sender;
 
-            // The overlap query only runs on a committed, non-empty value, not while typing or
+            // The overlap query only runs on a committed value once both dates are filled, not while typing or
             // while the popup is closing, and only until the user has once accepted an overlap.
             // Tag true on any date editor disables the check on it for the rest of the window's
             // life.
             if ((dt.Tag == null || (bool)dt.Tag == false) &&
                 (e.Value != null && e.Value != "" && e.UpdateSource != DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource.Closing
                 && e.UpdateSource != DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource.ClosingUpEdit && e.UpdateSource != DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource.ValueChanging)
-                && e.UpdateSource != DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource.TextInput)
+                && e.UpdateSource != DevExpress.Xpf.Editors.Validation.Native.UpdateEditorSource.TextInput && dt1.EditValue != null && dt2.EditValue != null)
             {
                 DateTime dtDebut = new DateTime();
                 DateTime dtFin = new DateTime();
@@ -100,8 +100,6 @@ namespace Tool_Asset_Manager
                 if (dtEnCours == 1)
                 {
                     dtDebut = ((DateTime)e.Value);
-                    // The other editor's EditValue is cast straight to DateTime, so this expects
-                    // both dates to be filled before the check runs.
                     dtFin = (DateTime)(dt2.EditValue);
                 }
                 else
