@@ -1,5 +1,6 @@
 // Stand-ins for the library's access-level pickers (NAStandardVSComm, read-only NAAffSeulVSComm: one TAM_NiveauxAcces column)
 // and frequency editors (ControleGestionFreqDateEtOdoVSComm: ...FreqNB/FreqType/UseDate; ControleGestionFreqVSComm: the e-mail reminder schedule).
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -32,11 +33,59 @@ namespace ZalteLinCommon
         public string TitreChamps { get => (string)GetValue(TitreChampsProperty); set => SetValue(TitreChampsProperty, value); }
     }
 
+    // Dans une page (ViewNiveauxAcces) : le niveau de la rangée en cours de la grille de la page, pour la colonne que la fenêtre
+    // d'ajout et de modification donne à un NAStandardVSComm placé de même.
     public class NAAffSeulVSComm : NAStandardVSComm
     {
+        private ChampsDBase champ;
+        private bool bSuivi;
+
         public NAAffSeulVSComm()
         {
             cmbNiveau.IsReadOnly = true;
+            Loaded += (s, e) => Suivre();
+        }
+
+        // Au premier affichage, tous les afficheurs de la page reçoivent leur colonne et suivent la rangée en cours (relue aussi).
+        private void Suivre()
+        {
+            DependencyObject page = this;
+            while (!(page is BasePageView) && LogicalTreeHelper.GetParent(page) != null)
+                page = LogicalTreeHelper.GetParent(page);
+            GridControlAddEditDelVSComm grille = Utility.Descendants(page).OfType<GridControlAddEditDelVSComm>().FirstOrDefault();
+            if (bSuivi || grille?.AffDataTable?.TypeObjet == null)
+                return;
+            List<NAAffSeulVSComm> afficheurs = Utility.Descendants(page).OfType<NAAffSeulVSComm>().ToList();
+            List<Cible> cibles = afficheurs.Select(a => new Cible { Controle = a, Nom = a.Name, Genre = GenreCible.Niveau, NomParent = NomParent(a) }).ToList();
+            EnregDBase vide = (EnregDBase)Activator.CreateInstance(grille.AffDataTable.TypeObjet);
+            AppariementChamps.Apparier(cibles, vide.FieldsList, null, vide.NomTableEnreg);
+            foreach (Cible cible in cibles)
+            {
+                NAAffSeulVSComm a = (NAAffSeulVSComm)cible.Controle;
+                a.bSuivi = true;
+                a.champ = cible.Champs.FirstOrDefault();
+                if (a.champ != null && string.IsNullOrEmpty(a.TitreChamps))
+                    a.TitreChamps = a.champ.TitreColonne;
+            }
+            grille.FocusedRowChanged += (s, e) => Afficher(grille, afficheurs);
+            grille.AffDataTable.PropertyChanged += (s, e) => Dispatcher.BeginInvoke(new Action(() => Afficher(grille, afficheurs)));
+            Afficher(grille, afficheurs);
+        }
+
+        private static void Afficher(GrilleVSComm grille, List<NAAffSeulVSComm> afficheurs)
+        {
+            EnregDBase enreg = (EnregDBase)Activator.CreateInstance(grille.AffDataTable.TypeObjet, grille.NoSeqEnCours);
+            foreach (NAAffSeulVSComm a in afficheurs.Where(a => a.champ != null))
+                a.Niveau = Convert.ToInt32(BaseAjMod.ProprieteDe(enreg, a.champ.NomChamps)?.GetValue(enreg) ?? 0);
+        }
+
+        // Le nom du conteneur nommé le plus proche, comme pour les éditeurs d'une fenêtre.
+        private static string NomParent(FrameworkElement el)
+        {
+            for (DependencyObject o = LogicalTreeHelper.GetParent(el); o != null; o = LogicalTreeHelper.GetParent(o))
+                if (o is FrameworkElement f && !string.IsNullOrEmpty(f.Name))
+                    return f.Name;
+            return "";
         }
     }
 
