@@ -199,11 +199,11 @@ namespace ZalteLinCommon
             MettreAJourBoutons();
         }
 
-        // Le parent a changé de rangée : relire maintenant si la grille est montrée, sinon à son affichage.
-        internal void SuivreParent()
+        // Le parent a changé de rangée (ou a été relu sur la même) : relire maintenant si la grille est montrée, sinon à son affichage.
+        internal void SuivreParent(bool bAutreParent)
         {
             if (AffDataTable == null) return;
-            if (firstInitGcAEDDone && estAffichee) Recharger(null, Utility.typeSelectionView.RowSelectionde1ere_de_la_liste);
+            if (firstInitGcAEDDone && estAffichee) Recharger(null, bAutreParent ? Utility.typeSelectionView.RowSelectionde1ere_de_la_liste : Utility.typeSelectionView.NoSeq);
             else aRafraichir = true;
         }
 

@@ -95,7 +95,10 @@ namespace ZalteLinCommon
             {
                 bRechargement = false;
             }
+            // La même rangée relue (sortie, retour, entretien fait) : ses grilles enfants sont aussi relues, chacune sur sa rangée.
+            bool bMemeNoSeq = NoSeqEnCours == noSeqNotifie;
             Notifier();
+            if (bMemeNoSeq) MettreAJourEnfants(ListGcAED_Child, false);
         }
 
         internal int LigneDuNoSeq(int noSeq)
@@ -119,9 +122,9 @@ namespace ZalteLinCommon
         }
 
         // Les grilles enfants suivent la rangée en cours : chacune se recharge maintenant si elle est montrée, sinon à son affichage.
-        internal void MettreAJourEnfants(IEnumerable<GridControlAddEditDelVSComm> enfants)
+        internal void MettreAJourEnfants(IEnumerable<GridControlAddEditDelVSComm> enfants, bool bAutreParent = true)
         {
-            foreach (GridControlAddEditDelVSComm enfant in enfants) enfant.SuivreParent();
+            foreach (GridControlAddEditDelVSComm enfant in enfants) enfant.SuivreParent(bAutreParent);
         }
 
         // Supprime les rangées données après confirmation; une rangée encore référencée (listCorrespDontDelete) est gardée.
