@@ -31,16 +31,15 @@ namespace ZalteLinCommon
             return liste;
         }
 
-        // Après un changement dans une grille, ses grilles parentes sont relues sur leur rangée en cours (de la même façon pour un
-        // ajout ou une modification).
+        // Après un changement fait depuis une grille, cette grille et ses grilles parentes sont relues sur leur rangée en cours (de la
+        // même façon pour un ajout ou une modification).
         public static void UpdateParentViews(TableView vue, etatModif etat)
         {
-            AfficheDataTable adt = GrilleVSComm.DeLaVue(vue)?.AffDataTable;
-            while (adt != null)
+            GrilleVSComm grille = GrilleVSComm.DeLaVue(vue);
+            while (grille != null)
             {
-                GrilleVSComm parent = (GrilleVSComm)adt.gcAED_Parent ?? adt.tvAED_Parent;
-                parent?.Recharger(parent.NoSeqEnCours, typeSelectionView.NoSeq);
-                adt = parent?.AffDataTable;
+                grille.Recharger(grille.NoSeqEnCours, typeSelectionView.NoSeq);
+                grille = (GrilleVSComm)grille.AffDataTable?.gcAED_Parent ?? grille.AffDataTable?.tvAED_Parent;
             }
         }
 
