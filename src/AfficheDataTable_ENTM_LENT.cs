@@ -29,7 +29,7 @@ namespace Tool_Asset_Manager
             UpdateFieldsAffichableDansGrid();
 
             // Objet any, requete any et autres config passe aux AnyAdapter
-            TypeObjet = typeof(TAM_ListesEntDetail);
+            TypeObjet = typeof(TAM_EntretiensMaitre);
             sChampsLienNoSeqParent = "lentdNoListesEntretien";
             table = "TAM_ListesEntDetail"; ;
             // The description and frequency come from the master task through this join.

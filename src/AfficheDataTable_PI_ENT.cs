@@ -42,7 +42,7 @@ namespace Tool_Asset_Manager
             foreach (ChampsDBase cdb in listChampsDeSelec) cdb.IsAffichableDansGrid = false;
             LCD.AddRange(listChampsDeSelec);
             // --------------------------------------------------------------------------------------------
-            TypeObjet = typeof(TAM_DetailEntretiens);
+            TypeObjet = typeof(Pieces);
             // Rows are linked to the parent asset through their maintenance record, and only when
             // the line is not tied to a maintenance program.
             sChampsLienNoSeqParent = "(SELECT entNoAssets FROM TAM_Entretiens WHERE deLieAUnProgEnt = 0 AND entNoSeq = deNoEntretien) ";

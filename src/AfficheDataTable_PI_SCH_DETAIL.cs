@@ -106,7 +106,7 @@ namespace Tool_Asset_Manager
             foreach (ZalteLinCommon.ChampsDBase x in LCD_tmp) { x.IsAffichableDansGrid = false; } //Param CHAMPS non-affichable    
             LCD.AddRange(LCD_tmp);
 
-            TypeObjet = typeof(ZalteLinCommon.LogTransInventaire);
+            TypeObjet = typeof(ZalteLinCommon.Pieces);
             // The grid is filtered by job site through this field, which is why dcioNoSF_Chantiers
             // is kept as a hidden column.
             sChampsLienNoSeqParent = "dcioNoSF_Chantiers";

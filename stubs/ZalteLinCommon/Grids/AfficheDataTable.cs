@@ -165,6 +165,15 @@ namespace ZalteLinCommon
                 .Select(r => r[1] is DBNull ? null : r[1]).Distinct().ToList();
         }
 
+        // Le NoSeq de l'enregistrement TypeObjet de la rangée noSeq : le sien, ou, si TypeObjet est une autre table que celle des
+        // rangées (la pièce d'une ligne d'entretien), la clé de cette table lue par les jointures de la liste.
+        internal int NoSeqTypeObjet(int noSeq)
+        {
+            ChampsDBase cle = TypeObjet == null ? null : ((EnregDBase)Activator.CreateInstance(TypeObjet)).FieldsList.FirstOrDefault(c => c.IsChampsNoSeq);
+            if (cle == null || string.Equals(cle.NomChamps, ChampNoSeq?.NomChamps, StringComparison.OrdinalIgnoreCase)) return noSeq;
+            return Convert.ToInt32(GetValeursChamps(cle, new[] { noSeq }).FirstOrDefault() ?? 0);
+        }
+
         // Le nom de la table qui référence encore la rangée noSeq (listCorrespDontDelete), null si aucune.
         internal string GetTableReferencant(int noSeq)
         {

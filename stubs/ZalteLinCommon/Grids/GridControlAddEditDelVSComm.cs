@@ -144,7 +144,8 @@ namespace ZalteLinCommon
         public void Edit_Main(string sChampFocus, int noSeq)
         {
             if (AffDataTable?.IDxwFenetreAjMod == null || Niveau < 1 || noSeq <= 0) return;
-            Utility.EditRec(AffDataTable.IDxwFenetreAjMod, View_gridCont, sChampFocus, AffDataTable.TypeObjet, noSeq, !PeutModifier);
+            int noSeqEnreg = AffDataTable.NoSeqTypeObjet(noSeq);
+            if (noSeqEnreg > 0) Utility.EditRec(AffDataTable.IDxwFenetreAjMod, View_gridCont, sChampFocus, AffDataTable.TypeObjet, noSeqEnreg, !PeutModifier);
         }
 
         // Supprime les rangées données après confirmation; une rangée encore référencée (listCorrespDontDelete) est gardée.
