@@ -14,6 +14,7 @@ namespace ZalteLinCommon
         private readonly Button btnAjout = new Button { Content = "Ajouter", Margin = new Thickness(2) };
         private readonly Button btnModifier = new Button { Content = "Modifier", Margin = new Thickness(2) };
         private readonly Button btnSupprimer = new Button { Content = "Supprimer", Margin = new Thickness(2) };
+        private readonly Button btnImporter = new Button { Content = "Importer (Excel)", Margin = new Thickness(2) };
         private bool bCharge;
 
         public TreeViewAddEditDelVSComm() : this(new TreeListControl())
@@ -26,10 +27,13 @@ namespace ZalteLinCommon
             btnAjout.Click += (s, e) => Modifier(0);
             btnModifier.Click += (s, e) => Modifier(NoSeqEnCours);
             btnSupprimer.Click += (s, e) => SupprimerRangees(NoSeqDesLignes(arbre.GetSelectedRowHandles()));
+            // Importation Excel de la classe TIE_Type, comme dans les grilles.
+            btnImporter.Click += (s, e) => { if (((TableImportExcel)Activator.CreateInstance(AffDataTable.TIE_Type)).ImporterDepuisExcel()) Recharger(null, Utility.typeSelectionView.DerniereLigne); };
             StackPanel boutons = new StackPanel { Orientation = Orientation.Horizontal };
             boutons.Children.Add(btnAjout);
             boutons.Children.Add(btnModifier);
             boutons.Children.Add(btnSupprimer);
+            boutons.Children.Add(btnImporter);
             DockPanel panneau = new DockPanel();
             DockPanel.SetDock(boutons, Dock.Top);
             panneau.Children.Add(boutons);
@@ -97,6 +101,7 @@ namespace ZalteLinCommon
             btnAjout.IsEnabled = PeutModifier;
             btnModifier.IsEnabled = Niveau >= 1 && AffDataTable?.IDxwFenetreAjMod != null && IsAtLeastOneRecordFocused;
             btnSupprimer.IsEnabled = PeutSupprimer && IsAtLeastOneRecordFocused;
+            btnImporter.Visibility = AffDataTable?.TIE_Type != null && Niveau >= 2 ? Visibility.Visible : Visibility.Collapsed;
         }
     }
 }
