@@ -23,6 +23,7 @@ namespace ZalteLinCommon
         private readonly Button btnAjout;
         private readonly Button btnSupprimer;
         private readonly Button btnImprimer;
+        private readonly Button btnImprimer2;
         private readonly Button btnImporter;
         private readonly Button btnSelList;
         private readonly TextBox txtCodeBarre = new TextBox { Width = 150, Margin = new Thickness(2), Visibility = Visibility.Collapsed, ToolTip = "Code à barres" };
@@ -43,7 +44,8 @@ namespace ZalteLinCommon
             BtnEdit = Bouton("Modifier", (s, e) => ModifierRangeeEnCours());
             btnSupprimer = Bouton("Supprimer", (s, e) => Delete_Main(View_gridCont.GetListNoSeqFromSelectedRowsGrid(AffDataTable.NomChampsNoSeq)));
             btnSelList = Bouton("Ajouter depuis une liste", (s, e) => OuvrirListeSelection());
-            btnImprimer = Bouton("Imprimer", (s, e) => Imprimer());
+            btnImprimer = Bouton("Imprimer", (s, e) => Imprimer(AffDataTable.AffRapport));
+            btnImprimer2 = Bouton("Imprimer", (s, e) => Imprimer(AffDataTable.AffRapport2));
             btnImporter = Bouton("Importer (Excel)", (s, e) => Importer());
             barreBoutons.Children.Add(txtCodeBarre);
             txtCodeBarre.KeyDown += (s, e) => { if (e.Key == Key.Enter) LireCodeBarre(); };
@@ -247,6 +249,8 @@ namespace ZalteLinCommon
             btnSelList.Visibility = adt?.IDxwFenetreSelList != null && adt.IDxwFenetreAjMod != null ? Visibility.Visible : Visibility.Collapsed;
             btnSelList.IsEnabled = Niveau >= 2;
             btnImprimer.Visibility = adt?.AffRapport != null ? Visibility.Visible : Visibility.Collapsed;
+            btnImprimer2.Visibility = adt?.AffRapport2 != null ? Visibility.Visible : Visibility.Collapsed;
+            btnImprimer2.Content = "Imprimer : " + adt?.AffRapport2?.PrintTitle;
             btnImporter.Visibility = adt?.TIE_Type != null && Niveau >= 2 ? Visibility.Visible : Visibility.Collapsed;
             txtCodeBarre.Visibility = methodDoCheckOUT != null || methodDoCheckIN != null ? Visibility.Visible : Visibility.Collapsed;
         }
@@ -273,10 +277,9 @@ namespace ZalteLinCommon
             Recharger(null, Utility.typeSelectionView.DerniereLigne);
         }
 
-        // Le rapport de la grille sur ses rangées montrées, envoyé à l'impression.
-        private void Imprimer()
+        // Un rapport de la grille (AffRapport, ou le second AffRapport2) sur ses rangées montrées, envoyé à l'impression.
+        private void Imprimer(AfficheRapport rapport)
         {
-            AfficheRapport rapport = AffDataTable.AffRapport;
             if (rapport.ChampItemsSelList != null) rapport.FilterString = GetFilterStringFromAllRowGc_AED(rapport.ChampItemsSelList, "OR");
             PrintingSystemBase impression = ReportsMethods.GenererRappStandard(rapport, null, null, null, null, null, null, null, null, null, null, null);
             ReportsMethods.PrintFromPrintSystem(impression, true);
