@@ -111,12 +111,15 @@ namespace ZalteLinCommon
             get { return ChampNoSeq?.NomColonne; }
         }
 
-        // Les champs de LCD jusqu'ici sont les colonnes de la grille : ils redeviennent affichables; ceux ajoutés après gardent
-        // le réglage qu'on leur donne.
+        // Les champs de LCD jusqu'ici sont les colonnes de la grille : ils redeviennent affichables; ceux ajoutés après n'y sont pas.
         public void UpdateFieldsAffichableDansGrid()
         {
             foreach (ChampsDBase champ in LCD) champ.IsAffichableDansGrid = true;
+            ChampsGrille = new HashSet<ChampsDBase>(LCD);
         }
+
+        // Les colonnes de la grille données par UpdateFieldsAffichableDansGrid; null sans cet appel (tous les champs affichables).
+        internal HashSet<ChampsDBase> ChampsGrille { get; private set; }
 
         public Style GenereRowStyle(List<RowStyleSetter> setters)
         {

@@ -169,8 +169,8 @@ namespace ZalteLinCommon
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nomPropriete));
         }
 
-        // Colonnes de la grille selon LCD : montrées si IsAffichableDansGrid et pas dans ListNomColonneACacher, titre
-        // TitreColonne, largeur DefaultGridColLen, style de cellule du champ.
+        // Colonnes de la grille selon LCD : montrées si IsAffichableDansGrid, ajoutées avant UpdateFieldsAffichableDansGrid (s'il a
+        // été appelé) et pas dans ListNomColonneACacher, titre TitreColonne, largeur DefaultGridColLen, style de cellule du champ.
         protected void ConstruireColonnes(GridControl grille)
         {
             grille.Columns.Clear();
@@ -180,7 +180,7 @@ namespace ZalteLinCommon
             bool bCacherImages = Utility.configXMLFilesPath != null && Utility.GetXmlAttr(Utility.configXMLFilesPath, "config_general.xml", "Application", "HidePicFromGrids") == "1";
             foreach (ChampsDBase champ in AffDataTable.LCD.GroupBy(c => c.NomColonne, StringComparer.OrdinalIgnoreCase).Select(g => g.First()))
             {
-                bool bVisible = champ.IsAffichableDansGrid && !(AffDataTable.ListNomColonneACacher?.Contains(champ.NomColonne) ?? false)
+                bool bVisible = champ.IsAffichableDansGrid && (AffDataTable.ChampsGrille?.Contains(champ) ?? true) && !(AffDataTable.ListNomColonneACacher?.Contains(champ.NomColonne) ?? false)
                     && !(bCacherImages && (champ.TypeChamps ?? "").StartsWith("BLOB", StringComparison.OrdinalIgnoreCase));
                 GridColumn colonne = new GridColumn
                 {
