@@ -197,8 +197,8 @@ namespace Tool_Asset_Manager
         // Le focus changed du tree view d'arborescence (du dxGrid LOC_TYPES).
         private void tvAED_Localisation_FocusedRowChanged(object sender, EventArgs e)
         {
-            // Tree focus changes are ignored until the parts table is loaded and while the tree is
-            // hidden.
+            // Tree focus changes are ignored while the tree is hidden; the parts table is empty, not
+            // null, before its first load, so the first node filters the parts on opening.
             if (gcAED_PI.AffDataTable.DataTableEnCours != null && lciLocalisation.Visibility == Visibility.Visible)
             {
                 // The filter covers this location and all of its descendants, and new parts

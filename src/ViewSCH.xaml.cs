@@ -70,8 +70,8 @@ namespace Tool_Asset_Manager
         }
 
         /// <summary>
-        /// Each grid is filtered only once its data is loaded; a null DataTableEnCours skips it so
-        /// the filter is not set on an empty grid.
+        /// Each grid is filtered on the focused site; DataTableEnCours is empty, not null, before a
+        /// grid's first load, so a grid not shown yet (the detail tab) gets the filter too.
         /// </summary>
         private void tvAED_SCH_FocusedRowChanged(object sender, EventArgs e)
         {

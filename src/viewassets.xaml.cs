@@ -1356,7 +1356,7 @@ namespace Tool_Asset_Manager
 
         private void tvAED_Localisation_FocusedRowChanged(object sender, EventArgs e)
         {
-            // Ignores focus changes before the asset grid has data, and while the tree is hidden.
+            // Ignores focus changes while the tree is hidden (DataTableEnCours is never null).
             if (gcAED_Main.AffDataTable.DataTableEnCours != null)
             {
                 if (lciLocalisation.Visibility == Visibility.Visible)

@@ -24,7 +24,9 @@ namespace ZalteLinCommon
         }
 
         private int noSeqParentEnCours;
-        private DataTable dataTableEnCours;
+        // Vide, jamais null, avant le premier chargement : un écran applique le nœud en cours d'un arbre à la grille dès qu'elle a
+        // sa table (ViewGA, ViewSCH), même si l'arbre est lu avant elle.
+        private DataTable dataTableEnCours = new DataTable();
 
         public event PropertyChangedEventHandler PropertyChanged;
 
