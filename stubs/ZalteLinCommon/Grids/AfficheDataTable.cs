@@ -24,7 +24,9 @@ namespace ZalteLinCommon
         }
 
         private int noSeqParentEnCours;
-        private DataTable dataTableEnCours;
+        // Vide, jamais null, avant le premier chargement : un écran applique le nœud en cours d'un arbre à la grille dès qu'elle a
+        // sa table (ViewGA, ViewSCH), même si l'arbre est lu avant elle.
+        private DataTable dataTableEnCours = new DataTable();
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -111,12 +113,15 @@ namespace ZalteLinCommon
             get { return ChampNoSeq?.NomColonne; }
         }
 
-        // Les champs de LCD jusqu'ici sont les colonnes de la grille : ils redeviennent affichables; ceux ajoutés après gardent
-        // le réglage qu'on leur donne.
+        // Les champs de LCD jusqu'ici sont les colonnes de la grille : ils redeviennent affichables; ceux ajoutés après n'y sont pas.
         public void UpdateFieldsAffichableDansGrid()
         {
             foreach (ChampsDBase champ in LCD) champ.IsAffichableDansGrid = true;
+            ChampsGrille = new HashSet<ChampsDBase>(LCD);
         }
+
+        // Les colonnes de la grille données par UpdateFieldsAffichableDansGrid; null sans cet appel (tous les champs affichables).
+        internal HashSet<ChampsDBase> ChampsGrille { get; private set; }
 
         public Style GenereRowStyle(List<RowStyleSetter> setters)
         {
@@ -163,6 +168,15 @@ namespace ZalteLinCommon
             string sql = Requete(null, parametres, new[] { ChampNoSeq.NomChamps + " AS NOSEQLISTE", champ.NomChamps + " AS VALEURLISTE" }, false);
             return Lire(sql, parametres).Rows.Cast<DataRow>().Where(r => noSeqs.Contains(Convert.ToInt32(r[0])))
                 .Select(r => r[1] is DBNull ? null : r[1]).Distinct().ToList();
+        }
+
+        // Le NoSeq de l'enregistrement TypeObjet de la rangée noSeq : le sien, ou, si TypeObjet est une autre table que celle des
+        // rangées (la pièce d'une ligne d'entretien), la clé de cette table lue par les jointures de la liste.
+        internal int NoSeqTypeObjet(int noSeq)
+        {
+            ChampsDBase cle = TypeObjet == null ? null : ((EnregDBase)Activator.CreateInstance(TypeObjet)).FieldsList.FirstOrDefault(c => c.IsChampsNoSeq);
+            if (cle == null || string.Equals(cle.NomChamps, ChampNoSeq?.NomChamps, StringComparison.OrdinalIgnoreCase)) return noSeq;
+            return Convert.ToInt32(GetValeursChamps(cle, new[] { noSeq }).FirstOrDefault() ?? 0);
         }
 
         // Le nom de la table qui référence encore la rangée noSeq (listCorrespDontDelete), null si aucune.

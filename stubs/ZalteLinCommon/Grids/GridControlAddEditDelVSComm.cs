@@ -23,6 +23,7 @@ namespace ZalteLinCommon
         private readonly Button btnAjout;
         private readonly Button btnSupprimer;
         private readonly Button btnImprimer;
+        private readonly Button btnImprimer2;
         private readonly Button btnImporter;
         private readonly Button btnSelList;
         private readonly TextBox txtCodeBarre = new TextBox { Width = 150, Margin = new Thickness(2), Visibility = Visibility.Collapsed, ToolTip = "Code à barres" };
@@ -43,7 +44,8 @@ namespace ZalteLinCommon
             BtnEdit = Bouton("Modifier", (s, e) => ModifierRangeeEnCours());
             btnSupprimer = Bouton("Supprimer", (s, e) => Delete_Main(View_gridCont.GetListNoSeqFromSelectedRowsGrid(AffDataTable.NomChampsNoSeq)));
             btnSelList = Bouton("Ajouter depuis une liste", (s, e) => OuvrirListeSelection());
-            btnImprimer = Bouton("Imprimer", (s, e) => Imprimer());
+            btnImprimer = Bouton("Imprimer", (s, e) => Imprimer(AffDataTable.AffRapport));
+            btnImprimer2 = Bouton("Imprimer", (s, e) => Imprimer(AffDataTable.AffRapport2));
             btnImporter = Bouton("Importer (Excel)", (s, e) => Importer());
             barreBoutons.Children.Add(txtCodeBarre);
             txtCodeBarre.KeyDown += (s, e) => { if (e.Key == Key.Enter) LireCodeBarre(); };
@@ -144,7 +146,8 @@ namespace ZalteLinCommon
         public void Edit_Main(string sChampFocus, int noSeq)
         {
             if (AffDataTable?.IDxwFenetreAjMod == null || Niveau < 1 || noSeq <= 0) return;
-            Utility.EditRec(AffDataTable.IDxwFenetreAjMod, View_gridCont, sChampFocus, AffDataTable.TypeObjet, noSeq, !PeutModifier);
+            int noSeqEnreg = AffDataTable.NoSeqTypeObjet(noSeq);
+            if (noSeqEnreg > 0) Utility.EditRec(AffDataTable.IDxwFenetreAjMod, View_gridCont, sChampFocus, AffDataTable.TypeObjet, noSeqEnreg, !PeutModifier);
         }
 
         // Supprime les rangées données après confirmation; une rangée encore référencée (listCorrespDontDelete) est gardée.
@@ -199,11 +202,11 @@ namespace ZalteLinCommon
             MettreAJourBoutons();
         }
 
-        // Le parent a changé de rangée : relire maintenant si la grille est montrée, sinon à son affichage.
-        internal void SuivreParent()
+        // Le parent a changé de rangée (ou a été relu sur la même) : relire maintenant si la grille est montrée, sinon à son affichage.
+        internal void SuivreParent(bool bAutreParent)
         {
             if (AffDataTable == null) return;
-            if (firstInitGcAEDDone && estAffichee) Recharger(null, Utility.typeSelectionView.RowSelectionde1ere_de_la_liste);
+            if (firstInitGcAEDDone && estAffichee) Recharger(null, bAutreParent ? Utility.typeSelectionView.RowSelectionde1ere_de_la_liste : Utility.typeSelectionView.NoSeq);
             else aRafraichir = true;
         }
 
@@ -246,6 +249,8 @@ namespace ZalteLinCommon
             btnSelList.Visibility = adt?.IDxwFenetreSelList != null && adt.IDxwFenetreAjMod != null ? Visibility.Visible : Visibility.Collapsed;
             btnSelList.IsEnabled = Niveau >= 2;
             btnImprimer.Visibility = adt?.AffRapport != null ? Visibility.Visible : Visibility.Collapsed;
+            btnImprimer2.Visibility = adt?.AffRapport2 != null ? Visibility.Visible : Visibility.Collapsed;
+            btnImprimer2.Content = "Imprimer : " + adt?.AffRapport2?.PrintTitle;
             btnImporter.Visibility = adt?.TIE_Type != null && Niveau >= 2 ? Visibility.Visible : Visibility.Collapsed;
             txtCodeBarre.Visibility = methodDoCheckOUT != null || methodDoCheckIN != null ? Visibility.Visible : Visibility.Collapsed;
         }
@@ -272,10 +277,9 @@ namespace ZalteLinCommon
             Recharger(null, Utility.typeSelectionView.DerniereLigne);
         }
 
-        // Le rapport de la grille sur ses rangées montrées, envoyé à l'impression.
-        private void Imprimer()
+        // Un rapport de la grille (AffRapport, ou le second AffRapport2) sur ses rangées montrées, envoyé à l'impression.
+        private void Imprimer(AfficheRapport rapport)
         {
-            AfficheRapport rapport = AffDataTable.AffRapport;
             if (rapport.ChampItemsSelList != null) rapport.FilterString = GetFilterStringFromAllRowGc_AED(rapport.ChampItemsSelList, "OR");
             PrintingSystemBase impression = ReportsMethods.GenererRappStandard(rapport, null, null, null, null, null, null, null, null, null, null, null);
             ReportsMethods.PrintFromPrintSystem(impression, true);
