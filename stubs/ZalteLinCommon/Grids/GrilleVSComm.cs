@@ -148,6 +148,11 @@ namespace ZalteLinCommon
                     refus.Add(noSeq + " (" + tableReferencant + ")");
                     continue;
                 }
+                // Un bon de réception ou de retour emporte ses lignes, supprimées avant lui : leur trigger défait leurs quantités
+                // (la quantité expédiée aussi, tant que le bon existe).
+                string lignes = AffDataTable.table == "BonsReception" ? "DELETE FROM DetailBonsReception WHERE dbrNoBonsReception = ?"
+                    : AffDataTable.table == "BonsRetour" ? "DELETE FROM DetailBonsRetour WHERE dbretNoBonsRetour = ?" : null;
+                if (lignes != null) ManipulationsDBase.ExecuteQuery(lignes, new List<OleDbParameter> { new OleDbParameter { Value = noSeq } });
                 ManipulationsDBase.ExecuteQuery("DELETE FROM " + AffDataTable.table + " WHERE " + AffDataTable.ChampNoSeq.NomChamps + " = ?",
                     new List<OleDbParameter> { new OleDbParameter { Value = noSeq } });
             }
