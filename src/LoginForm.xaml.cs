@@ -49,7 +49,7 @@ namespace Tool_Asset_Manager
                         DateTime? dDateLastPwdChange = (DateTime?)ManipulationsDBase.GetUneRowUneColumn("SELECT rcDateLastPwdChange_TAM FROM ReglesCompil");
                         int iDaysBetweenChange = (int)ManipulationsDBase.GetUneRowUneColumn("SELECT rcNbDaysPwdChange_TAM FROM ReglesCompil");
 
-                        if (dDateLastPwdChange.GetValueOrDefault().AddDays(iDaysBetweenChange) < DateTime.Now)
+                        if (dDateLastPwdChange.Value.AddDays(iDaysBetweenChange) < DateTime.Now)
                         {
                             PasswordChange PasswordChange = new PasswordChange();
                             PasswordChange.IsAdminPwdChange = true;
@@ -89,7 +89,7 @@ namespace Tool_Asset_Manager
                     //Changement automatique du mot de passe d'usagers
                     if (Utility.bCustSetup_fenbevel)
                     {
-                        if (App.usagersEnCours.USIsEnabledPwdChange == 1 && App.usagersEnCours.USDateLastPwdChange.GetValueOrDefault().AddDays(App.usagersEnCours.USDaysBetweenPwdChange) < DateTime.Now)
+                        if (App.usagersEnCours.USIsEnabledPwdChange == 1 && App.usagersEnCours.USDateLastPwdChange.Value.AddDays(App.usagersEnCours.USDaysBetweenPwdChange) < DateTime.Now)
                         {
                             PasswordChange PasswordChange = new PasswordChange();
                             PasswordChange.NoSeqUsager = App.usagersEnCours.NoSeq;

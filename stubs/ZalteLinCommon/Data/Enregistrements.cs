@@ -1324,7 +1324,7 @@ namespace ZalteLinCommon
         public static readonly ChampsDBase usNiveauAcces_TAM = Ch("usNiveauAcces_TAM", "INT", Traduction.sNiveauDAcces);
         public static readonly ChampsDBase usIsEnabledPwdChange = Ch("usIsEnabledPwdChange", "INT", "Changement de mot de passe");
         public static readonly ChampsDBase usDaysBetweenPwdChange = Ch("usDaysBetweenPwdChange", "INT", "Jours entre les changements");
-        public static readonly ChampsDBase usDateLastPwdChange = Ch("usDateLastPwdChange", "DATE", "Dernier changement");
+        public static readonly ChampsDBase usDateLastPwdChange = Ch("usDateLastPwdChange", "DATE", "Dernier changement", "CURRENT_DATE");
 
         public const string NomTableUsagers = "Usagers";
         public const string CHMPusNiveauAcces_TAM = "usNiveauAcces_TAM";

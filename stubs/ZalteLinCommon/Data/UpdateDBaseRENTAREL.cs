@@ -177,7 +177,8 @@ namespace ZalteLinCommon
                 colonnes.Add(Col("ReglesCompil", nom, "INT"));
             colonnes.Add(Col("ReglesCompil", "rcTauxTaxe1", "NUMERIC(18,6)"));
             colonnes.Add(Col("ReglesCompil", "rcTauxTaxe2", "NUMERIC(18,6)"));
-            colonnes.Add(Col("ReglesCompil", "rcDateLastPwdChange_TAM", "DATE"));
+            // Le dernier changement du mot de passe : la création de la base tant qu'il n'y en a pas eu (LoginForm lit la date).
+            colonnes.Add(Col("ReglesCompil", "rcDateLastPwdChange_TAM", "DATE", "CURRENT_DATE"));
             // Une date passée : les rappels sont calculés au premier démarrage.
             colonnes.Add(Col("ReglesCompil", "rcDateDerniereMAJAlertes_TAM", "DATE", "'2000-01-01'"));
             colonnes.Add(Col("ReglesCompil", "rcLogoCIE", "BLOB"));

@@ -43,8 +43,8 @@ namespace ZalteLinCommon
         public enum FenetreDeProvenance
         {
             AffichageENT = 1, AffichageENTM, Atool, c_dashbInvent, c_dashbOrders, Detail_ENT, Detail_ProgEnt, dxwRepConducteur_Conducteur,
-            Entretien, EntretiensEffectues, EntretiensMaitreAssets, FenetreNO, FicheAsset, Incidents, IncidentsAssets, LUEMainDOeuvreDetailEnt,
-            LUEMaterielDetailEnt, LUEPieceDetailEnt, OnglEmploy, Pieces, ProgEntretien, RepTech_Technicien, Reservations, ViewARE, ViewOR, ViewOR_OR
+            EntretiensEffectues, EntretiensMaitreAssets, FenetreNO, FicheAsset, Incidents, IncidentsAssets, LUEMainDOeuvreDetailEnt,
+            LUEMaterielDetailEnt, LUEPieceDetailEnt, OnglEmploy, Pieces, RepTech_Technicien, Reservations, ViewARE, ViewOR, ViewOR_OR
         }
 
         public enum TypePeriode
