@@ -86,9 +86,9 @@ namespace Tool_Asset_Manager
             // Visionneuse d'enregistrements
             PrintTitle = Traduction.sEntretiens;
             TIE_Type = typeof(TIE_ENT);
-            // The report gets the entNoSeq field so it can work on the selected rows.
+            // The reports get the entNoSeq field so they can work on the selected rows.
             AffRapport = new AfficheRapport_ENT() { ChampItemsSelList = TablesRENTAREL.TAM_Entretiens.GetListeChamps(new List<string> { "entNoSeq" })[0] };
-            AffRapport2 = new AfficheRapport_ENT_DETAIL();
+            AffRapport2 = new AfficheRapport_ENT_DETAIL() { ChampItemsSelList = TablesRENTAREL.TAM_Entretiens.GetListeChamps(new List<string> { "entNoSeq" })[0] };
 
             // Autre config
             NiveauAccesGrille = App.niveauAccesEnCours.NAASS_ONG_EntretiensEffectues;

@@ -65,10 +65,12 @@ namespace ZalteLinCommon
         }
 
         // Niveau d'accès à la liste (AfficheDataTable.NiveauAccesGrille) : 1 consulter, 2 ajouter et modifier, 3 aussi supprimer;
-        // l'option « pas d'édition » de l'usager retire la modification, « pas de suppression » la suppression.
+        // l'option « pas d'édition » de l'usager retire la modification, « pas de suppression » la suppression. Une liste dont la
+        // clé est celle d'une autre table que la sienne (des sommes par pièce) n'a rien à supprimer.
         protected int Niveau => AffDataTable?.NiveauAccesGrille ?? 0;
         protected bool PeutModifier => Niveau >= 2 && Utility.niveauEnCours_PasEdition == 0 && AffDataTable?.IDxwFenetreAjMod != null;
-        protected bool PeutSupprimer => Niveau >= 3 && Utility.niveauEnCours_PasSuppression == 0 && AffDataTable?.ChampNoSeq != null;
+        protected bool PeutSupprimer => Niveau >= 3 && Utility.niveauEnCours_PasSuppression == 0 && AffDataTable?.ChampNoSeq != null
+            && (AffDataTable.ChampNoSeq.NomTable == null || string.Equals(AffDataTable.ChampNoSeq.NomTable, AffDataTable.table?.Split(' ')[0], StringComparison.OrdinalIgnoreCase));
 
         // La grille d'une vue (View_gridCont, TableViewParent), null si la vue n'est pas celle d'une grille de la bibliothèque.
         internal static GrilleVSComm DeLaVue(DataViewBase vueGrille)
@@ -153,7 +155,11 @@ namespace ZalteLinCommon
                 string lignes = AffDataTable.table == "BonsReception" ? "DELETE FROM DetailBonsReception WHERE dbrNoBonsReception = ?"
                     : AffDataTable.table == "BonsRetour" ? "DELETE FROM DetailBonsRetour WHERE dbretNoBonsRetour = ?" : null;
                 if (lignes != null) ManipulationsDBase.ExecuteQuery(lignes, new List<OleDbParameter> { new OleDbParameter { Value = noSeq } });
-                ManipulationsDBase.ExecuteQuery("DELETE FROM " + AffDataTable.table + " WHERE " + AffDataTable.ChampNoSeq.NomChamps + " = ?",
+                // Une liste qui ajoute par mise à jour (listCorrespSiModeSelListUPDATE, les membres d'un groupe) retire la rangée en
+                // remettant ces champs à 0 : la rangée reste dans sa table.
+                List<ChampsCorrespUPDATE> retraits = AffDataTable.listCorrespSiModeSelListUPDATE;
+                ManipulationsDBase.ExecuteQuery((retraits.Count > 0 ? "UPDATE " + AffDataTable.table + " SET " + string.Join(", ", retraits.Select(c => c.ChampsUPDATE + " = 0"))
+                    : "DELETE FROM " + AffDataTable.table) + " WHERE " + AffDataTable.ChampNoSeq.NomChamps + " = ?",
                     new List<OleDbParameter> { new OleDbParameter { Value = noSeq } });
             }
             if (refus.Count > 0)

@@ -33,8 +33,8 @@ namespace ZalteLinCommon
         public string TitreChamps { get => (string)GetValue(TitreChampsProperty); set => SetValue(TitreChampsProperty, value); }
     }
 
-    // Dans une page (ViewNiveauxAcces) : le niveau de la rangée en cours de la grille de la page, pour la colonne que la fenêtre
-    // d'ajout et de modification donne à un NAStandardVSComm placé de même.
+    // Dans une page (ViewNiveauxAcces) : le niveau de la rangée en cours de la grille de la page, pour la colonne de son Tag ou,
+    // sans Tag, celle que la fenêtre d'ajout et de modification donne à un NAStandardVSComm placé de même.
     public class NAAffSeulVSComm : NAStandardVSComm
     {
         private ChampsDBase champ;
@@ -56,7 +56,7 @@ namespace ZalteLinCommon
             if (bSuivi || grille?.AffDataTable?.TypeObjet == null)
                 return;
             List<NAAffSeulVSComm> afficheurs = Utility.Descendants(page).OfType<NAAffSeulVSComm>().ToList();
-            List<Cible> cibles = afficheurs.Select(a => new Cible { Controle = a, Nom = a.Name, Genre = GenreCible.Niveau, NomParent = NomParent(a) }).ToList();
+            List<Cible> cibles = afficheurs.Select(a => new Cible { Controle = a, Nom = a.Name, Explicite = a.Tag as string, Genre = GenreCible.Niveau, NomParent = NomParent(a) }).ToList();
             EnregDBase vide = (EnregDBase)Activator.CreateInstance(grille.AffDataTable.TypeObjet);
             AppariementChamps.Apparier(cibles, vide.FieldsList, null, vide.NomTableEnreg);
             foreach (Cible cible in cibles)
