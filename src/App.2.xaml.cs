@@ -486,7 +486,7 @@ namespace Tool_Asset_Manager
                 return new ChampsDBase
                 {
                     NomTable = "Fournisseurs",
-                    NomChamps = "(UPPER(foNom) || ' (' || scfDescription || ')')",
+                    NomChamps = "(UPPER(foNom) || COALESCE(' (' || scfDescription || ')', ''))",
                     NomColonne = "FournisseurAvecType",
                     TypeChamps = "VARCHAR",
                     TitreColonne = Traduction.sFournisseur
@@ -1359,6 +1359,8 @@ namespace Tool_Asset_Manager
         {
             UpdateDBase(); // Update la dbase avant de l'utiliser
             mw = (MainWindow)System.Windows.Application.Current.MainWindow;
+            // Au démarrage, aucun usager n'est encore connecté : MainWind_Initialized poursuit lui-même (connexion, vue, avis d'essai).
+            if (niveauAccesEnCours == null) return;
                     if (mw.IsLoaded)
                     {
                         mw.InitPageMain();

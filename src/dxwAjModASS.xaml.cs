@@ -295,10 +295,11 @@ namespace Tool_Asset_Manager
             }
             else
             {
-                // The dialog changed the shared record, so the lookups are reloaded from it;
-                // check-in always clears the site.
+                // The dialog changed the shared record, so the lookups and the due date are
+                // reloaded from it; check-in always clears the site.
                 var assets = (TAM_Assets)RecEnCours;
                 LUEAssetStatus.NoSeqSel = assets.ASSNoSF_AssetStatus;
+                dtDateRetour.DateEnCours = assets.ASSDueReturnDate;
                 LUEAssetLocation.NoSeqSel = assets.ASSNoSF_LocalisationsInv;
                 LUEAssetCondition.NoSeqSel = assets.ASSNoSF_AssetCondition;
                 LUEChantiers.NoSeqSel = 0;

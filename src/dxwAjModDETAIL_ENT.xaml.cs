@@ -238,6 +238,19 @@ namespace Tool_Asset_Manager
             }
         }
 
+        private void btnCont_btnSavePreviewMouseDown(object sender, EventArgs e)
+        {
+            // Both part lists show DENoPiece. A new part or equipment line keeps the item of the
+            // list of its type, whichever list was changed last.
+            if (EtatModifFenetre != Utility.etatModif.Ajout)
+                return;
+            TAM_DetailEntretiens detail = (TAM_DetailEntretiens)RecEnCours;
+            if (rdbtnPiece.IsChecked == true)
+                detail.DENoPiece = LUEPiece.NoSeqSel;
+            else if (rdbtnMateriel.IsChecked == true)
+                detail.DENoPiece = LUEMateriel.NoSeqSel;
+        }
+
         private void btnCont_btnSaveClick(object sender, EventArgs e)
         {
             TAM_DetailEntretiens detail = (TAM_DetailEntretiens)RecEnCours;

@@ -74,8 +74,8 @@ namespace Tool_Asset_Manager
                 tbCoutTotal.Mask = "c";
                 
                 // The total is the sum of unit cost times quantity over this record's details;
-                // with no details SUM gives a null, not zero.
-                tbCoutTotal.EditValue = ManipulationsDBase.GetUneRowUneColumn("SELECT SUM(deCoutUn * deQte) FROM TAM_DetailEntretiens WHERE deNoEntretien = " + ent.NoSeq);
+                // with no details SUM gives a null, and the stored cost is kept.
+                tbCoutTotal.EditValue = ManipulationsDBase.GetUneRowUneColumn("SELECT SUM(deCoutUn * deQte) FROM TAM_DetailEntretiens WHERE deLieAUnEntretien = 1 AND deNoEntretien = " + ent.NoSeq) ?? ent.ENTCout;
             }
             else if (EtatModifFenetre == Utility.etatModif.Ajout)
                 tbCoutTotal.EditValue = 0.0M;

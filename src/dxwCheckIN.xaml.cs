@@ -125,11 +125,12 @@ namespace Tool_Asset_Manager
                         ManipulationsDBase.ExecuteQuery(string.Format("UPDATE TAM_Assets SET assNoSF_AssetCondition = {0} WHERE assNoSeq = {1}", iNoSeqConditionAsset, iNoSeqAssets));
 
                     // The record open in the calling form is updated in memory as well, so it does
-                    // not show stale values after the dialog closes. Its checked-out value is
-                    // always reset, even when no status, location or condition was chosen.
+                    // not show stale values after the dialog closes. Its checked-out value and
+                    // due date are always reset, even when no status, location or condition was chosen.
                     if (oRecParent != null && oRecParent.NoSeq == iNoSeqAssets) // on met à jour l'enreg parent...
                     {
                         ManipulationsDBase.SetPropertyValueRecEnCours(RecEnCours, "ASSCheckedOutTo", typeof(int), 0);
+                        ManipulationsDBase.SetPropertyValueRecEnCours(RecEnCours, "ASSDueReturnDate", typeof(DateTime?), null);
                         if (iNoSeqStatusAsset > 0)
                             ManipulationsDBase.SetPropertyValueRecEnCours(RecEnCours, "ASSNoSF_AssetStatus", typeof(int), iNoSeqStatusAsset);
                         if (iNoSeqLocInvAsset > 0)

@@ -1152,13 +1152,13 @@ namespace Tool_Asset_Manager
             updateTimer.Start();
 
             // With security on, TimerLockAppMin minutes without a key, click or wheel lock the
-            // program as the lock button does.
+            // program as the lock button does, unless a login is already showing.
             DateTime dtDerniereEntree = DateTime.Now;
             InputManager.Current.PreProcessInput += (s, a) => { if (a.StagingItem.Input is KeyEventArgs || a.StagingItem.Input is MouseButtonEventArgs || a.StagingItem.Input is MouseWheelEventArgs) dtDerniereEntree = DateTime.Now; };
             DispatcherTimer lockTimer = new DispatcherTimer { Interval = new TimeSpan(0, 0, 10) };
             lockTimer.Tick += (s, a) =>
             {
-                if (App.IsSecuriteActive && App.TimerLockAppMin > 0 && DateTime.Now - dtDerniereEntree >= TimeSpan.FromMinutes(App.TimerLockAppMin))
+                if (App.IsSecuriteActive && App.TimerLockAppMin > 0 && DateTime.Now - dtDerniereEntree >= TimeSpan.FromMinutes(App.TimerLockAppMin) && !Application.Current.Windows.OfType<LoginForm>().Any())
                 {
                     lockTimer.Stop();
                     bLockSoftware_ItemClick(null, null);

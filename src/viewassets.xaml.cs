@@ -94,12 +94,13 @@ namespace Tool_Asset_Manager
         }
 
         /// <summary>
-        /// Reloads the main grid every tick while trying to keep the currently focused asset
-        /// selected.
+        /// Reloads the main grid on each tick while the settings' automatic refresh is on, trying
+        /// to keep the currently focused asset selected.
         /// </summary>
         void refGridTimer_Tick(object sender, EventArgs e)
         {
-            gcAED_Main.View_gridCont.RefreshView(gcAED_Main.NoSeqEnCours);
+            if (DBaseRENTAREL.bRefreshMainGridAuto_TAM)
+                gcAED_Main.View_gridCont.RefreshView(gcAED_Main.NoSeqEnCours);
         }
 
         /// <summary>
@@ -242,8 +243,9 @@ namespace Tool_Asset_Manager
             this.gcAED_Main.MethodDoCheckOUT_TAM = doCheckOutFromBarcodeScan;
             this.gcAED_Main.MethodDoCheckIN_TAM = doCheckInFromBarcodeScan;
 
-            // With automatic refresh configured, the asset grid reloads every 5 seconds; the timer
-            // is local and never stopped, so it lives as long as its Tick subscription keeps it.
+            // With automatic refresh configured, the asset grid reloads every 5 seconds while the
+            // setting is checked; the timer is local and never stopped, so it lives as long as its
+            // Tick subscription keeps it.
             if (App.bCustSetup_RefGridAuto)
             {
                 DispatcherTimer refGridTimer = new DispatcherTimer();

@@ -240,7 +240,7 @@ namespace ZalteLinCommon
             using (OleDbCommand cmd = Commande(sql, parametres, conn, null))
             using (OleDbDataReader reader = cmd.ExecuteReader())
             {
-                while (reader.Read()) valeurs.Add(Normaliser(reader.GetValue(0)));
+                while (reader.Read()) valeurs.Add(Lire(reader, 0));
             }
             return valeurs;
         }
