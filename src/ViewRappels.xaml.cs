@@ -58,7 +58,7 @@ namespace Tool_Asset_Manager
         private void gcAED_RAPP_RowDoubleClick(object sender, RowDoubleClickEventArgs e)
         {
             // si l'utilisateur sélectionne le commentaire pour modifier un commentaire
-            if (e.HitInfo.Column.FieldName == "alComments")
+            if (e.HitInfo.Column != null && e.HitInfo.Column.FieldName == "alComments")
             {
                 Utility.EditCommentsAlertes(gcAED_RAPP);
             }

@@ -919,7 +919,7 @@ namespace Tool_Asset_Manager
         {
             // Double-click on the comment column edits comments; anywhere else opens the
             // reminder's source.
-            if (e.HitInfo.Column.FieldName == "alComments")
+            if (e.HitInfo.Column != null && e.HitInfo.Column.FieldName == "alComments")
             {
                 Utility.EditCommentsAlertes(gcAED_RAPP);
             }
