@@ -95,9 +95,9 @@ namespace Tool_Asset_Manager
 
         public void InitView()
         {
-            // Nothing is shown until the main data table is set; ListeAffRap must also be set by
-            // then, since it is sorted below.
-            if (AffDataTable_MainList == null)
+            // Nothing is shown until both the main data table and ListeAffRap are set, since the
+            // report list is sorted below.
+            if (AffDataTable_MainList == null || ListeAffRap == null)
                 return;
 
             gcAED_MAIN.AffDataTable = AffDataTable_MainList;
