@@ -661,8 +661,8 @@ namespace Tool_Asset_Manager
                 chantier = ZalteLinCommon.Traduction.sND;
             }
 
-            // A direct cast: a missing row or a NULL ltaDateTime throws here. The value is read
-            // but never placed on the report.
+            // A direct cast: a missing row or a NULL ltaDateTime throws here. The value is shown
+            // in the Date box further down.
             DateTime dateTime = (DateTime)ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaDateTime FROM TAM_LogTransAssets WHERE ltaNoSeq = " + noSeqLogTransAssets);
 
             ((XRLabel)((Band)Xr.Bands["PageHeader"]).Controls["lblToFrom"]).Text = conducteur;
@@ -707,8 +707,8 @@ namespace Tool_Asset_Manager
 
 
 
-            // The Date box shows ltaNote, not ltaDateTime, and it is read again with the same
-            // query as the existence check. ToString() on a NULL result throws; this cannot happen
+            // ltaNote is read again with the same query as the existence check; the Date box
+            // shows ltaDateTime. ToString() on a NULL result throws; this cannot happen
             // here because that check already passed.
             string date = "";
 
@@ -721,7 +721,7 @@ namespace Tool_Asset_Manager
             {
                 date = ZalteLinCommon.ManipulationsDBase.GetUneRowUneColumn("SELECT ltaNote FROM TAM_LogTransAssets LEFT JOIN TAM_DetailCheckIN_OUT ON dcioNoLogTransAssets = ltaNoSeq WHERE ltaTypeOfAction = 1 AND ltaNoSeq = " + noSeqLogTransAssets).ToString();
             }
-            ((XRLabel)((Band)Xr.Bands["PageHeader"]).Controls["lblDate"]).Text = date;
+            ((XRLabel)((Band)Xr.Bands["PageHeader"]).Controls["lblDate"]).Text = dateTime.ToShortDateString();
             ((XRLabel)((Band)Xr.Bands["PageHeader"]).Controls["lblReturnDeliveryNote"]).Text = noSeqLogTransAssets.ToString();
 
 
