@@ -289,10 +289,10 @@ namespace Tool_Asset_Manager
                 barcode.Width = iWidthBC;
                 barcode.Height = iHeightBC;
                 barcode.TopF = 0f;
-                // Right-aligns the asset barcode to the page edge. For example, a page width of
-                // 850 gives a left position of 850 - 200 = 650. The int cast drops any fraction of
-                // the width.
-                barcode.LeftF = ((int)Xr.PageSize.Width) - iWidthBC;
+                // Right-aligns the asset barcode to the right margin. For example, a page width of
+                // 850 with margins of 100 each gives a left position of 850 - 200 - 200 = 450. The
+                // int cast drops any fraction of the width.
+                barcode.LeftF = ((int)(Xr.PageSize.Width - Xr.Margins.Left - Xr.Margins.Right)) - iWidthBC;
                 // The asset barcode text is upper-cased, so both the printed text and the Code128
                 // bars carry the upper-case form.
                 barcode.Text = cAssets.ASSBarcode.ToUpper();
