@@ -39,11 +39,11 @@ namespace Tool_Asset_Manager
 
                         // Every schedule whose svNoEntretiensMaitreLie equals this template's
                         // NoSeq is overwritten, including values set on the schedule itself.
-                        // svRappAvantDuUseDate takes ENTMFreqUseDate.
+                        // svRappAvantDuUseDate takes ENTMRappAvantDuUseDate.
                         ManipulationsDBase.ExecuteQuery("UPDATE TAM_ServicesAssets SET svFreqNB = " 
                         + leEntretienMaitre.ENTMFreqNB + ", svFreqType = " + leEntretienMaitre.ENTMFreqType + ", svRappAvantDuFreqNB = " + leEntretienMaitre.ENTMRappAvantDuFreqNB + 
                         ", svRappAvantDuFreqType = " + leEntretienMaitre.ENTMRappAvantDuFreqType + ", svFreqUseDate = " + leEntretienMaitre.ENTMFreqUseDate + 
-                        ", svRappAvantDuUseDate = " + leEntretienMaitre.ENTMFreqUseDate + ", svDescription = ?" + 
+                        ", svRappAvantDuUseDate = " + leEntretienMaitre.ENTMRappAvantDuUseDate + ", svDescription = ?" + 
                         " WHERE svNoEntretiensMaitreLie = " + leEntretienMaitre.NoSeq,
                         new List<OleDbParameter>()
                         {
