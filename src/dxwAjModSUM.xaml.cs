@@ -64,7 +64,7 @@ namespace Tool_Asset_Manager
         private void chkIsUniteRef_Validate(object sender, DevExpress.Xpf.Editors.ValidationEventArgs e)
         {
             // Si l'utilisateur coche l'unité de base (UMF), on force le facteur de conversion à 1
-            if (chkIsUniteRef.IsChecked == true)
+            if (object.Equals(e.Value, true))
             {
                 txtFacteurConv.EditValue = 1;
             }
