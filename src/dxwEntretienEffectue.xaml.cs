@@ -40,12 +40,18 @@ namespace Tool_Asset_Manager
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
 
+            if (dateEnt.EditValue == null)
+            {
+                DXMessageBox.Show("Veuillez saisir la date.", Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
+
             // Je vais cherche les données de fréquences
             foreach (int iNoSeqAUpdater in this.ListNoSeqAUpdater)
             {
                 DateTime sDate = (DateTime)dateEnt.EditValue;
-                int iNoSeqTechnicien = (int)LUETechnicien.LookUpEditCont.EditValue;
-                int iNoSeqFournisseur = (int)LUEFournisseur.LookUpEditCont.EditValue;
+                int iNoSeqTechnicien = Convert.ToInt32(LUETechnicien.LookUpEditCont.EditValue);
+                int iNoSeqFournisseur = Convert.ToInt32(LUEFournisseur.LookUpEditCont.EditValue);
                 string sReference = txtReference.Text;
                 DateTime? dDateNextDue;
 
