@@ -1489,7 +1489,7 @@ namespace Tool_Asset_Manager
                 System.Net.Mail.MailMessage msg = new System.Net.Mail.MailMessage(DBaseRENTAREL.sEmailEnvoyeur_TAM, sendTo);
 
                 System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient();
-                client.Port = Convert.ToInt32(DBaseRENTAREL.sEmailPortSMTP_TAM);
+                if (int.TryParse(DBaseRENTAREL.sEmailPortSMTP_TAM, out int iPortSMTP) && iPortSMTP > 0) client.Port = iPortSMTP;
                 if (DBaseRENTAREL.bEmailEnableSSL_TAM) client.EnableSsl = true; else client.EnableSsl = false;
                 client.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
                 client.UseDefaultCredentials = false;

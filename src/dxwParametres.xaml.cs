@@ -148,7 +148,7 @@ namespace Tool_Asset_Manager
 
                         // This holds whatever was last loaded, chosen or cleared in this window.
                         // After "Effacer" it is null.
-                        oblob.Value = FileBytesLogoCIE;
+                        oblob.Value = (object)FileBytesLogoCIE ?? DBNull.Value;
 
                         command.Parameters.Add(oblob);
 
@@ -389,8 +389,10 @@ namespace Tool_Asset_Manager
                 MailMessage mm = new MailMessage(txtEmailEnvoyeur.Text, "info@vendor.example");
                 // 2) Objet qui représente un serveur de messagerie (donc pas Gmail puisque qu'il n'est pas dans le popclient.xml)
                 SmtpClient smtpClient = new SmtpClient();
-                // A null port EditValue converts to 0.
-                smtpClient.Port = Convert.ToInt32(txtEmailPortSMTP.EditValue);
+                // A null port EditValue converts to 0, which keeps the client's default port.
+                int iPortSMTP = Convert.ToInt32(txtEmailPortSMTP.EditValue);
+                if (iPortSMTP > 0)
+                    smtpClient.Port = iPortSMTP;
 
                 if (chkEmailEnableSSL.IsChecked == true)
                     smtpClient.EnableSsl = true;
