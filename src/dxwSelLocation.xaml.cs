@@ -8,7 +8,17 @@ namespace Tool_Asset_Manager
 {
     public partial class dxwSelLocation : DXWindow
     {
-        public AfficheDataTable AffDataTableParDefaut { get; set; }
+        private AfficheDataTable _affDataTableParDefaut;
+        public AfficheDataTable AffDataTableParDefaut
+        {
+            get { return _affDataTableParDefaut; }
+            set
+            {
+                _affDataTableParDefaut = value;
+                if (value != null)
+                    tvAED_Localisation.AffDataTable = value;
+            }
+        }
         public int NoSeqLocalisationSel { get; set; }
         public dxwSelLocation()
         {
