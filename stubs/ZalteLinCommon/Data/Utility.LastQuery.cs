@@ -1,4 +1,4 @@
-// Stand-in for the library's Utility, the part kept by ManipulationsDBase: the last query run, for the bug report (App.2.xaml.cs).
+// Stand-in for the library's Utility, the part kept by ManipulationsDBase: the last query run, for the bug report (App.Fonctions.xaml.cs).
 using System.Collections.Generic;
 
 namespace ZalteLinCommon
