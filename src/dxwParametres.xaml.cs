@@ -234,18 +234,18 @@ namespace Tool_Asset_Manager
 
                 // The flag is cast to Int16 below, the day count to int and the last-change date
                 // to DateTime?. These casts assume those column types.
-                var tttt222 = ManipulationsDBase.GetUneRowUneColumn("SELECT rcIsEnabledPwdChange_TAM FROM ReglesCompil");
-                DateTime? tttt555 = (DateTime?)ManipulationsDBase.GetUneRowUneColumn("SELECT rcDateLastPwdChange_TAM FROM ReglesCompil");
-                int tttt333 = (int)ManipulationsDBase.GetUneRowUneColumn("SELECT rcNbDaysPwdChange_TAM FROM ReglesCompil");
+                var oIsEnabledPwdChange = ManipulationsDBase.GetUneRowUneColumn("SELECT rcIsEnabledPwdChange_TAM FROM ReglesCompil");
+                DateTime? dDateLastPwdChange = (DateTime?)ManipulationsDBase.GetUneRowUneColumn("SELECT rcDateLastPwdChange_TAM FROM ReglesCompil");
+                int iDaysBetweenChange = (int)ManipulationsDBase.GetUneRowUneColumn("SELECT rcNbDaysPwdChange_TAM FROM ReglesCompil");
 
                 // EditValueType is set before Text so that the numeric editor returns an Int32
                 // from EditValue on save.
                 txtDaysBetweenPwdChange.EditValueType = typeof(Int32);
-                txtDaysBetweenPwdChange.Text = tttt333.ToString();
-                dtDateLastPwdChange.DateEnCours = tttt555;
+                txtDaysBetweenPwdChange.Text = iDaysBetweenChange.ToString();
+                dtDateLastPwdChange.DateEnCours = dDateLastPwdChange;
 
                 // Only the value 1 checks the box. Any other flag value leaves it unchecked.
-                if ((Int16)tttt222 == 1)
+                if ((Int16)oIsEnabledPwdChange == 1)
                 {
                     chkIsEnabledPwdChange.IsChecked = true;
                 }
