@@ -49,7 +49,7 @@ namespace Tool_Asset_Manager
             // Je vais cherche les données de fréquences
             foreach (int iNoSeqAUpdater in this.ListNoSeqAUpdater)
             {
-                DateTime sDate = (DateTime)dateEnt.EditValue;
+                DateTime dDate = (DateTime)dateEnt.EditValue;
                 int iNoSeqTechnicien = Convert.ToInt32(LUETechnicien.LookUpEditCont.EditValue);
                 int iNoSeqFournisseur = Convert.ToInt32(LUEFournisseur.LookUpEditCont.EditValue);
                 string sReference = txtReference.Text;
@@ -58,33 +58,33 @@ namespace Tool_Asset_Manager
 
                 dDateNextDue = null;
 
-                TAM_ServicesAssets ass = new TAM_ServicesAssets((int)iNoSeqAUpdater);
+                TAM_ServicesAssets ass = new TAM_ServicesAssets(iNoSeqAUpdater);
 
                 if (ass.SVFreqUseDate == 1)
                 {
                     switch (ass.SVFreqType)
                     {
                         case 1:
-                            dDateNextDue = sDate.AddDays(ass.SVFreqNB);
+                            dDateNextDue = dDate.AddDays(ass.SVFreqNB);
                             break;
                         case 2:
-                            dDateNextDue = sDate.AddDays(ass.SVFreqNB * 7);
+                            dDateNextDue = dDate.AddDays(ass.SVFreqNB * 7);
                             break;
                         case 3:
-                            dDateNextDue = sDate.AddMonths(ass.SVFreqNB);
+                            dDateNextDue = dDate.AddMonths(ass.SVFreqNB);
                             break;
                         case 4:
-                            dDateNextDue = sDate.AddYears(ass.SVFreqNB);
+                            dDateNextDue = dDate.AddYears(ass.SVFreqNB);
                             break;
                     }
                 }
 
-                ass.SVLastPerformed = sDate;
+                ass.SVLastPerformed = dDate;
                 ass.SVNextDueDate = dDateNextDue;
                 ass.UpdateEnreg();
 
                 // Insérer l'entretien
-                TAM_Entretiens ent = new TAM_Entretiens() { ENTNoAssets = ass.SVNoAssets, ENTDescription = ass.SVDescription, ENTDate = sDate, ENTNoTechnicien = iNoSeqTechnicien, ENTNoFournisseur = iNoSeqFournisseur, ENTNoFacture = sReference };
+                TAM_Entretiens ent = new TAM_Entretiens() { ENTNoAssets = ass.SVNoAssets, ENTDescription = ass.SVDescription, ENTDate = dDate, ENTNoTechnicien = iNoSeqTechnicien, ENTNoFournisseur = iNoSeqFournisseur, ENTNoFacture = sReference };
                 int iNoNoEntretienAjoute = ent.AddEnreg();
 
 
