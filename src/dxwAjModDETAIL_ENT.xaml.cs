@@ -35,7 +35,7 @@ namespace Tool_Asset_Manager
             {
                 LUEMainDOeuvre.AffDataTable = new AfficheDataTable_LUEConducteurs
                 {
-                    sReqWHEREParDefaut = filtreConducteurs + "coInactif = 0 AND SPOISAVAILABLEFORTECHNICIANSEL = 1",
+                    sReqWHEREParDefaut = filtreConducteurs + "SPOISAVAILABLEFORTECHNICIANSEL = 1",
                     IDxwFenetreAjMod = new dxwAjModCON { ProvenanceAppel = Utility.FenetreDeProvenance.LUEMainDOeuvreDetailEnt }
                 };
                 LUEPiece.AffDataTable = new AfficheDataTable_LUEPieces
