@@ -41,11 +41,9 @@ namespace Tool_Asset_Manager
             //Gestion de la grille
             LCD.AddRange(TablesRENTAREL.SF_UnitesMesure.GetListeChamps(new List<string>() { "sumNoSeq", "sumNomUnite", "sumCodeUnite" }));
 
-            // lcdSUM is the same list object as LCD, not a copy, so this adds to LCD.
-            List<ChampsDBase> lcdSUM = LCD;
             // The unit type number is shown as translated text: 1 weight, 2 length, 3 unit, 4
             // volume. Any other value gives NULL in the column.
-            lcdSUM.Add(new ChampsDBase() { NomChamps = string.Format("(CASE WHEN sumTypeUnite = 1 THEN '{0}' " +
+            LCD.Add(new ChampsDBase() { NomChamps = string.Format("(CASE WHEN sumTypeUnite = 1 THEN '{0}' " +
                                                                           "WHEN sumTypeUnite = 2 THEN '{1}' " +
                                                                           "WHEN sumTypeUnite = 3 THEN '{2}' " +
                                                                           "WHEN sumTypeUnite = 4 THEN '{3}' END)", Traduction.sPoids, Traduction.sLongueur, Traduction.sUnite, Traduction.sVolume),
