@@ -1,5 +1,7 @@
 using DevExpress.Xpf.Core;
 using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
@@ -77,7 +79,7 @@ namespace Tool_Asset_Manager
             }
             else
             {
-                int iNoUsager = Convert.ToInt32(ManipulationsDBase.GetUneRowUneColumn(string.Format("SELECT usNoSeq FROM Usagers WHERE usUsername = '{0}' AND usPassword = '{1}'", usernameTB.Text.CheckApos(), PasswordBoxPB.Text.CheckApos())));
+                int iNoUsager = Convert.ToInt32(ManipulationsDBase.GetUneRowUneColumn("SELECT usNoSeq FROM Usagers WHERE usUsername = ? AND usPassword = ?", new List<OleDbParameter> { new OleDbParameter { Value = usernameTB.Text ?? "" }, new OleDbParameter { Value = PasswordBoxPB.Text ?? "" } }));
 
                 if (iNoUsager > 0)
                 {

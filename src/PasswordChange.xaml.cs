@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
 using System.Windows;
 using DevExpress.Xpf.Core;
 using ZalteLinCommon;
@@ -33,13 +35,13 @@ namespace Tool_Asset_Manager
         {
             if (IsAdminPwdChange && newPwd.Text == confirmPwd.Text && newPwd.Text.Length > 5)
             {
-                ManipulationsDBase.ExecuteQuery("UPDATE ReglesCompil SET RCMOTPASSEADMIN_TAM = '" + newPwd.Text.CheckApos() + "', rcDateLastPwdChange_TAM = CAST('NOW' as Date)");
+                ManipulationsDBase.ExecuteQuery("UPDATE ReglesCompil SET RCMOTPASSEADMIN_TAM = ?, rcDateLastPwdChange_TAM = CAST('NOW' as Date)", new List<OleDbParameter> { new OleDbParameter { Value = newPwd.Text } });
                 DialogResult = true;
                 Close();
             }
             else if (!IsAdminPwdChange && newPwd.Text == confirmPwd.Text && newPwd.Text.Length > 5)
             {
-                ManipulationsDBase.ExecuteQuery("UPDATE Usagers SET USPASSWORD = '" + newPwd.Text.CheckApos() + "', usDateLastPwdChange = CAST('NOW' as Date) WHERE usNoSeq = " + NoSeqUsager);
+                ManipulationsDBase.ExecuteQuery("UPDATE Usagers SET USPASSWORD = ?, usDateLastPwdChange = CAST('NOW' as Date) WHERE usNoSeq = " + NoSeqUsager, new List<OleDbParameter> { new OleDbParameter { Value = newPwd.Text } });
                 DialogResult = true;
                 Close();
             }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
 using DevExpress.Xpf.Core;
 using System.Windows;
 using ZalteLinCommon;
@@ -23,7 +25,7 @@ namespace Tool_Asset_Manager
             {
                 if (txtNouveauMotDePasse.Text.Equals(txtConfirmation.Text))
                 {
-                    ManipulationsDBase.ExecuteQuery($@"UPDATE ReglesCompil SET rcMotPasseAdmin_TAM = '{txtNouveauMotDePasse.Text.CheckApos()}'");
+                    ManipulationsDBase.ExecuteQuery("UPDATE ReglesCompil SET rcMotPasseAdmin_TAM = ?", new List<OleDbParameter> { new OleDbParameter { Value = txtNouveauMotDePasse.Text } });
                     App.AdminPassword = txtNouveauMotDePasse.Text;
                     DXMessageBox.Show(MultiLang.ml.ml_string(1739, "La mise à jour du mot de passe administrateur a été effectuée!"), MultiLang.ml.ml_string(1740, "Mise à jour réussie"), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
