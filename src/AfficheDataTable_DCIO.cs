@@ -36,7 +36,7 @@ namespace Tool_Asset_Manager
 			// Action codes other than 1 or 2 match no branch, so the cell is NULL.
 			LCD.Add(new ChampsDBase()
 				{
-					NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + Traduction.sCheckIn + "' WHEN 2 THEN '" + Traduction.sCheckOut + "' END)",
+					NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + Traduction.sCheckIn.CheckApos() + "' WHEN 2 THEN '" + Traduction.sCheckOut.CheckApos() + "' END)",
 					NomColonne = "Action",
 					TypeChamps = "VARCHAR",
 					TitreColonne = Traduction.sMouvement,

@@ -23,7 +23,7 @@ namespace Tool_Asset_Manager
                 LCD_Detail.Add(CdAssets);
             LCD_Detail.Add(new ZalteLinCommon.ChampsDBase()
             {
-                NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + ZalteLinCommon.Traduction.sCheckIn + "' WHEN 2 THEN '" + ZalteLinCommon.Traduction.sCheckOut + "' END)",
+                NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + ZalteLinCommon.MethodesExtension.CheckApos(ZalteLinCommon.Traduction.sCheckIn) + "' WHEN 2 THEN '" + ZalteLinCommon.MethodesExtension.CheckApos(ZalteLinCommon.Traduction.sCheckOut) + "' END)",
                 NomColonne = "Action",
                 TypeChamps = "VARCHAR",
                 TitreColonne = ZalteLinCommon.Traduction.sMouvement

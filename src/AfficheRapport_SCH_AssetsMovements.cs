@@ -35,7 +35,7 @@ namespace Tool_Asset_Manager
             // leaves the cell empty.
             LCD_Detail.Add(new ZalteLinCommon.ChampsDBase()
             {
-                NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + ZalteLinCommon.Traduction.sCheckIn + "' WHEN 2 THEN '" + ZalteLinCommon.Traduction.sCheckOut + "' END)",
+                NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + ZalteLinCommon.MethodesExtension.CheckApos(ZalteLinCommon.Traduction.sCheckIn) + "' WHEN 2 THEN '" + ZalteLinCommon.MethodesExtension.CheckApos(ZalteLinCommon.Traduction.sCheckOut) + "' END)",
                 NomColonne = "Movement",
                 TypeChamps = "VARCHAR",
                 TitreColonne = ZalteLinCommon.Traduction.sMouvement,

@@ -61,7 +61,7 @@ namespace Tool_Asset_Manager
             LCD_Detail.AddRange(TablesRENTAREL.LogTransInventaire.GetListeChamps(new List<string>() { "lgtiDateTime" }));
             LCD_Detail.Add(new ChampsDBase
             {
-                NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + Traduction.sCheckIn + "' WHEN 2 THEN '" + Traduction.sCheckOut + "' END)",
+                NomChamps = "(CASE ltaTypeOfAction WHEN 1 THEN '" + Traduction.sCheckIn.CheckApos() + "' WHEN 2 THEN '" + Traduction.sCheckOut.CheckApos() + "' END)",
                 NomColonne = "Action",
                 TypeChamps = "VARCHAR",
                 TitreColonne = Traduction.sMouvement,
