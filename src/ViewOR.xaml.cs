@@ -152,12 +152,9 @@ namespace Tool_Asset_Manager
                 return;
             }
             // The receipt is tied to the order in focus, not to the orders of the selected items.
-            // The date is stored as the literal 'NOW' for the database to interpret.
-            ManipulationsDBase.ExecuteQuery("INSERT INTO BonsReception (brDate, brNoOrders) VALUES('NOW', " + gcAED_OR.NoSeqEnCours + ")");
-
-            // The new receipt number is read back as the highest brNoSeq right after the insert,
-            // so this step must stay directly after the INSERT.
-            int noBonsReception = ManipulationsDBase.GetMaxNoSeq("BonsReception", "brNoSeq");
+            // AddEnreg returns the number it gave this receipt, not the highest one, which may be
+            // another user's.
+            int noBonsReception = new BonsReception { BRDate = DateTime.Today, BRNoOrders = gcAED_OR.NoSeqEnCours }.AddEnreg();
 
             foreach (int noItemsOrders in listNoSeqSelValide)
             {
@@ -263,11 +260,8 @@ namespace Tool_Asset_Manager
                 DXMessageBox.Show(MultiLang.ml.ml_string(1785, "Il n'y a actuellement aucun item retournable dans votre sélection."), Utility.AppTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
-            ManipulationsDBase.ExecuteQuery("INSERT INTO BonsRetour (bretDate, bretNoOrders) VALUES('NOW', " + gcAED_OR.NoSeqEnCours + ")");
-
-            // As with receipts, the return number is the highest bretNoSeq read right after the
-            // insert.
-            int noBonsRetour = ManipulationsDBase.GetMaxNoSeq("BonsRetour", "bretNoSeq");
+            // As with receipts, the return number is the one AddEnreg gave this return.
+            int noBonsRetour = new BonsRetour { BRETDate = DateTime.Today, BRETNoOrders = gcAED_OR.NoSeqEnCours }.AddEnreg();
 
             foreach (int noItemsOrders in listNoSeqSelValide)
             {
