@@ -96,8 +96,7 @@ namespace Tool_Asset_Manager
             ShowSearchPanelOnFirstLoad = true;
             ShowGroupingPanelOnFirstLoad = false; // C'est la coche de set qui conditionne l'affichage de la genre "fieldfilter"
 
-            // A part still referenced by a maintenance detail line, this program's (TAM_DetailEntretiens) or
-            // that of the other program sharing the database (DetailEntretiens), must not be deleted.
+            // A part still referenced by a maintenance detail line must not be deleted.
             listCorrespDontDelete.Add(new ChampsCorrespDontDelete() { TableAVerifier = "DetailEntretiens", ChampsAVerifier = "deNoPiece" });
             listCorrespDontDelete.Add(new ChampsCorrespDontDelete() { TableAVerifier = "TAM_DetailEntretiens", ChampsAVerifier = "deNoPiece" });
             //---------------------------------------------------------------------------------------------
