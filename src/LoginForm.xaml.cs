@@ -79,7 +79,7 @@ namespace Tool_Asset_Manager
             }
             else
             {
-                int iNoUsager = Convert.ToInt32(ManipulationsDBase.GetUneRowUneColumn("SELECT usNoSeq FROM Usagers WHERE usUsername = ? AND usPassword = ?", new List<OleDbParameter> { new OleDbParameter { Value = usernameTB.Text ?? "" }, new OleDbParameter { Value = PasswordBoxPB.Text ?? "" } }));
+                int iNoUsager = Convert.ToInt32(ManipulationsDBase.GetUneRowUneColumn("SELECT usNoSeq FROM Usagers WHERE usUsername = ? AND usPassword = ?", new List<OleDbParameter> { new OleDbParameter { Value = usernameTB.Text }, new OleDbParameter { Value = PasswordBoxPB.Text ?? "" } }));
 
                 if (iNoUsager > 0)
                 {
